@@ -1,0 +1,7 @@
+namespace LANRINIX.Technology.IPC.NamedPipe
+{
+    public class StringMessage
+    {
+        public string message;
+    }
+}

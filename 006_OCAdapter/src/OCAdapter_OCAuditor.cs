@@ -1,0 +1,26 @@
+using System;
+using System.ServiceModel;
+
+using OCAdapter.OCService;
+
+namespace OCAdapter
+{
+    /// <summary>
+    /// Derives from IOCAuditor2, so every implementation must also supply Create.
+    /// </summary>
+    interface IOCAuditor : IOCAuditor2
+    {
+        void Start(OCAdapter adapter);
+        void Log(String logstring);
+        void Stop();
+    }
+
+    interface IOCAuditor2
+    {
+        /// <summary>
+        /// Returns a string, which the caller decides how to use; the parameters identify the
+        /// session being recorded.
+        /// </summary>
+        string Create(string userGroup, string user, string sessionID, string machineIP);
+    }
+}
