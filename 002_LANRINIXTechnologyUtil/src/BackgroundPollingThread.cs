@@ -35,6 +35,8 @@ namespace LANRINIX.Technology.Util
         public BackgroundPollingThread(ILog logger)
             : base (logger)
         {
+            PollInterval = DefaultPollInterval;
+            ShutdownTimeout = DefaultShutdownTimeout;
         }
 
         public void Start()

@@ -19,6 +19,7 @@ namespace LANRINIX.Technology.Util
     /// </summary>
     public enum LogMessageType
     {
-        Debug, Information, Warning, Error
+        Debug, Information, Warning, Error,
+        Info = Information, Exception = Error
     };
 }
