@@ -32,6 +32,41 @@ namespace BaseServerStandIn
         [OperationContract] SourceInfo GetSourceByGUID(string sourceGUID);
         [OperationContract] CameraGroupInfo[] GetCameraGroups();
         [OperationContract] SourceToCameraGroupInfo[] GetSourceToCameraGroups();
+        [OperationContract] ViewTypeInfo[] GetViewTypes();
+        [OperationContract] ViewGroupInfo[] GetViewGroups();
+        [OperationContract] int AddViewGroup(ViewGroupInfo viewGroupInfo);
+        [OperationContract] void UpdateViewGroup(ViewGroupInfo viewGroupInfo);
+        [OperationContract] void DeleteViewGroup(int viewGroupID);
+        [OperationContract] int AddView(ViewInfo viewInfo);
+        [OperationContract] void UpdateView(ViewInfo viewInfo);
+        [OperationContract] void DeleteView(int viewID);
+        [OperationContract] void AddViewAugaInfo(string AugaInfo, int ID);
+        [OperationContract] int AddViewPane(ViewPaneInfo viewPaneInfo);
+        [OperationContract] int AddViewCarousel(ViewCarouselInfo viewCarouselInfo);
+        [OperationContract] void UpdateViewCarousel(ViewCarouselInfo viewCarouselInfo);
+        [OperationContract] void DeleteViewCarousel(int viewCarouselID);
+        [OperationContract] int AddSourceToViewCarousel(SourceToViewCarouselInfo sourceToViewCarouselInfo);
+        [OperationContract] void UpdateSourceToViewCarousel(SourceToViewCarouselInfo sourceToViewCarouselInfo);
+        [OperationContract] void DeleteSourceToViewCarousel(int sourceToViewCarouselID);
+        [OperationContract] int AddViewHotSpot(ViewHotSpotInfo viewHotSpotInfo);
+        [OperationContract] void UpdateViewHotSpot(ViewHotSpotInfo viewHotSpotInfo);
+        [OperationContract] void DeleteViewHotSpot(int viewHotSpotID);
+        [OperationContract] int AddViewBlackScreen(ViewBlackScreenInfo viewBlackScreenInfo);
+        [OperationContract] void UpdateViewBlackScreen(ViewBlackScreenInfo viewBlackScreenInfo);
+        [OperationContract] void DeleteViewBlackScreen(int viewBlackScreenID);
+        [OperationContract] int AddViewWebPageImage(ViewWebPageImageInfo viewWebPageImageInfo);
+        [OperationContract] void UpdateViewWebPageImage(ViewWebPageImageInfo viewWebPageImageInfo);
+        [OperationContract] void DeleteViewWebPageImage(int viewWebPageImageID);
+        [OperationContract] int AddViewPushVideoGroup(ViewPushVideoGroupInfo viewPushVideoGroupInfo);
+        [OperationContract] void DeleteViewPushVideoGroup(int viewPushVideoGroupID);
+        [OperationContract] int AddViewPushVideo(ViewPushVideoInfo viewPushVideoInfo);
+        [OperationContract] void UpdateViewPushVideo(ViewPushVideoInfo viewPushVideoInfo);
+        [OperationContract] void DeleteViewPushVideo(int viewPushVideoID);
+        [OperationContract] MapInfo[] GetMaps();
+        [OperationContract] MapLayoutInfo[] GetMapLayoutsByUserGroupID(int userGroupID);
+        [OperationContract] MapDesign[] GetDynamicMapLayouts(int groupID);
+        [OperationContract] string GetDynamicMapLayoutByMapLayoutID(int mapLayoutID);
+        [OperationContract] AssetInfo[] GetAssets();
     }
 
     [ServiceBehavior(InstanceContextMode = InstanceContextMode.Single, ConcurrencyMode = ConcurrencyMode.Multiple, IncludeExceptionDetailInFaults = true)]
@@ -90,6 +125,83 @@ namespace BaseServerStandIn
             return S.Servers.SelectMany(s => s.Sources ?? new SourceInfo[0]);
         }
 
+        // Adds a record under the next free key and returns that key.
+        private static int Add<T>(List<T> table, T row, Func<T, int> key, Action<T, int> setKey)
+        {
+            int id = table.Count == 0 ? 1 : table.Max(key) + 1;
+            setKey(row, id);
+            table.Add(row);
+            return id;
+        }
+
+        private static void Update<T>(List<T> table, T row, Func<T, int> key)
+        {
+            int i = table.FindIndex(r => key(r) == key(row));
+            if (i < 0)
+                throw new FaultException(typeof(T).Name + " " + key(row) + " does not exist");
+            table[i] = row;
+        }
+
+        private static void Delete<T>(List<T> table, int id, Func<T, int> key)
+        {
+            if (table.RemoveAll(r => key(r) == id) == 0)
+                throw new FaultException(typeof(T).Name + " " + id + " does not exist");
+        }
+
+        // Joins a group with its child groups and views, and each view with the panes and push
+        // group of the view it shows (itself, or the shared view it mirrors).
+        private ViewGroupInfo Tree(ViewGroupInfo g)
+        {
+            g.ViewGroups = S.ViewGroups.Where(c => c.ParentID == g.ID && c.ID != g.ID).Select(Tree).ToArray();
+            g.Views = S.Views.Where(v => v.ViewViewGroupID == g.ID).ToArray();
+            foreach (var v in g.Views)
+            {
+                int shown = v.ViewParentSharedViewID ?? v.ViewID;
+                v.ViewPanes = S.ViewPanes.Where(p => p.ViewPaneViewID == shown).ToArray();
+                foreach (var p in v.ViewPanes)
+                {
+                    p.Carousels = S.ViewCarousels.FirstOrDefault(c => c.ViewCarouselViewPaneID == p.ViewPaneID);
+                    if (p.Carousels != null)
+                        p.Carousels.SourceToViewCarousels = S.SourceToViewCarousels.Where(e => e.SourceToViewCarouselCarouselID == p.Carousels.ViewCarouselID).ToArray();
+                    p.HotSpot = S.ViewHotSpots.FirstOrDefault(h => h.ViewHotSpotViewPaneID == p.ViewPaneID);
+                    p.BlackScreen = S.ViewBlackScreens.FirstOrDefault(b => b.ViewBlackScreenViewPaneID == p.ViewPaneID);
+                    p.WebPageImage = S.ViewWebPageImages.FirstOrDefault(w => w.ViewWebPageImageViewPaneID == p.ViewPaneID);
+                    p.PushVideo = S.ViewPushVideos.FirstOrDefault(w => w.ViewPushVideoViewPaneID == p.ViewPaneID);
+                }
+                v.ViewPushVideoGroups = S.ViewPushVideoGroups.FirstOrDefault(pg => pg.ViewPushVideoGroupViewID == shown);
+                if (v.ViewPushVideoGroups != null)
+                    v.ViewPushVideoGroups.PushVideos = S.ViewPushVideos.Where(pv => pv.ViewPushVideoGroupID == v.ViewPushVideoGroups.ViewPushVideoGroupID).ToArray();
+            }
+            return g;
+        }
+
+        // Deleting a group, view or pane deletes what hangs from it, as the server's tables do.
+        private void DropGroup(int id)
+        {
+            foreach (var c in S.ViewGroups.Where(c => c.ParentID == id && c.ID != id).ToList())
+                DropGroup(c.ID);
+            foreach (var v in S.Views.Where(v => v.ViewViewGroupID == id).ToList())
+                DropView(v.ViewID);
+            Delete(S.ViewGroups, id, g => g.ID);
+        }
+
+        private void DropView(int id)
+        {
+            foreach (var p in S.ViewPanes.Where(p => p.ViewPaneViewID == id).ToList())
+            {
+                foreach (var c in S.ViewCarousels.Where(c => c.ViewCarouselViewPaneID == p.ViewPaneID))
+                    S.SourceToViewCarousels.RemoveAll(e => e.SourceToViewCarouselCarouselID == c.ViewCarouselID);
+                S.ViewCarousels.RemoveAll(c => c.ViewCarouselViewPaneID == p.ViewPaneID);
+                S.ViewHotSpots.RemoveAll(h => h.ViewHotSpotViewPaneID == p.ViewPaneID);
+                S.ViewBlackScreens.RemoveAll(b => b.ViewBlackScreenViewPaneID == p.ViewPaneID);
+                S.ViewWebPageImages.RemoveAll(w => w.ViewWebPageImageViewPaneID == p.ViewPaneID);
+                S.ViewPushVideos.RemoveAll(w => w.ViewPushVideoViewPaneID == p.ViewPaneID);
+                S.ViewPanes.Remove(p);
+            }
+            S.ViewPushVideoGroups.RemoveAll(g => g.ViewPushVideoGroupViewID == id);
+            Delete(S.Views, id, v => v.ViewID);
+        }
+
         public DateTime Ping() { return Do(u => DateTime.Now); }
         public string GetSessionID() { return Do(u => OperationContext.Current.SessionId ?? Guid.NewGuid().ToString()); }
         public UserInfo GetCurrentUser() { return Do(u => u); }
@@ -103,5 +215,41 @@ namespace BaseServerStandIn
         public SourceInfo GetSourceByGUID(string sourceGUID) { return Do(u => Sources().FirstOrDefault(s => string.Equals(s.GUID, sourceGUID, StringComparison.OrdinalIgnoreCase))); }
         public CameraGroupInfo[] GetCameraGroups() { return Do(u => S.CameraGroups.ToArray()); }
         public SourceToCameraGroupInfo[] GetSourceToCameraGroups() { return Do(u => S.SourceToCameraGroups.ToArray()); }
+        public ViewTypeInfo[] GetViewTypes() { return Do(u => S.ViewTypes.ToArray()); }
+        // The top groups (those whose parent is no group) with their subtrees.
+        public ViewGroupInfo[] GetViewGroups() { return Do(u => S.ViewGroups.Where(g => !S.ViewGroups.Any(p => p.ID == g.ParentID && p.ID != g.ID)).Select(Tree).ToArray()); }
+        public int AddViewGroup(ViewGroupInfo viewGroupInfo) { return Do(u => Add(S.ViewGroups, viewGroupInfo, g => g.ID, (g, id) => g.ID = id)); }
+        public void UpdateViewGroup(ViewGroupInfo viewGroupInfo) { Do(u => { Update(S.ViewGroups, viewGroupInfo, g => g.ID); return 0; }); }
+        public void DeleteViewGroup(int viewGroupID) { Do(u => { DropGroup(viewGroupID); return 0; }); }
+        public int AddView(ViewInfo viewInfo) { return Do(u => Add(S.Views, viewInfo, v => v.ViewID, (v, id) => v.ViewID = id)); }
+        public void UpdateView(ViewInfo viewInfo) { Do(u => { Update(S.Views, viewInfo, v => v.ViewID); return 0; }); }
+        public void DeleteView(int viewID) { Do(u => { DropView(viewID); return 0; }); }
+        public void AddViewAugaInfo(string AugaInfo, int ID) { Do(u => S.Views.First(v => v.ViewID == ID).ViewAugaLayoutInfo = AugaInfo); }
+        public int AddViewPane(ViewPaneInfo viewPaneInfo) { return Do(u => Add(S.ViewPanes, viewPaneInfo, p => p.ViewPaneID, (p, id) => p.ViewPaneID = id)); }
+        public int AddViewCarousel(ViewCarouselInfo viewCarouselInfo) { return Do(u => Add(S.ViewCarousels, viewCarouselInfo, c => c.ViewCarouselID, (c, id) => c.ViewCarouselID = id)); }
+        public void UpdateViewCarousel(ViewCarouselInfo viewCarouselInfo) { Do(u => { Update(S.ViewCarousels, viewCarouselInfo, c => c.ViewCarouselID); return 0; }); }
+        public void DeleteViewCarousel(int viewCarouselID) { Do(u => { Delete(S.ViewCarousels, viewCarouselID, c => c.ViewCarouselID); return 0; }); }
+        public int AddSourceToViewCarousel(SourceToViewCarouselInfo sourceToViewCarouselInfo) { return Do(u => Add(S.SourceToViewCarousels, sourceToViewCarouselInfo, e => e.SourceToViewCarouselID, (e, id) => e.SourceToViewCarouselID = id)); }
+        public void UpdateSourceToViewCarousel(SourceToViewCarouselInfo sourceToViewCarouselInfo) { Do(u => { Update(S.SourceToViewCarousels, sourceToViewCarouselInfo, e => e.SourceToViewCarouselID); return 0; }); }
+        public void DeleteSourceToViewCarousel(int sourceToViewCarouselID) { Do(u => { Delete(S.SourceToViewCarousels, sourceToViewCarouselID, e => e.SourceToViewCarouselID); return 0; }); }
+        public int AddViewHotSpot(ViewHotSpotInfo viewHotSpotInfo) { return Do(u => Add(S.ViewHotSpots, viewHotSpotInfo, h => h.ViewHotSpotID, (h, id) => h.ViewHotSpotID = id)); }
+        public void UpdateViewHotSpot(ViewHotSpotInfo viewHotSpotInfo) { Do(u => { Update(S.ViewHotSpots, viewHotSpotInfo, h => h.ViewHotSpotID); return 0; }); }
+        public void DeleteViewHotSpot(int viewHotSpotID) { Do(u => { Delete(S.ViewHotSpots, viewHotSpotID, h => h.ViewHotSpotID); return 0; }); }
+        public int AddViewBlackScreen(ViewBlackScreenInfo viewBlackScreenInfo) { return Do(u => Add(S.ViewBlackScreens, viewBlackScreenInfo, b => b.ViewBlackScreenID, (b, id) => b.ViewBlackScreenID = id)); }
+        public void UpdateViewBlackScreen(ViewBlackScreenInfo viewBlackScreenInfo) { Do(u => { Update(S.ViewBlackScreens, viewBlackScreenInfo, b => b.ViewBlackScreenID); return 0; }); }
+        public void DeleteViewBlackScreen(int viewBlackScreenID) { Do(u => { Delete(S.ViewBlackScreens, viewBlackScreenID, b => b.ViewBlackScreenID); return 0; }); }
+        public int AddViewWebPageImage(ViewWebPageImageInfo viewWebPageImageInfo) { return Do(u => Add(S.ViewWebPageImages, viewWebPageImageInfo, w => w.ViewWebPageImageID, (w, id) => w.ViewWebPageImageID = id)); }
+        public void UpdateViewWebPageImage(ViewWebPageImageInfo viewWebPageImageInfo) { Do(u => { Update(S.ViewWebPageImages, viewWebPageImageInfo, w => w.ViewWebPageImageID); return 0; }); }
+        public void DeleteViewWebPageImage(int viewWebPageImageID) { Do(u => { Delete(S.ViewWebPageImages, viewWebPageImageID, w => w.ViewWebPageImageID); return 0; }); }
+        public int AddViewPushVideoGroup(ViewPushVideoGroupInfo viewPushVideoGroupInfo) { return Do(u => Add(S.ViewPushVideoGroups, viewPushVideoGroupInfo, g => g.ViewPushVideoGroupID, (g, id) => g.ViewPushVideoGroupID = id)); }
+        public void DeleteViewPushVideoGroup(int viewPushVideoGroupID) { Do(u => { S.ViewPushVideos.RemoveAll(p => p.ViewPushVideoGroupID == viewPushVideoGroupID); Delete(S.ViewPushVideoGroups, viewPushVideoGroupID, g => g.ViewPushVideoGroupID); return 0; }); }
+        public int AddViewPushVideo(ViewPushVideoInfo viewPushVideoInfo) { return Do(u => Add(S.ViewPushVideos, viewPushVideoInfo, p => p.ViewPushVideoID, (p, id) => p.ViewPushVideoID = id)); }
+        public void UpdateViewPushVideo(ViewPushVideoInfo viewPushVideoInfo) { Do(u => { Update(S.ViewPushVideos, viewPushVideoInfo, p => p.ViewPushVideoID); return 0; }); }
+        public void DeleteViewPushVideo(int viewPushVideoID) { Do(u => { Delete(S.ViewPushVideos, viewPushVideoID, p => p.ViewPushVideoID); return 0; }); }
+        public MapInfo[] GetMaps() { return Do(u => S.Maps.ToArray()); }
+        public MapLayoutInfo[] GetMapLayoutsByUserGroupID(int userGroupID) { return Do(u => S.MapLayouts.Where(m => m.MapLayoutUserGroupID == null || m.MapLayoutUserGroupID == userGroupID).ToArray()); }
+        public MapDesign[] GetDynamicMapLayouts(int groupID) { return Do(u => S.MapDesigns.Where(d => S.MapLayouts.Any(m => m.MapLayoutID == d.ID && (m.MapLayoutUserGroupID == null || m.MapLayoutUserGroupID == groupID))).ToArray()); }
+        public string GetDynamicMapLayoutByMapLayoutID(int mapLayoutID) { return Do(u => S.MapDesigns.Where(d => d.ID == mapLayoutID).Select(d => d.Design).FirstOrDefault()); }
+        public AssetInfo[] GetAssets() { return Do(u => S.Assets.ToArray()); }
     }
 }

@@ -13,6 +13,22 @@ namespace BaseServerStandIn
         [DataMember] public List<ServerInfo> Servers = new List<ServerInfo>();
         [DataMember] public List<CameraGroupInfo> CameraGroups = new List<CameraGroupInfo>();
         [DataMember] public List<SourceToCameraGroupInfo> SourceToCameraGroups = new List<SourceToCameraGroupInfo>();
+        [DataMember] public List<ViewTypeInfo> ViewTypes = new List<ViewTypeInfo>();
+        // Layouts are kept flat, one list per table, and joined into the tree when read.
+        [DataMember] public List<ViewGroupInfo> ViewGroups = new List<ViewGroupInfo>();
+        [DataMember] public List<ViewInfo> Views = new List<ViewInfo>();
+        [DataMember] public List<ViewPaneInfo> ViewPanes = new List<ViewPaneInfo>();
+        [DataMember] public List<ViewCarouselInfo> ViewCarousels = new List<ViewCarouselInfo>();
+        [DataMember] public List<SourceToViewCarouselInfo> SourceToViewCarousels = new List<SourceToViewCarouselInfo>();
+        [DataMember] public List<ViewHotSpotInfo> ViewHotSpots = new List<ViewHotSpotInfo>();
+        [DataMember] public List<ViewBlackScreenInfo> ViewBlackScreens = new List<ViewBlackScreenInfo>();
+        [DataMember] public List<ViewWebPageImageInfo> ViewWebPageImages = new List<ViewWebPageImageInfo>();
+        [DataMember] public List<ViewPushVideoGroupInfo> ViewPushVideoGroups = new List<ViewPushVideoGroupInfo>();
+        [DataMember] public List<ViewPushVideoInfo> ViewPushVideos = new List<ViewPushVideoInfo>();
+        [DataMember] public List<MapInfo> Maps = new List<MapInfo>();
+        [DataMember] public List<MapLayoutInfo> MapLayouts = new List<MapLayoutInfo>();
+        [DataMember] public List<MapDesign> MapDesigns = new List<MapDesign>();
+        [DataMember] public List<AssetInfo> Assets = new List<AssetInfo>();
     }
 }
 
