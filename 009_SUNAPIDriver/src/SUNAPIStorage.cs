@@ -187,6 +187,8 @@ namespace SUNAPIDriver
                     preceding = cur;
                 }
             }
+            // Kept oldest first, the order in which the adapter walks them.
+            b.Reverse();
             _cachedClips[hourID] = b.ToArray();
         }
 
@@ -209,11 +211,11 @@ namespace SUNAPIDriver
                 var clips = _cachedClips[h];
                 foreach (var clip in clips)
                 {
-                    if (clip._start > dtStart || clip._start < dtStop)
+                    if (clip._start > dtStart && clip._start < dtStop)
                     {
                         allClips.Add(clip);
                     }
-                    else if (clip._stop > dtStart || clip._stop < dtStop)
+                    else if (clip._stop > dtStart && clip._stop < dtStop)
                     {
                         allClips.Add(clip);
                     }

@@ -48,7 +48,7 @@ namespace SUNAPIDriver
 
             string[] linesplit = line.Split('=');
             string pre = linesplit[0];
-            string value = linesplit[1];
+            string value = linesplit[1].TrimEnd('\r');
 
             string[] presplit = pre.Split('.');
             string opt = presplit[4];
