@@ -12,9 +12,9 @@ namespace Veldezo
     /// This class defines a single EVS Camera
     /// </summary>
     [ComVisible(true)]
-    public class NetEVSCamera : Veldezo.Interfaces.ICamera,
-                                Veldezo.Interfaces.IStreamer,
-                                Veldezo.Interfaces.IPTZDevice,
+    public class NetEVSCamera : Veldezo.ICamera,
+                                Veldezo.IStreamer,
+                                Veldezo.IPTZDevice,
                                 IFailOverURLProvider,
                                 IVideoMask,
                                 IMultiStreamCamera
@@ -51,7 +51,7 @@ namespace Veldezo
 
         private XmlNamespaceManager m_nsMgr;
 
-        #region Veldezo.Interfaces.ICamera Members
+        #region Veldezo.ICamera Members
         public event CameraStatusChange OnCameraStatusChanged;
         #endregion
 
@@ -483,7 +483,7 @@ namespace Veldezo
             throw new NotImplementedException();
         }
 
-        public void SetPanTiltRelative(Interfaces.PTZRelativeDirection dir)
+        public void SetPanTiltRelative(PTZRelativeDirection dir)
         {
             throw new NotImplementedException();
         }
@@ -620,7 +620,7 @@ namespace Veldezo
         {
             return (GetLiveUrl());
         }
-        public Veldezo.Interfaces.DynamicPlaybackURL GetDynamicPlaybackURL(DateTime dtWhenInUTC, int millisecond)
+        public Veldezo.DynamicPlaybackURL GetDynamicPlaybackURL(DateTime dtWhenInUTC, int millisecond)
         {
             return null;
         }

@@ -1,5 +1,4 @@
 using System;
-using Veldezo.Interfaces;
 using System.Xml;
 using ZaldaliaLogger;
 using System.Runtime.InteropServices;

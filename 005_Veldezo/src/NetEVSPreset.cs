@@ -4,7 +4,7 @@ using ZaldaliaLogger;
 
 namespace Veldezo
 {
-    class NetEVSPreset : Veldezo.Interfaces.IPTZPreset
+    class NetEVSPreset : Veldezo.IPTZPreset
     {
         private static ZaldaliaLogger.LoggerWrapper Logger = ZaldaliaLogger.LoggerWrapper.GetInstance("NetEVSAdapter", false);
 
