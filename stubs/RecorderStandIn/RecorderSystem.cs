@@ -112,6 +112,12 @@ namespace RecorderStandIn
             }
         }
 
+        /// <summary>Status sessions with subscribed devices.</summary>
+        public int Sessions
+        {
+            get { lock (this) return m_sessions.Values.Count(s => s.Devices.Count > 0); }
+        }
+
         public bool OutputActive(string outputId)
         {
             lock (this)
@@ -308,14 +314,65 @@ namespace RecorderStandIn
             return "<" + op.LocalName + "Response xmlns=\"" + RecorderNs + "\" />";
         }
 
+        /// <summary>
+        /// The status service: a session per StartStatusSession; SubscribeDeviceStatus names its
+        /// cameras; GetStatus returns, at once, the status of each subscribed camera that is new or
+        /// changed since the last call.
+        /// </summary>
         string Status(string recorder, XmlElement op)
         {
-            throw new NotSupportedException(op.LocalName);
+            CheckToken(op);
+            string name = op.LocalName, result = "";
+            Session s;
+            if (name == "StartStatusSession")
+            {
+                Guid id = Guid.NewGuid();
+                m_sessions[id] = new Session { Recorder = recorder };
+                result = "<StartStatusSessionResult>" + id + "</StartStatusSessionResult>";
+            }
+            else if (!m_sessions.TryGetValue(new Guid(Text(op, "statusSessionId")), out s) || s.Recorder != recorder)
+                throw new InvalidOperationException("Unknown status session");
+            else if (name == "SubscribeDeviceStatus")
+            {
+                foreach (XmlNode g in op.ChildNodes.OfType<XmlElement>().First(e => e.LocalName == "deviceIds").ChildNodes)
+                {
+                    string id = new Guid(g.InnerText).ToString();
+                    if (Device(recorder, "Cameras/s:CameraInfo", id, ".") == null)
+                        throw new ArgumentException("Unknown device " + id);
+                    s.Devices.Add(id);
+                    s.Changed.Add(id);
+                }
+            }
+            else if (name == "GetStatus")
+            {
+                result = "<GetStatusResult>" + string.Concat(s.Changed.Distinct().Select(id =>
+                {
+                    bool error;
+                    m_cameraError.TryGetValue(id, out error);
+                    return "<StatusBase i:type=\"a:CameraDeviceStatus\"><Time>" + Stamp(DateTime.UtcNow) + "</Time><SequenceNo>" + ++m_sequence
+                        + "</SequenceNo><DeviceId>" + id + "</DeviceId><IsChange>true</IsChange><Started>true</Started><Enabled>true</Enabled><Error>"
+                        + (error ? "true" : "false") + "</Error><Licensed>true</Licensed><Recording>true</Recording><Motion>false</Motion></StatusBase>";
+                })) + "</GetStatusResult>";
+                s.Changed.Clear();
+            }
+            else
+                throw new NotSupportedException(name);
+            return "<" + name + "Response xmlns=\"" + StatusNs + "\" xmlns:a=\"" + StatusNs + "\" xmlns:i=\"http://www.w3.org/2001/XMLSchema-instance\">" + result + "</" + name + "Response>";
         }
 
+        /// <summary>GetViewLayouts returns the view groups held; SetViewLayouts replaces them.</summary>
         string Layouts(XmlElement op)
         {
-            throw new NotSupportedException(op.LocalName);
+            XmlNode layouts = m_data.SelectSingleNode("/s:RecorderSystem/s:Layouts", m_ns);
+            if (op.LocalName == "GetViewLayouts")
+                return layouts.InnerXml;
+            if (op.LocalName != "SetViewLayouts")
+                throw new NotSupportedException(op.LocalName);
+            XmlNode groups = op.ChildNodes.OfType<XmlElement>().First(e => e.LocalName == "viewGroups");
+            layouts.RemoveAll();
+            foreach (XmlElement g in groups.ChildNodes.OfType<XmlElement>())
+                layouts.AppendChild(m_data.ImportNode(g, true));
+            return "true";
         }
 
         IEnumerable<XmlElement> Recorders()
