@@ -405,7 +405,8 @@ namespace SUNAPIAdapter
 
             while (h <= NextHour)
             {
-                SUNAPIDriver.SUNAPIClip[] clips = _camera.Storage.GetClipsAt(h);
+                // An hour without recordings holds one no-video clip, so it is walked as empty.
+                SUNAPIDriver.SUNAPIClip[] clips = _camera.Storage.GetClipsAt(h)?.Where(x => x._hasVideo).ToArray();
 
                 // A null from storage ends the search at once with no result, unlike an empty
                 // array, which only means that hour has no clips.
@@ -477,7 +478,8 @@ namespace SUNAPIAdapter
 
             while (HourStart > Sentinel)
             {
-                SUNAPIDriver.SUNAPIClip[] clips = _camera.Storage.GetClipsAt(HourStart);
+                // An hour without recordings holds one no-video clip, so it is walked as empty.
+                SUNAPIDriver.SUNAPIClip[] clips = _camera.Storage.GetClipsAt(HourStart)?.Where(x => x._hasVideo).ToArray();
 
                 if (clips == null)
                 {
