@@ -85,11 +85,7 @@ namespace SeeTec.BusinessLogic.Camera
             return Error.OK;
         }
 
-        public void SetClassificationForService(int classificationID)
-        {
-            Node cls = _install.Station.Nodes.Values.First(n => n.Type == EntityType.VideoClassifications);
-            _fps = ((VideoClassifications)cls.Heavy).Classifications.First(c => c.ID == classificationID).FrameRate;
-        }
+        public void SetClassificationForService(int classificationID) { _fps = VideoSourceEntity.Classifications[classificationID]; }
 
         public void SetCamFPSforService(CamSettings<int> fps) { _fps = Math.Max(1, fps.Default); }
         public void SetPlaybackSpeed(float speed) { _speed = speed; }
@@ -271,4 +267,10 @@ namespace SeeTec.BusinessLogic
         static readonly PTZManager _manager = new PTZManager();
         public static PTZManager GetInstance() { return _manager; }
     }
+}
+
+namespace SeeTec.BusinessLogic.VWall
+{
+    // The adapter imports this namespace but calls nothing in it.
+    internal static class NamespaceAnchor { }
 }

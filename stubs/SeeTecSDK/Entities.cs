@@ -37,11 +37,11 @@ namespace SeeTec.BusinessLogic
                     {
                         ImageRotation = (ImageRotation)((int?)d.Attribute("rotation") ?? 0),
                         HasAudio = (string)d.Attribute("audio") == "true",
-                        Classifications = ((string)d.Attribute("classes")).Split(',').Select(int.Parse).ToList()
+                        Classifications = ((string)d.Attribute("classes")).Split(',').Select(c => c.Split(':')).ToDictionary(c => int.Parse(c[0]), c => int.Parse(c[1]))
                     };
                     break;
                 case EntityType.VideoClassifications:
-                    e = new VideoClassifications { Classifications = d.Elements("class").Select(c => new VideoClassification { ID = (int)c.Attribute("id"), Name = (string)c.Attribute("name"), FrameRate = (int)c.Attribute("fps") }).ToList() };
+                    e = new VideoClassifications { Classifications = d.Elements("class").Select(c => new VideoClassification { ID = (int)c.Attribute("id"), Name = (string)c.Attribute("name") }).ToList() };
                     break;
                 case EntityType.NatList:
                     e = new NatList { Entries = d.Elements("nat").Select(x => new NatListEntry { OriginalAddress = Address((string)x.Attribute("original")), TranslatedAddress = Address((string)x.Attribute("translated")) }).ToList() };
@@ -75,7 +75,6 @@ namespace SeeTec.BusinessLogic.HeavyweightEntities
     {
         public int ID { get; internal set; }
         public string Name { get; internal set; }
-        public int FrameRate { get; internal set; }
         public override string ToString() { return Name; }
     }
 
@@ -162,7 +161,7 @@ namespace SeeTec.BusinessLogic.HeavyweightEntities
     {
         public ImageRotation ImageRotation { get; set; }
         public bool HasAudio { get; internal set; }
-        /// <summary>IDs of the video classifications (streams) the source delivers.</summary>
-        public List<int> Classifications { get; internal set; }
+        /// <summary>The video classifications (streams) the source delivers: ID to frame rate.</summary>
+        public Dictionary<int, int> Classifications { get; internal set; }
     }
 }

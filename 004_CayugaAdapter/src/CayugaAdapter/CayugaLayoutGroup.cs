@@ -4,6 +4,7 @@ using System.Linq;
 using System.Diagnostics;
 using SeeTec.BusinessLogic;
 using SeeTec.BusinessLogic.HeavyweightEntities;
+using SeeTec.Base;
 using OcularisSharedTools;
 
 namespace CayugaAdapter
