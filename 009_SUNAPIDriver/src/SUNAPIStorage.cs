@@ -215,7 +215,7 @@ namespace SUNAPIDriver
                     {
                         allClips.Add(clip);
                     }
-                    else if (clip._stop > dtStart && clip._stop < dtStop)
+                    else if (clip._stop > dtStart && clip._start < dtStop)
                     {
                         allClips.Add(clip);
                     }

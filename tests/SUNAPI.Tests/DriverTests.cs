@@ -70,13 +70,16 @@ namespace SUNAPI.Tests
         }
 
         [Fact]
-        public void Clips_RangeKeepsOnlyOverlapping_EmptyHourIsNoVideo()
+        public void Clips_RangeKeepsOverlappingOnly_EmptyHourIsNoVideo()
         {
             using (var s = new StandIn(basicAuth: true))
             {
                 var cam = LoggedIn(s);
                 var r = StandIn.WaitFor(() => cam.Storage.GetClipsInRange(StandIn.Hour10.AddMinutes(15), StandIn.Hour10.AddMinutes(40)));
                 Assert.Equal(StandIn.Hour10.AddMinutes(20), Assert.Single(r)._start);
+                // A clip that covers the whole range is in it too.
+                r = cam.Storage.GetClipsInRange(StandIn.Hour10.AddMinutes(2), StandIn.Hour10.AddMinutes(8));
+                Assert.Equal(StandIn.Hour10, Assert.Single(r)._start);
 
                 var empty = StandIn.WaitFor(() => cam.Storage.GetClipsAt(SUNAPIClip.GetHourID(StandIn.Hour10) + 1));
                 var none = Assert.Single(empty);
