@@ -41,6 +41,8 @@ namespace CayugaAdapter
         public static ContentDescription[] GetContentTypes()
         {
             ContentDescription[] descriptions = new ContentDescription[2];
+            descriptions[(int)CONTENT_TYPE.web] = new ContentDescription { m_strGuid = "ZaldaLia.Webpage", m_strDisplayName = Translator.Lookup("Web page"), m_icon = Resources.webpage_icon };
+            descriptions[(int)CONTENT_TYPE.video] = new ContentDescription { m_strGuid = "ZaldaLia.Video", m_strDisplayName = Translator.Lookup("Carousel"), m_icon = Resources.carousel_icon };
 
             return descriptions;
 
@@ -88,7 +90,7 @@ namespace CayugaAdapter
                     this.BuildVideoContent(contentID);
                     break;
 
-                case "ZaldaLia.Web":
+                case "ZaldaLia.Webpage":
                     this.BuildWebContent();
                     break;
 
