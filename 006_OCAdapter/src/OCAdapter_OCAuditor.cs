@@ -14,13 +14,4 @@ namespace OCAdapter
         void Log(String logstring);
         void Stop();
     }
-
-    interface IOCAuditor2
-    {
-        /// <summary>
-        /// Returns a string, which the caller decides how to use; the parameters identify the
-        /// session being recorded.
-        /// </summary>
-        string Create(string userGroup, string user, string sessionID, string machineIP);
-    }
 }

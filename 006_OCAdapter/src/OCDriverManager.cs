@@ -50,7 +50,7 @@ namespace OCAdapter
                 {
                     // The interface is matched by its full name string. Subclasses of OCAdapter
                     // are skipped so the host adapter type is never taken as a driver.
-                    if (t.IsClass && t.GetInterface("Ocularis.INVRAdapter") != null && 
+                    if (t.IsClass && t.GetInterface("Veldezo.INVRAdapter") != null && 
                         !(t.IsSubclassOf(typeof(OCAdapter))))
                     {
                         _type = t;

@@ -1,5 +1,5 @@
 namespace OCAdapter.OCService {
-    
+    using OCAdapter = global::OCAdapter;
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     [System.Diagnostics.DebuggerStepThroughAttribute()]

@@ -1,0 +1,131 @@
+// The Windows Forms configuration controls of the pane contents, in their plainest form.
+using System;
+using System.Linq;
+using System.Windows.Forms;
+
+namespace OCAdapter
+{
+    /// <summary>
+    /// Frame rate, quality, aspect and constant-quality settings of a video content. SetValues
+    /// shows a content's values; GetValues writes back only the values that were changed, since
+    /// each content setter stores to the server.
+    /// </summary>
+    public class VideoQualityCtrl : UserControl
+    {
+        internal ComboBox _frameRate = new ComboBox() { DropDownStyle = ComboBoxStyle.DropDownList, DataSource = Enum.GetValues(typeof(OCVideoViewContent.FrameRates)) };
+        internal ComboBox _quality = new ComboBox() { DropDownStyle = ComboBoxStyle.DropDownList, DataSource = Enum.GetValues(typeof(OCVideoViewContent.Qualities)) };
+        internal ComboBox _aspect = new ComboBox() { DropDownStyle = ComboBoxStyle.DropDownList, DataSource = Enum.GetValues(typeof(OCVideoViewContent.AspectRatios)) };
+        internal CheckBox _keepQuality = new CheckBox() { Text = OcularisSharedTools.Translator.Lookup("Constant quality") };
+
+        public VideoQualityCtrl()
+        {
+            FlowLayoutPanel panel = new FlowLayoutPanel() { Dock = DockStyle.Fill, FlowDirection = FlowDirection.TopDown };
+            panel.Controls.AddRange(new Control[] { _frameRate, _quality, _aspect, _keepQuality });
+            Controls.Add(panel);
+        }
+
+        public void SetValues(OCVideoViewContent content)
+        {
+            _frameRate.SelectedItem = content.FrameRate;
+            _quality.SelectedItem = content.Quality;
+            _aspect.SelectedItem = content.Aspect;
+            _keepQuality.Checked = content.KeepQuality;
+        }
+
+        public void GetValues(OCVideoViewContent content)
+        {
+            if (_frameRate.SelectedItem != null && (OCVideoViewContent.FrameRates)_frameRate.SelectedItem != content.FrameRate)
+                content.FrameRate = (OCVideoViewContent.FrameRates)_frameRate.SelectedItem;
+            if (_quality.SelectedItem != null && (OCVideoViewContent.Qualities)_quality.SelectedItem != content.Quality)
+                content.Quality = (OCVideoViewContent.Qualities)_quality.SelectedItem;
+            if (_aspect.SelectedItem != null && (OCVideoViewContent.AspectRatios)_aspect.SelectedItem != content.Aspect)
+                content.Aspect = (OCVideoViewContent.AspectRatios)_aspect.SelectedItem;
+            if (_keepQuality.Checked != content.KeepQuality)
+                content.KeepQuality = _keepQuality.Checked;
+        }
+    }
+
+    /// <summary>
+    /// A video quality control with the content's own details above it.
+    /// </summary>
+    public class OCContentControl : UserControl
+    {
+        protected VideoQualityCtrl _vq = new VideoQualityCtrl() { Dock = DockStyle.Fill };
+        protected FlowLayoutPanel _details = new FlowLayoutPanel() { Dock = DockStyle.Top, FlowDirection = FlowDirection.TopDown, AutoSize = true };
+
+        public OCContentControl()
+        {
+            Controls.Add(_vq);
+            Controls.Add(_details);
+        }
+
+        public VideoQualityCtrl GetVideoQualityControl()
+        {
+            return _vq;
+        }
+    }
+
+    public class OCHotspotControl : OCContentControl
+    {
+    }
+
+    /// <summary>
+    /// Shows the cameras of a carousel with their dwell, and the default dwell.
+    /// </summary>
+    public class OCCameraControl : OCContentControl
+    {
+        internal ListBox _cameras = new ListBox() { Width = 250 };
+        internal NumericUpDown _dwell = new NumericUpDown() { Maximum = short.MaxValue };
+
+        public OCCameraControl()
+        {
+            _details.Controls.AddRange(new Control[] { _cameras, _dwell });
+        }
+
+        public void setDetails(OCCameraContent content)
+        {
+            _cameras.Items.Clear();
+            _cameras.Items.AddRange(content.Carousel.Select(e => (object)(e.Camera.GetDisplayName() + " (" + e.Dwell.TotalSeconds + " s)")).ToArray());
+            _dwell.Value = content.DefaultDwellTime;
+        }
+    }
+}
+
+namespace OCAdapter.Layouts.Contents
+{
+    /// <summary>
+    /// Dwell, acknowledgement and audio alert of a blank-screen monitor.
+    /// </summary>
+    public class OCBlankScreenControl : OCContentControl
+    {
+        internal NumericUpDown _dwell = new NumericUpDown() { Maximum = short.MaxValue };
+        internal CheckBox _acknowledgement = new CheckBox() { Text = OcularisSharedTools.Translator.Lookup("Acknowledgement required") };
+        internal CheckBox _audioAlert = new CheckBox() { Text = OcularisSharedTools.Translator.Lookup("Audible alert") };
+
+        public OCBlankScreenControl()
+        {
+            _details.Controls.AddRange(new Control[] { _dwell, _acknowledgement, _audioAlert });
+        }
+
+        public void setDetails(OCBlankScreenContent content)
+        {
+            _dwell.Value = content.DwellTimeSeconds;
+            _acknowledgement.Checked = content.Acknowledgement;
+            _audioAlert.Checked = content.AudioAlert;
+        }
+    }
+}
+
+namespace OCAdapter.Layouts.Contents.Controls
+{
+    /// <summary>
+    /// The configuration control of a map pane, which has no settings of its own.
+    /// </summary>
+    public class OCMapControl : UserControl
+    {
+        public OCMapControl()
+        {
+            Controls.Add(new Label() { Text = OcularisSharedTools.Translator.Lookup("Map"), Dock = DockStyle.Fill });
+        }
+    }
+}
