@@ -1,7 +1,8 @@
 // Part of the MSMQ stand-in: runs a Windows service program under mono-service with FormatNameProvider
 // installed. mono-service runs this exe; it starts the program named by MONO_MESSAGING_SERVICE in an
 // AppDomain of its own (that program's directory and config file), installs the provider there and hands
-// on mono-service's ServiceBase.Run hook, so OnStart, OnStop and SIGTERM reach the program as usual.
+// on mono-service's ServiceBase.Run hook, so OnStart, OnStop and SIGTERM reach the program as usual;
+// the process ends when the program's Main returns.
 using System;
 using System.IO;
 using System.Reflection;
@@ -20,7 +21,10 @@ namespace MonoMessagingProvider
             AppDomain domain = AppDomain.CreateDomain(Path.GetFileName(exe), null, setup);
             domain.SetData("RunService", RunService.GetValue(null));
             domain.DoCallBack(Enter);
-            return domain.ExecuteAssembly(exe, args);
+            int code = domain.ExecuteAssembly(exe, args);
+            // the RabbitMQ client's connection threads are not background threads: end them with the service
+            Environment.Exit(code);
+            return code;
         }
 
         static void Enter()
