@@ -2,6 +2,8 @@
 // only the members that CayugaAdapter calls. Not the vendor's code.
 using System;
 
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("CayugaAdapter.Tests")]
+
 namespace SeeTec.Base
 {
     public enum ErrorCode

@@ -150,7 +150,7 @@ namespace SeeTec.BusinessLogic
             lock (_instance)
             {
                 if (Station == null)
-                    Station = Station.Load(Path.Combine(Path.GetDirectoryName(typeof(InstallationManager).Assembly.Location), "installation.xml"));
+                    Station = Station.Load(Path.Combine(Path.GetDirectoryName(new Uri(typeof(InstallationManager).Assembly.CodeBase).LocalPath), "installation.xml"));
                 return Station;
             }
         }

@@ -1,0 +1,295 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using SeeTec.BusinessLogic;
+using SeeTec.BusinessLogic.HeavyweightEntities;
+using Veldezo;
+using Xunit;
+
+// The SDK stand-in keeps one installation per process; the tests change it one after another.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace CayugaAdapter.Tests
+{
+    /// <summary>
+    /// Jobs of the CayugaAdapter plug-in, run as the host runs them after loading the plug-in,
+    /// against the SDK stand-in and its installation.xml.
+    /// </summary>
+    public class AdapterTests
+    {
+        const string Host = "127.0.0.1:60000", User = "operator", Password = "op-secret";
+        static readonly DateTime T10 = new DateTime(2026, 1, 1, 10, 0, 0, DateTimeKind.Utc);
+
+        static Station Server { get { return InstallationManager.GetStation(); } }
+
+        // As the host creates a driver: the class named by the server entry, from the plug-in.
+        static INVRAdapter LoadPlugIn()
+        {
+            var asm = Assembly.LoadFrom(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "CayugaAdapter.dll"));
+            return (INVRAdapter)asm.CreateInstance("CayugaAdapter.CayugaAdapter");
+        }
+
+        static INVRAdapter LoggedIn()
+        {
+            INVRAdapter adapter = LoadPlugIn();
+            Assert.Equal(LoginResult.AUTH_OK, adapter.Login(Host, User, Password, Authentication.AUTH_BASIC, TimeSpan.FromSeconds(5)));
+            return adapter;
+        }
+
+        static ICamera Camera(INVRAdapter adapter, string name)
+        {
+            return adapter.Cameras().Single(c => c.GetDisplayName() == name);
+        }
+
+        static IFrameProvider FrameProvider(ICamera camera)
+        {
+            return (IFrameProvider)camera.GetType().GetMethod("CreateFrameProvider").Invoke(camera, null);
+        }
+
+        static T Wait<T>(Func<T> poll, Func<T, bool> done) where T : class
+        {
+            for (int i = 0; i < 300; i++)
+            {
+                T value = poll();
+                if (value != null && done(value))
+                    return value;
+                Thread.Sleep(10);
+            }
+            throw new TimeoutException();
+        }
+
+        static string Utc(long fileTime)
+        {
+            return DateTime.FromFileTimeUtc(fileTime).ToString("HH:mm:ss.fff");
+        }
+
+        static string Group(IMediaFrame f)
+        {
+            return f.GetStartTimeAsFileTime() == 0 ? "end" : Utc(f.GetStartTimeAsFileTime()) + "-" + Utc(f.GetStopTimeAsFileTime()) + " next " + Utc(f.GetNextTimeAsFileTime());
+        }
+
+        static IMediaFrame NextGroup(IFrameProvider fp)
+        {
+            return Wait(fp.GetBrowseFrame, f => f.GetStartTimeAsFileTime() != -1);
+        }
+
+        [Fact]
+        public void Job1_DetectLoginDiscoveryLogout()
+        {
+            INVRAdapter adapter = LoadPlugIn();
+            Assert.True(adapter.Detect(Host, TimeSpan.FromSeconds(5)));
+            Assert.False(adapter.Detect("127.0.0.1:60009", TimeSpan.FromSeconds(5)));
+
+            Assert.Equal(LoginResult.LOGIN_FAILED, adapter.Login(Host, User, "wrong", Authentication.AUTH_BASIC, TimeSpan.FromSeconds(5)));
+            Assert.Equal("LME_WrongCredentials: Login failed: wrong user name or password", adapter.GetErrorString());
+
+            Assert.Equal(LoginResult.AUTH_OK, adapter.Login(Host, User, Password, Authentication.AUTH_BASIC, TimeSpan.FromSeconds(5)));
+            Assert.Equal("Cayuga Infinity X", adapter.ServerProductName());
+            Assert.Equal("CayugaInfinityX", adapter.Protocol());
+            // Store is disabled and Yard has no video entity.
+            Assert.Equal(new[] { "Entrance", "Hall" }, adapter.Cameras().Select(c => c.GetDisplayName()).OrderBy(n => n));
+            Assert.Equal(new[] { "Full rate", "Low rate" }, ((IMultiStreamCamera)Camera(adapter, "Entrance")).Streams.Select(s => s.GetDisplayName()));
+            Assert.Equal("Siren", adapter.Triggers().Single().GetDisplayName());
+            Assert.Equal("Entrance[ Microphone ]", adapter.Mics().Single().GetDisplayName());
+            Assert.Equal("Lobby", ((ILayoutServer)adapter).RootGroup().ChildGroups().Single().Layouts().Single().GetDisplayName());
+
+            adapter.Logout();
+            Assert.Throws<InvalidOperationException>(() => InstallationManager.GetInstance().GetInstallation(Server.ID));
+        }
+
+        [Fact]
+        public void Job2_CamerasStreamsLiveAndRecordedFrames()
+        {
+            INVRAdapter adapter = LoggedIn();
+            try
+            {
+                ICamera cam = Camera(adapter, "Entrance");
+                Assert.Same(cam, adapter.GetCameraById(cam.GetID()));
+                Assert.Null(adapter.GetCameraById("nope"));
+                IMultistream2 low = (IMultistream2)((IMultiStreamCamera)cam).GetStream(1);
+                Assert.Equal(2, low.GetFramerate());
+                Assert.Equal("cayuga://" + cam.GetID() + "?stream=2", low.GetLiveUrl());
+                Assert.Equal("cayuga://" + cam.GetID() + "?stream=1", cam.GetLiveUrl());
+
+                IFrameProvider fp = FrameProvider(cam);
+                Assert.Equal(1, fp.StartLive());
+                IMediaFrame key = Wait(fp.GetLiveFrame, f => f.MediaType == MediaType.Video);
+                Assert.Equal(MediaCodec.H264, key.MediaCodec);
+                Assert.Equal("param H264", System.Text.Encoding.ASCII.GetString(key.GetMediaData()));
+                IMediaFrame picture = Wait(fp.GetLiveFrame, f => f.MediaType == MediaType.Video);
+                Assert.StartsWith("Entrance ", System.Text.Encoding.ASCII.GetString(picture.GetMediaData()));
+                Assert.True(picture.MediaFrameID > key.MediaFrameID);
+                fp.StopLive();
+
+                // Recorded: 10:00:00-10:00:03 and 10:01:00-10:01:02, groups of one second.
+                Assert.Equal(1, fp.StartBrowse());
+                fp.Goto(T10, 1500);
+                Assert.Equal("10:00:01.000-10:00:02.000 next 10:00:02.000", Group(NextGroup(fp)));
+                fp.Next(T10.AddSeconds(2), -1);
+                Assert.Equal("10:00:02.000-10:00:03.000 next 10:01:00.000", Group(NextGroup(fp)));
+                fp.Prev(T10.AddSeconds(2), 0);
+                Assert.Equal("10:00:01.000-10:00:02.000 next 10:00:02.000", Group(NextGroup(fp)));
+                fp.StartPlayback(T10.AddSeconds(30), 0);
+                Assert.StartsWith("10:01:00.000-10:01:01.000", Group(NextGroup(fp)));
+                fp.Goto(T10.AddMinutes(5), 0);
+                Assert.Equal("end", Group(NextGroup(fp)));
+                fp.StopBrowse();
+
+                ITimelineInfo timeline = ((ITimelineInfoProvider)cam).GetTimelineInfo(TimeConversionHours(T10));
+                Assert.Equal(2, timeline.ClipCount());
+                Assert.Equal("10:01:00.000", Utc(timeline.GetClip(1).Start()));
+                Assert.Equal(2, timeline.GetClip(1).Mode());
+            }
+            finally
+            {
+                adapter.Logout();
+            }
+        }
+
+        static long TimeConversionHours(DateTime utc)
+        {
+            return (long)(utc - new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc)).TotalHours;
+        }
+
+        [Fact]
+        public void Job3_MicrophoneLiveAndRecordedAudio()
+        {
+            INVRAdapter adapter = LoggedIn();
+            try
+            {
+                IFrameProvider fp = FrameProvider(Camera(adapter, "Entrance"));
+                Assert.Equal(1, fp.StartLive());
+                IMediaFrame live = Wait(fp.GetLiveFrame, f => f.MediaType == MediaType.Audio);
+                Assert.Equal(MediaCodec.G711ULAW, live.MediaCodec);
+                Assert.Equal(800, live.GetMediaData().Length);
+                fp.StopLive();
+
+                dynamic mic = adapter.Mics().Single();
+                Assert.Equal(1, mic.StartBrowse());
+                mic.StartPlayback(T10.AddSeconds(2), 0);
+                IMediaFrame first = Wait<IMediaFrame>(() => mic.GetBrowseFrame(), f => true);
+                IMediaFrame second = Wait<IMediaFrame>(() => mic.GetBrowseFrame(), f => true);
+                Assert.Equal(MediaType.Audio, first.MediaType);
+                Assert.Equal("10:00:02.000-10:00:02.100", Utc(first.GetStartTimeAsFileTime()) + "-" + Utc(first.GetStopTimeAsFileTime()));
+                Assert.Equal("10:00:02.100", Utc(second.GetStartTimeAsFileTime()));
+                mic.StopPlayback();
+                mic.StopBrowse();
+            }
+            finally
+            {
+                adapter.Logout();
+            }
+        }
+
+        [Fact]
+        public void Job4_PresetsPatrolTriggersAndOutputs()
+        {
+            INVRAdapter adapter = LoggedIn();
+            try
+            {
+                ICamera entrance = Camera(adapter, "Entrance");
+                IPTZDevice ptz = (IPTZDevice)entrance;
+                Assert.True(entrance.CanPTZPresets());
+                Assert.Equal("Car park", ptz.GetPTZPresetName(1));
+                ptz.InvokePreset(1);
+                Assert.Equal(45, Server.PresetPositions[43]);
+                entrance.PTZPresets().First().Select();
+                Assert.Equal(44, Server.PresetPositions[43]);
+                Assert.True(ptz.HasPTZPatrol());
+                Assert.False(((IPTZDevice)Camera(adapter, "Hall")).HasPTZPatrol());
+
+                adapter.Triggers().Single().Trigger();
+                Assert.Equal(1, Server.Outputs["siren"]);
+
+                var cameraButtons = (IEnumerable<ITrigger>)entrance.GetType().GetMethod("Triggers").Invoke(entrance, null);
+                Server.Outputs["gate-light"] = 0;
+                cameraButtons.Single().Trigger();
+                Assert.Equal(1, Server.Outputs["gate-light"]);
+
+                IRelay relay = entrance.Relays().Single();
+                Assert.Equal("Gate light", relay.GetDisplayName());
+                entrance.Alerts().OfType<IOutputAlert>().Single(a => a.GetDisplayName() == "Gate light Off").Trigger();
+                Assert.Equal(0, Server.Outputs["gate-light"]);
+                relay.Pulse(TimeSpan.FromMilliseconds(100));
+                Assert.Equal(1, Server.Outputs["gate-light"]);
+                Thread.Sleep(2500);
+                Assert.Equal(0, Server.Outputs["gate-light"]);
+            }
+            finally
+            {
+                adapter.Logout();
+            }
+        }
+
+        [Fact]
+        public void Job5_LayoutsAddRenameSaveDelete()
+        {
+            INVRAdapter adapter = LoggedIn();
+            ILayoutServer server = (ILayoutServer)adapter;
+            ILayoutGroup group = server.RootGroup().ChildGroups().Single();
+            Layout lobby = group.Layouts().Single();
+            string auga = lobby.GetAugaString();
+            Assert.Contains("vport: 1, 0.500, 0.000, 1.000, 0.500\r\n", auga);
+            Assert.Contains("salvo: 1, 0, 10000," + Camera(adapter, "Hall").GetLiveUrl() + "&q=", auga);
+
+            ContentDescription[] contents = server.GetContentTypes();
+            Assert.Equal(new[] { "ZaldaLia.Webpage", "ZaldaLia.Video" }, contents.Select(c => c.m_strGuid));
+            Assert.All(contents, c => Assert.NotNull(c.m_icon));
+            Assert.Equal(4, server.GetLayoutTypes().Length);
+
+            Layout added = group.AddLayout(server.GetLayoutTypes()[1], "Gate");
+            ViewPort[] cells = added.Viewports().ToArray();
+            Assert.Equal(4, cells.Length);
+            Assert.IsAssignableFrom<WebContent>(cells[0].CreateContent(contents[0]));
+            cells[3].SetCamera(Camera(adapter, "Hall"));
+            added.SetDisplayName("Gate view");
+            server.Save();
+            adapter.Logout();
+
+            GridLayerEntity saved = (GridLayerEntity)Server.Nodes[long.Parse(added.GetID())].Heavy;
+            Assert.Equal("Gate view", saved.Name);
+            Assert.Equal(new[] { "0,0:0", "1,0:0", "0,1:0", "1,1:50" }, saved.GridElements.Select(e => e.ColumIndex + "," + e.RowIndex + ":" + e.ID));
+
+            adapter = LoggedIn();
+            group = ((ILayoutServer)adapter).RootGroup().ChildGroups().Single();
+            Layout reloaded = group.Layouts().Single(l => l.GetDisplayName() == "Gate view");
+            group.DeleteLayout(reloaded);
+            Assert.False(Server.Nodes.ContainsKey(long.Parse(added.GetID())));
+            adapter.Logout();
+        }
+
+        [Fact]
+        public void Job6_UserRightsAndNat()
+        {
+            INVRAdapter adapter = LoggedIn();
+            try
+            {
+                IUserRights rights = adapter.UserRights();
+                Assert.Equal(500, rights.UserID);
+                Assert.True(rights.ViewLive && rights.GetPrivilege("anything"));
+                // The installation knows itself as 192.0.2.5, so the client must go through NAT;
+                // without it the video server would not answer.
+                Assert.True(InstallationManager.GetInstance().GetInstallation(Server.ID).UsingNat);
+                IFrameProvider fp = FrameProvider(Camera(adapter, "Hall"));
+                Assert.Equal(1, fp.StartLive());
+                fp.StopLive();
+            }
+            finally
+            {
+                adapter.Logout();
+            }
+        }
+
+        [Fact]
+        public void LoginNeedsALicencePackageForTheProduct()
+        {
+            INVRAdapter adapter = LoadPlugIn();
+            adapter.GetType().GetProperty("EventMode").SetValue(adapter, true);
+            Assert.Equal(LoginResult.LOGIN_FAILED, adapter.Login(Host, User, Password, Authentication.AUTH_BASIC, TimeSpan.FromSeconds(5)));
+            Assert.Equal("LME_NoLicence: The licence has no package for MobileEvent", adapter.GetErrorString());
+        }
+    }
+}
