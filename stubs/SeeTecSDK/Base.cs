@@ -17,7 +17,7 @@ namespace SeeTec.Base
     /// <summary>The result of an SDK call; two errors are equal when their codes are.</summary>
     public class Error
     {
-        public enum Codes { OK = 0, Warning_EndOfMediaData = (int)ErrorCode.EndOfMediaData }
+        public enum Codes { Warning_EndOfMediaData = (int)ErrorCode.EndOfMediaData }
 
         public static readonly Error OK = new Error(ErrorCode.OK, "OK");
         public ErrorCode Code { get; private set; }
@@ -55,7 +55,7 @@ namespace SeeTec.Base
     /// <summary>The product a client logs in as; the licence of the installation must name it.</summary>
     public static class ProductInfo
     {
-        public static Product CurrentProduct { get; private set; }
+        internal static Product CurrentProduct { get; private set; }
         public static void SetCurrentProduct(Product product) { CurrentProduct = product; }
     }
 

@@ -226,7 +226,7 @@ namespace SeeTec.BusinessLogic
         internal bool Connected = true;
 
         /// <summary>Whether the connection goes through the NAT list's translated addresses.</summary>
-        public bool UsingNat { get; internal set; }
+        internal bool UsingNat;
         public Guid InstallationID { get { return Station.ID; } }
         public LicenseAgent LicenseAgent { get; private set; }
         public ReconnectHandler ReconnectHandler { get; private set; }
