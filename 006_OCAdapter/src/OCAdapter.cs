@@ -209,6 +209,8 @@ namespace OCAdapter
             }
             lock (_groupSources)
                 _groupSources.Clear();
+            lock (_camerasByOcsID)
+                _camerasByOcsID.Clear();
 
             OCDriverManager.LoadDrivers(DriverPath);
             LoadServers(timeout);

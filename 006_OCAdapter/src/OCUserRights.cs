@@ -133,6 +133,8 @@ namespace OCAdapter
             list.Add(exportvideo);
             list.Add(clientstream);
             _privileges = list.ToArray();
+            foreach (BoolPrivilegeValue priv in list)
+                _userPrivilegeValues[priv.Privilege] = priv.Value;
         }
 
         public Dictionary<string, bool> Privileges
