@@ -27,6 +27,7 @@ namespace BaseServerStandIn
         [OperationContract] bool IsGroupAdmin();
         [OperationContract] bool ValidateUserLogoff(string userName, string userPassword, UserInfo.UserTypes userType);
         [OperationContract] UserGroupInfo[] GetUserGroups();
+        [OperationContract] PrivilegeGroupInfo[] GetPrivilegeGroups(UserGroupInfo ug);
         [OperationContract] ServerInfo[] GetServers();
         [OperationContract] SourceInfo GetSourceByID(int sourceID);
         [OperationContract] SourceInfo GetSourceByGUID(string sourceGUID);
@@ -210,6 +211,14 @@ namespace BaseServerStandIn
         public bool IsGroupAdmin() { return Do(u => u.UserIsGroupAdmin); }
         public bool ValidateUserLogoff(string userName, string userPassword, UserInfo.UserTypes userType) { return Do(u => FindUser(userName, userPassword) != null); }
         public UserGroupInfo[] GetUserGroups() { return Do(u => S.UserGroups.ToArray()); }
+        public PrivilegeGroupInfo[] GetPrivilegeGroups(UserGroupInfo ug)
+        {
+            return Do(u => S.PrivilegeGroups.Where(p => p.UserGroupID == ug.ID).Select(p =>
+            {
+                p.Group.Sources = (p.Group.Sources ?? new SourceInfo[0]).Select(r => Sources().FirstOrDefault(x => x.SourceID == r.SourceID) ?? r).ToArray();
+                return p.Group;
+            }).ToArray());
+        }
         public ServerInfo[] GetServers() { return Do(u => S.Servers.ToArray()); }
         public SourceInfo GetSourceByID(int sourceID) { return Do(u => Sources().FirstOrDefault(s => s.SourceID == sourceID)); }
         public SourceInfo GetSourceByGUID(string sourceGUID) { return Do(u => Sources().FirstOrDefault(s => string.Equals(s.GUID, sourceGUID, StringComparison.OrdinalIgnoreCase))); }

@@ -13,6 +13,7 @@ namespace BaseServerStandIn
         [DataMember] public List<ServerInfo> Servers = new List<ServerInfo>();
         [DataMember] public List<CameraGroupInfo> CameraGroups = new List<CameraGroupInfo>();
         [DataMember] public List<SourceToCameraGroupInfo> SourceToCameraGroups = new List<SourceToCameraGroupInfo>();
+        [DataMember] public List<UserGroupPrivilegeGroup> PrivilegeGroups = new List<UserGroupPrivilegeGroup>();
         [DataMember] public List<ViewTypeInfo> ViewTypes = new List<ViewTypeInfo>();
         // Layouts are kept flat, one list per table, and joined into the tree when read.
         [DataMember] public List<ViewGroupInfo> ViewGroups = new List<ViewGroupInfo>();
@@ -29,5 +30,13 @@ namespace BaseServerStandIn
         [DataMember] public List<MapLayoutInfo> MapLayouts = new List<MapLayoutInfo>();
         [DataMember] public List<MapDesign> MapDesigns = new List<MapDesign>();
         [DataMember] public List<AssetInfo> Assets = new List<AssetInfo>();
+    }
+
+    /// <summary>A camera privilege group of one user group (its Sources name sources by SourceID).</summary>
+    [DataContract(Namespace = "")]
+    public class UserGroupPrivilegeGroup
+    {
+        [DataMember] public int UserGroupID;
+        [DataMember] public PrivilegeGroupInfo Group;
     }
 }
