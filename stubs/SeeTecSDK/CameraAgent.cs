@@ -40,7 +40,7 @@ namespace SeeTec.BusinessLogic.Camera
 
     public class CameraAgent : IDisposable
     {
-        const int GopMs = 1000, AudioMs = 100, LatencyMs = 15;
+        const int GopMs = 1000, AudioMs = 100, LatencyMs = 50;
         static int _transactions;
 
         readonly InstallationFacade _install;
@@ -102,6 +102,7 @@ namespace SeeTec.BusinessLogic.Camera
 
         void Live(int gen)
         {
+            Thread.Sleep(LatencyMs);
             long next = TimeConversion.DateTimeToLong(DateTime.UtcNow), audio = next;
             for (int i = 0; gen == _generation; i++)
             {
