@@ -1,7 +1,7 @@
 // Stand-in for the base server (not the product): a WCF ServiceHost on 127.0.0.1 that serves the
 // operations OCAdapter calls from the state in BaseServerData.json, keeping every change in memory,
 // and its snapshot files over plain HTTP (Snapshots.cs).
-// Start: mono BaseServerStandIn.exe [port] [data file]   (port 8731, data file beside the exe)
+// Start: mono BaseServerStandIn.exe [port] [data file]   (port 8740, data file beside the exe)
 using System;
 using System.IO;
 using System.ServiceModel;
@@ -13,7 +13,7 @@ namespace BaseServerStandIn
     {
         public static void Main(string[] args)
         {
-            int port = args.Length > 0 ? int.Parse(args[0]) : 8731;
+            int port = args.Length > 0 ? int.Parse(args[0]) : 8740;
             string data = args.Length > 1 ? args[1] : Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "BaseServerData.json");
             Start(port, BaseServer.Load(data));
             Console.WriteLine("base server stand-in listening on http://127.0.0.1:" + port + "/OcularisService");

@@ -33,7 +33,7 @@ namespace BaseServerStandIn
                 HttpListenerContext c;
                 try { c = _listener.GetContext(); }
                 catch (Exception) { return; }
-                string guid = Path.GetFileNameWithoutExtension(c.Request.Url.AbsolutePath);
+                string guid = Uri.UnescapeDataString(Path.GetFileNameWithoutExtension(c.Request.Url.AbsolutePath));
                 string label;
                 lock (_server.S)
                     label = _server.S.Servers.SelectMany(s => s.Sources ?? new OCAdapter.OCService.SourceInfo[0])
