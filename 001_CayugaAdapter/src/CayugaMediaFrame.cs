@@ -39,6 +39,7 @@ namespace CayugaAdapter
             if (_frameCount == 0)
             {
                 MediaCodec = frame.MediaCodec;
+                MediaType = frame.MediaType;
                 _startTime = _previousStartTime;
             }
             _frameCount++;

@@ -127,7 +127,10 @@ namespace CayugaAdapter.Tests
                 // Recorded: 10:00:00-10:00:03 and 10:01:00-10:01:02, groups of one second.
                 Assert.Equal(1, fp.StartBrowse());
                 fp.Goto(T10, 1500);
-                Assert.Equal("10:00:01.000-10:00:02.000 next 10:00:02.000", Group(NextGroup(fp)));
+                IMediaFrame group = NextGroup(fp);
+                Assert.Equal("10:00:01.000-10:00:02.000 next 10:00:02.000", Group(group));
+                Assert.Equal(MediaType.Video, group.MediaType);
+                Assert.Equal(MediaCodec.H264, group.MediaCodec);
                 fp.Next(T10.AddSeconds(2), -1);
                 Assert.Equal("10:00:02.000-10:00:03.000 next 10:01:00.000", Group(NextGroup(fp)));
                 fp.Prev(T10.AddSeconds(2), 0);
