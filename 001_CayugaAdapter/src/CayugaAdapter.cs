@@ -508,6 +508,7 @@ namespace CayugaAdapter
                 {
 
                     VideoClassifications msg = m.ReturnValue as VideoClassifications;
+                    _videoClasses.Clear();
                     foreach (VideoClassification t in msg.Classifications)
                     {
                         Trace.WriteLine(t.ToString());
@@ -598,6 +599,7 @@ namespace CayugaAdapter
         bool DiscoverEntities()
         {
             _cameraMap.Clear();
+            _triggers.Clear();
             try
             {
                 DiscoverVideoServers();
@@ -798,6 +800,7 @@ namespace CayugaAdapter
 
         bool LoadMics()
         {
+            _mics.Clear();
             foreach (ICamera cam in _cameraMap.Values)
             {
                 List<IMicrophone> mics = cam.Mics().ToList<IMicrophone>();

@@ -98,6 +98,11 @@ namespace CayugaAdapter.Tests
 
             adapter.Logout();
             Assert.Throws<InvalidOperationException>(() => InstallationManager.GetInstance().GetInstallation(Server.ID));
+
+            // The host keeps its adapter per server and logs the same one in again.
+            Assert.Equal(LoginResult.AUTH_OK, adapter.Login(Host, User, Password, Authentication.AUTH_BASIC, TimeSpan.FromSeconds(5)));
+            Assert.Equal(2, adapter.Cameras().Count());
+            adapter.Logout();
         }
 
         [Fact]
