@@ -136,12 +136,13 @@ namespace SeeTec.BusinessLogic
         public License CurrentLicense { get; internal set; }
     }
 
-    /// <summary>Logs in to an installation and keeps one open installation per GUID.</summary>
+    /// <summary>Logs in to an installation. Init keeps the login per installation GUID; each
+    /// GetInstallation hands out a connection of its own on it.</summary>
     public class InstallationManager
     {
         static readonly InstallationManager _instance = new InstallationManager();
         internal static Station Station;
-        readonly Dictionary<Guid, InstallationFacade> _open = new Dictionary<Guid, InstallationFacade>();
+        readonly Dictionary<Guid, KeyValuePair<ClientLoginInfo, long>> _logins = new Dictionary<Guid, KeyValuePair<ClientLoginInfo, long>>();
 
         public static InstallationManager GetInstance() { return _instance; }
 
@@ -169,29 +170,19 @@ namespace SeeTec.BusinessLogic
                 return new MethodResult<Guid>(new Error(ErrorCode.LME_WrongCredentials, "Login failed: wrong user name or password"), Guid.Empty);
             if (!st.LicensedProducts.Contains(ProductInfo.CurrentProduct))
                 return new MethodResult<Guid>(new Error(ErrorCode.LME_NoLicence, "The licence has no package for " + ProductInfo.CurrentProduct), Guid.Empty);
-            lock (_open)
-                _open[st.ID] = new InstallationFacade(st, info, account.Value);
+            lock (_logins)
+                _logins[st.ID] = new KeyValuePair<ClientLoginInfo, long>(info, account.Value);
             return new MethodResult<Guid>(Error.OK, st.ID);
         }
 
         public InstallationFacade GetInstallation(Guid id)
         {
-            lock (_open)
+            lock (_logins)
             {
-                InstallationFacade f;
-                if (!_open.TryGetValue(id, out f))
+                KeyValuePair<ClientLoginInfo, long> login;
+                if (!_logins.TryGetValue(id, out login))
                     throw new InvalidOperationException("Installation " + id + " is not initialised");
-                return f;
-            }
-        }
-
-        internal void Close(InstallationFacade f)
-        {
-            lock (_open)
-            {
-                InstallationFacade cur;
-                if (_open.TryGetValue(f.InstallationID, out cur) && cur == f)
-                    _open.Remove(f.InstallationID);
+                return new InstallationFacade(GetStation(), login.Key, login.Value);
             }
         }
 
@@ -253,11 +244,7 @@ namespace SeeTec.BusinessLogic
 
         public void Disconnect() { Connected = false; }
 
-        public void Dispose()
-        {
-            Connected = false;
-            InstallationManager.GetInstance().Close(this);
-        }
+        public void Dispose() { Connected = false; }
 
         /// <summary>The address the client reaches a server's "host:port" at; null when it cannot.</summary>
         internal string Resolve(string address)

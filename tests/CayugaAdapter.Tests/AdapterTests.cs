@@ -97,12 +97,26 @@ namespace CayugaAdapter.Tests
             Assert.Equal("Lobby", ((ILayoutServer)adapter).RootGroup().ChildGroups().Single().Layouts().Single().GetDisplayName());
 
             adapter.Logout();
-            Assert.Throws<InvalidOperationException>(() => InstallationManager.GetInstance().GetInstallation(Server.ID));
+            Assert.Null(adapter.GetType().GetProperty("Install").GetValue(adapter));
 
             // The host keeps its adapter per server and logs the same one in again.
             Assert.Equal(LoginResult.AUTH_OK, adapter.Login(Host, User, Password, Authentication.AUTH_BASIC, TimeSpan.FromSeconds(5)));
             Assert.Equal(2, adapter.Cameras().Count());
             adapter.Logout();
+        }
+
+        [Fact]
+        public void SecondLoginToTheSameServerSharesTheInstallation()
+        {
+            INVRAdapter first = LoggedIn(), second = LoggedIn();
+            Guid guid = (Guid)first.GetType().GetMethod("GetGUID").Invoke(first, null);
+            Assert.Equal(guid, (Guid)second.GetType().GetMethod("GetGUID").Invoke(second, null));
+            Assert.StartsWith(guid + "_7_", second.Cameras().First().GetID());
+            first.Logout();
+            IFrameProvider fp = FrameProvider(Camera(second, "Hall"));
+            Assert.Equal(1, fp.StartLive());
+            fp.StopLive();
+            second.Logout();
         }
 
         [Fact]
@@ -280,7 +294,7 @@ namespace CayugaAdapter.Tests
                 Assert.True(rights.ViewLive && rights.GetPrivilege("anything"));
                 // The installation knows itself as 192.0.2.5, so the client must go through NAT;
                 // without it the video server would not answer.
-                Assert.True(InstallationManager.GetInstance().GetInstallation(Server.ID).UsingNat);
+                Assert.True(((InstallationFacade)adapter.GetType().GetProperty("Install").GetValue(adapter)).UsingNat);
                 IFrameProvider fp = FrameProvider(Camera(adapter, "Hall"));
                 Assert.Equal(1, fp.StartLive());
                 fp.StopLive();
