@@ -68,7 +68,8 @@ namespace SeeTec.BusinessLogic.Camera
         public bool AudioPermanentOn { get; set; }
         MediaCodec Codec { get { return (MediaCodec)Enum.Parse(typeof(MediaCodec), (string)_source.Data.Attribute("codec")); } }
 
-        /// <summary>Connects to the video server that records the source.</summary>
+        /// <summary>Connects to the video server that records the source; a stream already running
+        /// on the agent ends.</summary>
         public Error Init(StreamMode mode)
         {
             if (!_install.Connected)
@@ -79,6 +80,7 @@ namespace SeeTec.BusinessLogic.Camera
             if (_install.Resolve(address) == null)
                 return new Error(ErrorCode.ServerUnreachable, "Video server " + address + " does not answer");
             _mode = mode;
+            Stop();
             if (!_initialised)
                 new Thread(() => { foreach (Action a in _requests.GetConsumingEnumerable()) a(); }) { IsBackground = true }.Start();
             _initialised = true;
