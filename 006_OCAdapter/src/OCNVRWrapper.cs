@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using Veldezo;
 using OCAdapter.OCService;
@@ -7,10 +8,13 @@ namespace OCAdapter
 {
     /// <summary>
     /// One recorder server of the base server with the driver adapter that serves it. The adapter
-    /// is null when no loaded driver has the server's adapter type.
+    /// is null when no loaded driver has the server's adapter type. Adapters come from the
+    /// process-wide OCAdapterCache, so one that is logged in stays logged in for the process and
+    /// is shared by every later session.
     /// </summary>
     public class OCNVRWrapper
     {
+        private static HashSet<INVRAdapter> _loggedIn = new HashSet<INVRAdapter>();
         private ServerInfo _info;
         private INVRAdapter _adapter;
         private LoginResult _result = LoginResult.ERROR_INVALID;
@@ -36,24 +40,32 @@ namespace OCAdapter
                 return _result = LoginResult.ERROR_INVALID;
             }
             OCAdapterCache.AdapterCredentials cred = new OCAdapterCache.AdapterCredentials(_info);
-            try
+            lock (_loggedIn)
             {
-                _result = _adapter.Login(cred._host_and_port, cred._username, cred._password, cred._authMode, timeout);
-                if (_result != LoginResult.Success)
-                    _error = _adapter.GetErrorString();
-            }
-            catch (Exception e)
-            {
-                _error = e.Message;
-                _result = LoginResult.ServerUnreachable;
+                if (_loggedIn.Contains(_adapter))
+                    return _result = LoginResult.Success;
+                try
+                {
+                    _result = _adapter.Login(cred._host_and_port, cred._username, cred._password, cred._authMode, timeout);
+                    if (_result == LoginResult.Success)
+                        _loggedIn.Add(_adapter);
+                    else
+                        _error = _adapter.GetErrorString();
+                }
+                catch (Exception e)
+                {
+                    _error = e.Message;
+                    _result = LoginResult.ServerUnreachable;
+                }
             }
             return _result;
         }
 
+        /// <summary>
+        /// Leaves the shared adapter logged in for the next session.
+        /// </summary>
         internal void Logout()
         {
-            if (IsLoggedIn)
-                _adapter.Logout();
             _result = LoginResult.ERROR_INVALID;
         }
 
