@@ -112,12 +112,6 @@ namespace RecorderStandIn
             }
         }
 
-        /// <summary>Status sessions with subscribed devices.</summary>
-        public int Sessions
-        {
-            get { lock (this) return m_sessions.Values.Count(s => s.Devices.Count > 0); }
-        }
-
         public bool OutputActive(string outputId)
         {
             lock (this)
@@ -148,7 +142,7 @@ namespace RecorderStandIn
                 HttpListenerContext ctx;
                 try { ctx = m_listener.GetContext(); }
                 catch (Exception) { return; }
-                ThreadPool.QueueUserWorkItem(_ => Handle(ctx));
+                new Thread(() => Handle(ctx)) { IsBackground = true }.Start();
             }
         }
 

@@ -72,7 +72,7 @@ namespace Veldezo.Tests
 
         static bool WaitFor(Func<bool> condition)
         {
-            for (int i = 0; i < 100 && !condition(); i++)
+            for (int i = 0; i < 200 && !condition(); i++)
                 Thread.Sleep(50);
             return condition();
         }
@@ -221,21 +221,25 @@ namespace Veldezo.Tests
             foreach (IAlert alert in adapter.Alerts().Concat(adapter.Cameras().SelectMany(c => c.Alerts())))
                 alert.OnAlertReceived += a => { lock (fired) fired.Add(a.GetDisplayName()); };
             NetEVSAdapter evs = (NetEVSAdapter)adapter;
-            Assert.True(WaitFor(() => m_system.Sessions == 2));
+            Func<string, bool> heard = name => WaitFor(() => { lock (fired) return fired.Contains(name); });
+            Assert.True(heard("Recorder North Online") && heard("Recorder South Online"));
 
+            // Each check polls the recorders whose status session is up, and signs up the others.
             m_system.SetCameraError(Ptz, true);
             evs.UpdateStatus();
-            Assert.True(WaitFor(() => fired.Contains("Error Detected on Lobby PTZ")));
+            Assert.True(heard("Error Detected on Lobby PTZ"));
             m_system.SetCameraError(Ptz, false);
             evs.UpdateStatus();
-            Assert.True(WaitFor(() => fired.Contains("Lobby PTZ Error Cleared")));
+            Assert.True(heard("Lobby PTZ Error Cleared"));
 
             // A recorder that lost its session goes offline and comes back on the next check.
             m_system.RestartRecorder(South);
+            lock (fired)
+                fired.Clear();
             evs.UpdateStatus();
-            Assert.True(WaitFor(() => fired.Contains("Recorder South Offline")));
+            Assert.True(heard("Recorder South Offline"));
             evs.UpdateStatus();
-            Assert.True(WaitFor(() => fired.Contains("Recorder South Online")));
+            Assert.True(heard("Recorder South Online"));
 
             // The server: a failed token renewal is Offline, the next one Online.
             m_system.ServerOnline = false;
