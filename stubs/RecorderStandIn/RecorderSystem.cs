@@ -36,11 +36,13 @@ namespace RecorderStandIn
 
         class Session { public string Recorder; public HashSet<string> Devices = new HashSet<string>(); public List<string> Changed = new List<string>(); }
 
-        /// <summary>Seconds a patrol stays paused after a PTZ stop before the recorder resumes it.</summary>
+        /// <summary>How long a patrol stays paused after a PTZ stop before the recorder resumes it.</summary>
         public TimeSpan PatrolResume = TimeSpan.FromSeconds(10);
         /// <summary>While false the management server answers 503 (the recorders stay up).</summary>
         public bool ServerOnline = true;
         public int Port { get; private set; }
+        /// <summary>Where each request is written (operation, port, status), if set.</summary>
+        public System.IO.TextWriter Log;
         public readonly List<string> FiredEvents = new List<string>();
         public readonly Dictionary<string, string> CurrentPreset = new Dictionary<string, string>();
         public readonly Dictionary<string, string> MonitorCamera = new Dictionary<string, string>();
@@ -192,6 +194,9 @@ namespace RecorderStandIn
                 reply = "<?xml version=\"1.0\" encoding=\"utf-8\"?><soap:Envelope xmlns:soap=\"" + SoapNs + "\"><soap:Body><soap:Fault><faultcode>soap:Server</faultcode><faultstring>"
                     + SecurityElementEscape(e.Message) + "</faultstring></soap:Fault></soap:Body></soap:Envelope>";
             }
+            if (Log != null)
+                lock (Log)
+                    Log.WriteLine(DateTime.Now.ToString("HH:mm:ss ") + ctx.Request.Url.Port + " " + ctx.Request.Headers["SOAPAction"] + " -> " + status);
             try
             {
                 byte[] bytes = Encoding.UTF8.GetBytes(reply);
@@ -430,7 +435,7 @@ namespace RecorderStandIn
         public static void Main(string[] args)
         {
             string data = args.Length > 1 ? args[1] : System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "recorders.xml");
-            RecorderSystem system = new RecorderSystem(data);
+            RecorderSystem system = new RecorderSystem(data) { Log = Console.Out };
             system.Start(args.Length > 0 ? int.Parse(args[0]) : 8090);
             Console.WriteLine("Recorder stand-in: management server on 127.0.0.1:" + system.Port);
             foreach (XmlElement rec in system.Recorders())
