@@ -68,6 +68,21 @@ namespace BaseServerStandIn
         [OperationContract] MapDesign[] GetDynamicMapLayouts(int groupID);
         [OperationContract] string GetDynamicMapLayoutByMapLayoutID(int mapLayoutID);
         [OperationContract] AssetInfo[] GetAssets();
+        [OperationContract] MapShortcutInfo[] GetMapShortcutsByUserGroupID(int userGroupID);
+        [OperationContract] void UpdateViewPushVideoGroup(ViewPushVideoGroupInfo viewPushVideoGroupInfo);
+        [OperationContract] CameraStreamClassificationInfo[] GetStreamClassifications();
+        [OperationContract] void UpdateCarouselToCameraStreamClassification(int carouselID, int classificationID);
+        [OperationContract] CaseInfo[] GetCases();
+        [OperationContract] int AddCase(CaseInfo caseInfo);
+        [OperationContract] ClassificationInfo[] GetClassifications();
+        [OperationContract] TagInfo[] GetTags();
+        [OperationContract] int AddTag(TagInfo tagInfo);
+        [OperationContract] BookmarkInfo[] GetBookmarks();
+        [OperationContract] BookmarkInfo[] GetBookmarksByCaseID(int caseID);
+        [OperationContract] void DeleteBookmark(int bookmarkID);
+        [OperationContract] SystemStatusInfo[] GetSystemStatusInfos();
+        [OperationContract] SystemStatusInfo GetSystemStatus(int id);
+        [OperationContract] EventInfo[] GetHandledEvents(int rowIndex);
     }
 
     [ServiceBehavior(InstanceContextMode = InstanceContextMode.Single, ConcurrencyMode = ConcurrencyMode.Multiple, IncludeExceptionDetailInFaults = true)]
@@ -260,5 +275,30 @@ namespace BaseServerStandIn
         public MapDesign[] GetDynamicMapLayouts(int groupID) { return Do(u => S.MapDesigns.Where(d => S.MapLayouts.Any(m => m.MapLayoutID == d.ID && (m.MapLayoutUserGroupID == null || m.MapLayoutUserGroupID == groupID))).ToArray()); }
         public string GetDynamicMapLayoutByMapLayoutID(int mapLayoutID) { return Do(u => S.MapDesigns.Where(d => d.ID == mapLayoutID).Select(d => d.Design).FirstOrDefault()); }
         public AssetInfo[] GetAssets() { return Do(u => S.Assets.ToArray()); }
+        public MapShortcutInfo[] GetMapShortcutsByUserGroupID(int userGroupID) { return Do(u => S.MapShortcuts.Where(m => m.UserGroupID == userGroupID).Select(m => m.Shortcut).ToArray()); }
+        public void UpdateViewPushVideoGroup(ViewPushVideoGroupInfo viewPushVideoGroupInfo) { Do(u => { Update(S.ViewPushVideoGroups, viewPushVideoGroupInfo, g => g.ViewPushVideoGroupID); return 0; }); }
+        public CameraStreamClassificationInfo[] GetStreamClassifications() { return Do(u => S.StreamClassifications.ToArray()); }
+        public void UpdateCarouselToCameraStreamClassification(int carouselID, int classificationID)
+        {
+            Do(u => S.ViewCarousels.First(c => c.ViewCarouselID == carouselID).StreamClassificationInfo = S.StreamClassifications.First(c => c.ID == classificationID));
+        }
+        public CaseInfo[] GetCases() { return Do(u => S.Cases.ToArray()); }
+        public int AddCase(CaseInfo caseInfo) { return Do(u => Add(S.Cases, caseInfo, c => c.CaseID, (c, id) => c.CaseID = id)); }
+        public ClassificationInfo[] GetClassifications() { return Do(u => S.Classifications.ToArray()); }
+        public TagInfo[] GetTags() { return Do(u => S.Tags.ToArray()); }
+        public int AddTag(TagInfo tagInfo) { return Do(u => Add(S.Tags, tagInfo, t => t.TagID, (t, id) => t.TagID = id)); }
+        // A bookmark names its case by BookmarkCaseID; the case goes with it as the server joins it.
+        public BookmarkInfo[] GetBookmarks() { return Do(u => S.Bookmarks.Select(Joined).ToArray()); }
+        public BookmarkInfo[] GetBookmarksByCaseID(int caseID) { return Do(u => S.Bookmarks.Where(b => b.BookmarkCaseID == caseID).Select(Joined).ToArray()); }
+        private BookmarkInfo Joined(BookmarkInfo b)
+        {
+            b.Case = S.Cases.FirstOrDefault(c => c.CaseID == b.BookmarkCaseID);
+            return b;
+        }
+        public void DeleteBookmark(int bookmarkID) { Do(u => { Delete(S.Bookmarks, bookmarkID, b => b.BookmarkID); return 0; }); }
+        public SystemStatusInfo[] GetSystemStatusInfos() { return Do(u => S.SystemStatus.ToArray()); }
+        public SystemStatusInfo GetSystemStatus(int id) { return Do(u => S.SystemStatus.FirstOrDefault(x => x.SystemStatusID == id)); }
+        // Handled events, newest first, a page of 100 from rowIndex on.
+        public EventInfo[] GetHandledEvents(int rowIndex) { return Do(u => S.HandledEvents.Where(e => e.EventHandled != null).OrderByDescending(e => e.EventOcurred).Skip(rowIndex).Take(100).ToArray()); }
     }
 }

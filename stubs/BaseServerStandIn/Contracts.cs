@@ -30,6 +30,14 @@ namespace BaseServerStandIn
         [DataMember] public List<MapLayoutInfo> MapLayouts = new List<MapLayoutInfo>();
         [DataMember] public List<MapDesign> MapDesigns = new List<MapDesign>();
         [DataMember] public List<AssetInfo> Assets = new List<AssetInfo>();
+        [DataMember] public List<UserGroupMapShortcut> MapShortcuts = new List<UserGroupMapShortcut>();
+        [DataMember] public List<CameraStreamClassificationInfo> StreamClassifications = new List<CameraStreamClassificationInfo>();
+        [DataMember] public List<CaseInfo> Cases = new List<CaseInfo>();
+        [DataMember] public List<ClassificationInfo> Classifications = new List<ClassificationInfo>();
+        [DataMember] public List<TagInfo> Tags = new List<TagInfo>();
+        [DataMember] public List<BookmarkInfo> Bookmarks = new List<BookmarkInfo>();
+        [DataMember] public List<SystemStatusInfo> SystemStatus = new List<SystemStatusInfo>();
+        [DataMember] public List<EventInfo> HandledEvents = new List<EventInfo>();
     }
 
     /// <summary>A camera privilege group of one user group (its Sources name sources by SourceID).</summary>
@@ -38,5 +46,13 @@ namespace BaseServerStandIn
     {
         [DataMember] public int UserGroupID;
         [DataMember] public PrivilegeGroupInfo Group;
+    }
+
+    /// <summary>A map shortcut that one user group sees.</summary>
+    [DataContract(Namespace = "")]
+    public class UserGroupMapShortcut
+    {
+        [DataMember] public int UserGroupID;
+        [DataMember] public MapShortcutInfo Shortcut;
     }
 }
