@@ -54,7 +54,7 @@ namespace AccessControlStandIn
         public static ServiceHost Start(int port, string dataFile)
         {
             var host = new ServiceHost(new SMSXMLWebService(Path.GetFullPath(dataFile)));
-            host.AddServiceEndpoint(typeof(ISMSXMLWebService), new BasicHttpBinding(),
+            host.AddServiceEndpoint(typeof(ISMSXMLWebService), new BasicHttpBinding { HostNameComparisonMode = HostNameComparisonMode.Exact },
                 "http://127.0.0.1:" + port + SmsWebService.SYMMETRY_SERVICE_NAME);
             host.Open();
             return host;

@@ -21,9 +21,10 @@ namespace MonoMessagingProvider
             AppDomain domain = AppDomain.CreateDomain(Path.GetFileName(exe), null, setup);
             domain.SetData("RunService", RunService.GetValue(null));
             domain.DoCallBack(Enter);
-            int code = domain.ExecuteAssembly(exe, args);
+            int code = 1;
+            try { code = domain.ExecuteAssembly(exe, args); }
             // the RabbitMQ client's connection threads are not background threads: end them with the service
-            Environment.Exit(code);
+            finally { Environment.Exit(code); }
             return code;
         }
 

@@ -12,3 +12,4 @@ try {
         Console.WriteLine(new System.IO.StreamReader(message.BodyStream).ReadToEnd());
     }
 } catch (System.Messaging.MessageQueueException) { }
+Environment.Exit(0); // the RabbitMQ client's connection threads would keep csharp running
