@@ -104,7 +104,8 @@ namespace OCAdapter.Tests
             Recorders.Dispose();
             if (_xvfb != null)
             {
-                _xvfb.Kill();
+                // Terminated, not killed, so that Xvfb removes its lock file.
+                Process.Start("kill", "-TERM " + _xvfb.Id).WaitForExit();
                 _xvfb.WaitForExit(5000);
             }
         }
