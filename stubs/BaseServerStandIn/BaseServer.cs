@@ -19,18 +19,12 @@ namespace BaseServerStandIn
     [ServiceContract(Name = "IOcularisService", Namespace = "http://tempuri.org/")]
     public interface IOcularisService
     {
-        [OperationContract] DateTime Ping();
-        [OperationContract] string GetSessionID();
         [OperationContract] UserInfo GetCurrentUser();
-        [OperationContract] int GetUserID();
-        [OperationContract] int GetUserGroupID();
         [OperationContract] bool IsGroupAdmin();
         [OperationContract] bool ValidateUserLogoff(string userName, string userPassword, UserInfo.UserTypes userType);
         [OperationContract] UserGroupInfo[] GetUserGroups();
         [OperationContract] PrivilegeGroupInfo[] GetPrivilegeGroups(UserGroupInfo ug);
         [OperationContract] ServerInfo[] GetServers();
-        [OperationContract] SourceInfo GetSourceByID(int sourceID);
-        [OperationContract] SourceInfo GetSourceByGUID(string sourceGUID);
         [OperationContract] CameraGroupInfo[] GetCameraGroups();
         [OperationContract] SourceToCameraGroupInfo[] GetSourceToCameraGroups();
         [OperationContract] ViewTypeInfo[] GetViewTypes();
@@ -81,7 +75,6 @@ namespace BaseServerStandIn
         [OperationContract] BookmarkInfo[] GetBookmarksByCaseID(int caseID);
         [OperationContract] void DeleteBookmark(int bookmarkID);
         [OperationContract] SystemStatusInfo[] GetSystemStatusInfos();
-        [OperationContract] SystemStatusInfo GetSystemStatus(int id);
         [OperationContract] EventInfo[] GetHandledEvents(int rowIndex);
     }
 
@@ -218,11 +211,7 @@ namespace BaseServerStandIn
             Delete(S.Views, id, v => v.ViewID);
         }
 
-        public DateTime Ping() { return Do(u => DateTime.Now); }
-        public string GetSessionID() { return Do(u => OperationContext.Current.SessionId ?? Guid.NewGuid().ToString()); }
         public UserInfo GetCurrentUser() { return Do(u => u); }
-        public int GetUserID() { return Do(u => u.UserID); }
-        public int GetUserGroupID() { return Do(u => u.UserGroupID); }
         public bool IsGroupAdmin() { return Do(u => u.UserIsGroupAdmin); }
         public bool ValidateUserLogoff(string userName, string userPassword, UserInfo.UserTypes userType) { return Do(u => FindUser(userName, userPassword) != null); }
         public UserGroupInfo[] GetUserGroups() { return Do(u => S.UserGroups.ToArray()); }
@@ -235,8 +224,6 @@ namespace BaseServerStandIn
             }).ToArray());
         }
         public ServerInfo[] GetServers() { return Do(u => S.Servers.ToArray()); }
-        public SourceInfo GetSourceByID(int sourceID) { return Do(u => Sources().FirstOrDefault(s => s.SourceID == sourceID)); }
-        public SourceInfo GetSourceByGUID(string sourceGUID) { return Do(u => Sources().FirstOrDefault(s => string.Equals(s.GUID, sourceGUID, StringComparison.OrdinalIgnoreCase))); }
         public CameraGroupInfo[] GetCameraGroups() { return Do(u => S.CameraGroups.ToArray()); }
         public SourceToCameraGroupInfo[] GetSourceToCameraGroups() { return Do(u => S.SourceToCameraGroups.ToArray()); }
         public ViewTypeInfo[] GetViewTypes() { return Do(u => S.ViewTypes.ToArray()); }
@@ -297,7 +284,6 @@ namespace BaseServerStandIn
         }
         public void DeleteBookmark(int bookmarkID) { Do(u => { Delete(S.Bookmarks, bookmarkID, b => b.BookmarkID); return 0; }); }
         public SystemStatusInfo[] GetSystemStatusInfos() { return Do(u => S.SystemStatus.ToArray()); }
-        public SystemStatusInfo GetSystemStatus(int id) { return Do(u => S.SystemStatus.FirstOrDefault(x => x.SystemStatusID == id)); }
         // Handled events, newest first, a page of 100 from rowIndex on.
         public EventInfo[] GetHandledEvents(int rowIndex) { return Do(u => S.HandledEvents.Where(e => e.EventHandled != null).OrderByDescending(e => e.EventOcurred).Skip(rowIndex).Take(100).ToArray()); }
     }
