@@ -19,6 +19,7 @@ namespace BaseServerStandIn
     [ServiceContract(Name = "IOcularisService", Namespace = "http://tempuri.org/")]
     public interface IOcularisService
     {
+        [OperationContract] DateTime Ping();
         [OperationContract] UserInfo GetCurrentUser();
         [OperationContract] bool IsGroupAdmin();
         [OperationContract] bool ValidateUserLogoff(string userName, string userPassword, UserInfo.UserTypes userType);
@@ -211,6 +212,7 @@ namespace BaseServerStandIn
             Delete(S.Views, id, v => v.ViewID);
         }
 
+        public DateTime Ping() { return Do(u => DateTime.Now); }
         public UserInfo GetCurrentUser() { return Do(u => u); }
         public bool IsGroupAdmin() { return Do(u => u.UserIsGroupAdmin); }
         public bool ValidateUserLogoff(string userName, string userPassword, UserInfo.UserTypes userType) { return Do(u => FindUser(userName, userPassword) != null); }

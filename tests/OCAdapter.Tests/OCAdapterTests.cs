@@ -25,6 +25,10 @@ namespace OCAdapter.Tests
         [Fact]
         public void LogInWithRightsFromTheGroupAndLogOut()
         {
+            Assert.True(new OCAdapter().Detect(_s.Host, TimeSpan.FromSeconds(10)));
+            var unreachable = new OCAdapter { DriverPath = _s.DriverPath };
+            Assert.Equal(LoginResult.ServerUnreachable, unreachable.Login("127.0.0.1:1", "operator", "operator", Authentication.AUTH_BASIC, TimeSpan.FromSeconds(10)));
+
             var refused = new OCAdapter { DriverPath = _s.DriverPath };
             Assert.Equal(LoginResult.ERROR_INVALID, refused.Login(_s.Host, "operator", "wrong", Authentication.AUTH_BASIC, TimeSpan.FromSeconds(10)));
             Assert.Contains("Invalid user name or password", refused.GetErrorString());
@@ -39,6 +43,9 @@ namespace OCAdapter.Tests
             Assert.True(rights.GetPrivilege("AllowExportVideo"));   // the user's grant beats the group
             Assert.NotEmpty(adapter.Cameras());
 
+            // Logging off the client asks for the user's password again.
+            Assert.False(adapter.GetClientLogOffPrivilege("operator", "wrong", 0));
+            Assert.True(adapter.GetClientLogOffPrivilege("operator", "operator", 0));
             adapter.Logout();
             Assert.Empty(adapter.Recorders());
             Assert.Empty(adapter.Cameras());
