@@ -152,10 +152,10 @@ namespace BaseServerStandIn
             table[i] = row;
         }
 
+        // Like the server's DELETE, deleting a record that is gone already is no error.
         private static void Delete<T>(List<T> table, int id, Func<T, int> key)
         {
-            if (table.RemoveAll(r => key(r) == id) == 0)
-                throw new FaultException(typeof(T).Name + " " + id + " does not exist");
+            table.RemoveAll(r => key(r) == id);
         }
 
         // Joins a group with its child groups and views, and each view with the panes and push
