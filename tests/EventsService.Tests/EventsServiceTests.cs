@@ -3,15 +3,16 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Messaging;
 using System.Net;
 using System.Net.Sockets;
 using System.ServiceModel;
+using System.Threading;
 using System.Xml.Linq;
 using System.Xml.Serialization;
 using EventTypes;
 using log4net.Appender;
 using Microsoft.Win32;
+using RabbitMQ.Client;
 using Symmetry_Ocularis_EventsService;
 using Symmetry_Ocularis_EventsService_Library;
 using Xunit;
@@ -20,7 +21,7 @@ namespace EventsService.Tests
 {
     // The events service against the access-control stand-in (in-process) and rabbitmq-server on
     // 127.0.0.1:5672 (started by .ci/run), with the registry kept in a folder of the test's own.
-    public class EventsServiceTests : IDisposable
+    public class EventsServiceTests
     {
         const string Guid = "src-guid";
         static readonly string Dir = Path.Combine(Path.GetTempPath(), "evsvc-" + Process.GetCurrentProcess().Id);
@@ -42,12 +43,19 @@ namespace EventsService.Tests
             MonoMessagingProvider.FormatNameProvider.Install();
         }
 
-        readonly MessageQueue queue = new MessageQueue(@"FormatName:DIRECT=TCP:127.0.0.1\PRIVATE$\onssieventqueue");
+        // read back with plain basic.get: a System.Messaging Receive subscribes and can hold back further messages
+        const string QueueName = "private$\\onssieventqueue";
+        static IModel channel;
 
         public EventsServiceTests()
         {
             try { new TcpClient("127.0.0.1", 5672).Close(); }
             catch (SocketException) { Assert.Fail("rabbitmq-server is not running on 127.0.0.1:5672 (bash .ci/run starts it)"); }
+            if (channel == null)
+            {
+                channel = new ConnectionFactory { Address = "127.0.0.1" }.CreateConnection().CreateModel();
+                channel.QueueDeclare(QueueName, false);
+            }
             Registry.LocalMachine.DeleteSubKeyTree(RegistryConstants.ROOT_EVENTS_SERVICE_SYMMETRY, false);
             Set("Symmetry", "HostAddress", "127.0.0.1:" + Port);
             Set("Symmetry", "SslEnabled", "false");
@@ -63,10 +71,8 @@ namespace EventsService.Tests
             Set("Devices\\2\\13", "Selected", "false");
             Set("Devices\\0\\0", "Selected", "true");
             File.WriteAllText(Data, "1;2020-01-01T08:00:00Z;Reader;12;5;before start-up\n");
-            Drain();
+            channel.QueuePurge(QueueName, false);
         }
-
-        public void Dispose() { queue.Dispose(); }
 
         static void Set(string key, string name, string value)
         {
@@ -82,21 +88,20 @@ namespace EventsService.Tests
             File.AppendAllText(Data, id + ";" + when.ToString("o") + ";" + type + ";" + device + ";" + mnemonic + ";" + desc + "\n");
         }
 
-        List<object> Drain()
+        // the messages waiting in the queue, once the expected count is there (at most 30 s) or after 1 s
+        static List<object> Drain(int expected)
         {
             var bodies = new List<object>();
-            try
+            var until = DateTime.UtcNow.AddSeconds(expected > 0 ? 30 : 1);
+            while (DateTime.UtcNow < until)
             {
-                while (true)
-                {
-                    var stream = queue.Receive(TimeSpan.FromSeconds(1)).BodyStream;
-                    stream.Position = 0;
-                    var body = XDocument.Load(stream);
-                    var type = body.Root.Name == "SourceSetup" ? typeof(SourceSetup) : typeof(GenericEvent);
-                    bodies.Add(new XmlSerializer(type).Deserialize(body.CreateReader()));
-                }
+                BasicGetResult got = channel.BasicGet(QueueName, true);
+                if (got == null) { Thread.Sleep(100); continue; }
+                var body = XDocument.Load(new MemoryStream(got.Body));
+                var type = body.Root.Name == "SourceSetup" ? typeof(SourceSetup) : typeof(GenericEvent);
+                bodies.Add(new XmlSerializer(type).Deserialize(body.CreateReader()));
+                if (bodies.Count == expected) until = DateTime.UtcNow.AddMilliseconds(500);
             }
-            catch (MessageQueueException) { }
             return bodies;
         }
 
@@ -118,7 +123,7 @@ namespace EventsService.Tests
             try
             {
                 Append(2, "Reader", 12, 5, "door opened", Later);
-                for (int i = 0; i < 30 && !bodies.OfType<GenericEvent>().Any(); i++) bodies.AddRange(Drain());
+                bodies = Drain(2);
             }
             finally
             {
@@ -139,17 +144,17 @@ namespace EventsService.Tests
             var dispatcher = new EventDispatcher();
             Append(2, "Reader", 12, 5, "after start-up", Later);
             dispatcher.Process(state);
-            Assert.Equal(new[] { "after start-up" }, Drain().OfType<GenericEvent>().Select(e => e.m_strDesc));
+            Assert.Equal(new[] { "after start-up" }, Drain(2).OfType<GenericEvent>().Select(e => e.m_strDesc));
             Append(3, "Reader", 12, 5, "next id, old time", new DateTime(2020, 1, 2, 0, 0, 0, DateTimeKind.Utc));
             dispatcher.Process(state);
-            Assert.Equal(new[] { "next id, old time" }, Drain().OfType<GenericEvent>().Select(e => e.m_strDesc));
+            Assert.Equal(new[] { "next id, old time" }, Drain(1).OfType<GenericEvent>().Select(e => e.m_strDesc));
         }
 
         [Fact]
         public void Register_SendsSelectedDevicesTimesSelectedEventsAsOneSourceSetup()
         {
             new EventDispatcher().Process(new StateObjClass());
-            var setup = Drain().OfType<SourceSetup>().Single();
+            var setup = Drain(1).OfType<SourceSetup>().Single();
             Assert.Equal(Guid, setup.m_strGuid);
             Assert.Equal("Symmetry", setup.m_strName);
             var guids = XElement.Parse(setup.m_strConfig).Descendants("guid").Select(g => g.Value).OrderBy(g => g);
@@ -164,7 +169,7 @@ namespace EventsService.Tests
             Append(4, "Reader", 13, 5, "device not selected", Later);
             Append(5, "Node", 3, 5, "node", Later);
             new EventDispatcher().Process(new StateObjClass());
-            var events = Drain().OfType<GenericEvent>().ToList();
+            var events = Drain(3).OfType<GenericEvent>().ToList();
             Assert.Equal(new[] { "selected", "node" }, events.Select(e => e.m_strDesc));
             Assert.Equal(new[] { Guid + "_2_12_5", Guid + "_0_0_5" }, events.Select(e => e.m_strEventGuid));
             Assert.All(events, e => Assert.Equal(Guid, e.m_strServerGuid));
@@ -178,9 +183,9 @@ namespace EventsService.Tests
             var state = new StateObjClass();
             var dispatcher = new EventDispatcher();
             dispatcher.Process(state);
-            Assert.Single(Drain().OfType<SourceSetup>());
+            Assert.Single(Drain(1).OfType<SourceSetup>());
             dispatcher.Process(state);
-            Assert.Empty(Drain().OfType<SourceSetup>());
+            Assert.Empty(Drain(0));
 
             Set("", "ReloadSettings", "1");
             Set("Symmetry", "UserName", "");
@@ -194,7 +199,7 @@ namespace EventsService.Tests
 
             Set("Symmetry", "HostAddress", "127.0.0.1:" + Port);
             dispatcher.Process(state);
-            Assert.Single(Drain().OfType<SourceSetup>());
+            Assert.Single(Drain(1).OfType<SourceSetup>());
         }
     }
 }
