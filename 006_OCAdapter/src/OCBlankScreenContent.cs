@@ -207,20 +207,17 @@ namespace OCAdapter
 #endregion
 
         protected bool m_bAcknowledgementRequired;
-        /// <summary>
-        /// Held only in the field; unlike the video settings, it is not written to the record.
-        /// </summary>
         public bool Acknowledgement
         {
-            get { return m_bAcknowledgementRequired; }
-            set { m_bAcknowledgementRequired = value; UpdateSettings(); }
+            get { return _bsInfo.ViewBlackScreenAcknowledgementRequired; }
+            set { _bsInfo.ViewBlackScreenAcknowledgementRequired = value; UpdateSettings(); SaveSettings(); }
         }
 
         protected bool m_bAudioAlertActive;
         public bool AudioAlert
         {
-            get { return m_bAudioAlertActive; }
-            set { m_bAudioAlertActive = value; UpdateSettings(); }
+            get { return _bsInfo.ViewBlackScreenHasAudibleAlert; }
+            set { _bsInfo.ViewBlackScreenHasAudibleAlert = value; UpdateSettings(); SaveSettings(); }
         }
 
         private OCBlankScreenControl _ctrl = new OCBlankScreenControl();
