@@ -12,13 +12,17 @@ namespace OCAdapter
     /// </summary>
     public class VideoQualityCtrl : UserControl
     {
-        internal ComboBox _frameRate = new ComboBox() { DropDownStyle = ComboBoxStyle.DropDownList, DataSource = Enum.GetValues(typeof(OCVideoViewContent.FrameRates)) };
-        internal ComboBox _quality = new ComboBox() { DropDownStyle = ComboBoxStyle.DropDownList, DataSource = Enum.GetValues(typeof(OCVideoViewContent.Qualities)) };
-        internal ComboBox _aspect = new ComboBox() { DropDownStyle = ComboBoxStyle.DropDownList, DataSource = Enum.GetValues(typeof(OCVideoViewContent.AspectRatios)) };
+        internal ComboBox _frameRate = new ComboBox() { DropDownStyle = ComboBoxStyle.DropDownList };
+        internal ComboBox _quality = new ComboBox() { DropDownStyle = ComboBoxStyle.DropDownList };
+        internal ComboBox _aspect = new ComboBox() { DropDownStyle = ComboBoxStyle.DropDownList };
         internal CheckBox _keepQuality = new CheckBox() { Text = OcularisSharedTools.Translator.Lookup("Constant quality") };
 
         public VideoQualityCtrl()
         {
+            // Filled at once (not bound), so SetValues works before the control is shown.
+            _frameRate.Items.AddRange(Enum.GetValues(typeof(OCVideoViewContent.FrameRates)).Cast<object>().ToArray());
+            _quality.Items.AddRange(Enum.GetValues(typeof(OCVideoViewContent.Qualities)).Cast<object>().ToArray());
+            _aspect.Items.AddRange(Enum.GetValues(typeof(OCVideoViewContent.AspectRatios)).Cast<object>().ToArray());
             FlowLayoutPanel panel = new FlowLayoutPanel() { Dock = DockStyle.Fill, FlowDirection = FlowDirection.TopDown };
             panel.Controls.AddRange(new Control[] { _frameRate, _quality, _aspect, _keepQuality });
             Controls.Add(panel);

@@ -1,5 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Threading;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -17,45 +20,91 @@ namespace OCAdapter.Tests
     /// one set of stand-ins and run one after the other. Camera panes need PresentationCore, here
     /// the stand-in in stubs/WpfStandIn, and an X display for their Windows Forms control.
     /// </summary>
-    public class ContentTests : IClassFixture<StandIns>
+    /// <summary>
+    /// One X display (Xvfb's, when there is none) for all the jobs: camera panes build their
+    /// Windows Forms control at once. Each job has a base server of its own (a class fixture).
+    /// </summary>
+    [CollectionDefinition("OCAdapter content")]
+    public class XDisplay : ICollectionFixture<XDisplay>, IDisposable
     {
-        private const BindingFlags All = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
-        private readonly StandIns _s;
+        private readonly Process _xvfb;
 
-        public ContentTests(StandIns s)
+        public XDisplay()
+        {
+            if (!string.IsNullOrEmpty(Environment.GetEnvironmentVariable("DISPLAY")))
+                return;
+            int display = 80;
+            while (File.Exists("/tmp/.X" + display + "-lock"))
+                display++;
+            _xvfb = Process.Start(new ProcessStartInfo("Xvfb", ":" + display + " -nolisten tcp") { UseShellExecute = false });
+            for (int i = 0; i < 50 && !File.Exists("/tmp/.X11-unix/X" + display); i++)
+                Thread.Sleep(100);
+            Environment.SetEnvironmentVariable("DISPLAY", ":" + display);
+        }
+
+        public void Dispose()
+        {
+            if (_xvfb == null)
+                return;
+            Process.Start("kill", "-TERM " + _xvfb.Id).WaitForExit();
+            _xvfb.WaitForExit(5000);
+            Environment.SetEnvironmentVariable("DISPLAY", null);
+        }
+    }
+
+    public abstract class ContentTests
+    {
+        private static readonly object Display = new object();
+        private const BindingFlags All = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
+        protected readonly StandIns _s;
+
+        protected ContentTests(StandIns s)
         {
             _s = s;
-            _s.NeedDisplay();
+            // The client runs a message loop; these tests don't, so a Windows Forms control made
+            // here must not leave its synchronization context on the thread, or the service
+            // client's replies wait for that loop (calls stall until they time out).
+            WindowsFormsSynchronizationContext.AutoInstall = false;
         }
 
         // Calls a member that the client reaches inside the adapter (internal to OCAdapter).
-        private static object Call(object target, string name, params object[] args)
+        protected static object Call(object target, string name, params object[] args)
         {
             Type t = target as Type ?? target.GetType();
             return t.GetMethods(All).First(m => m.Name == name && m.GetParameters().Length == args.Length).Invoke(target is Type ? null : target, args);
         }
 
-        private static object New(string type, params object[] args)
+        protected static object New(string type, params object[] args)
         {
             return Activator.CreateInstance(typeof(OCAdapter).Assembly.GetType("OCAdapter." + type), All, null, args, null);
         }
 
-        private static OCLayoutGroup Child(IEnumerable<ILayoutGroup> items, string name)
+        protected static OCLayoutGroup Child(IEnumerable<ILayoutGroup> items, string name)
         {
             return (OCLayoutGroup)items.Single(i => i.GetDisplayName() == name);
         }
 
-        private static OCLayout Child(IEnumerable<Layout> items, string name)
+        protected static OCLayout Child(IEnumerable<Layout> items, string name)
         {
             return (OCLayout)items.Single(i => i.GetDisplayName() == name);
         }
 
-        private static IEnumerable<Control> Tree(Control c)
+        // A content's config control as the client shows it, with the controls it holds.
+        protected static IEnumerable<Control> Shown(Control c)
+        {
+            var form = new Form();
+            form.Controls.Add(c);
+            form.Show();
+            Application.DoEvents();
+            return Tree(c);
+        }
+
+        protected static IEnumerable<Control> Tree(Control c)
         {
             return new[] { c }.Concat(c.Controls.Cast<Control>().SelectMany(Tree));
         }
 
-        private void WithAdmin(Action<OCAdapter> job)
+        protected void WithAdmin(Action<OCAdapter> job)
         {
             OCAdapter adapter = _s.LogIn("admin", "admin");
             try
@@ -67,6 +116,13 @@ namespace OCAdapter.Tests
                 adapter.Logout();
             }
         }
+    }
+
+    // Each job on a base server of its own, one job after the other.
+    [Collection("OCAdapter content")]
+    public class Layouts : ContentTests, IClassFixture<StandIns>
+    {
+        public Layouts(StandIns s) : base(s) { }
 
         [Fact]
         public void LayoutTreeGroupsLayoutsAndShares()
@@ -113,21 +169,20 @@ namespace OCAdapter.Tests
                 Assert.Equal(1, _s.Base.S.Views.Single(v => v.ViewID == mirror.GetOcularisID()).ViewParentSharedViewID);
                 var groupMirror = (OCLayoutGroup)shared.ShareLayoutGroup(night);
                 Assert.Equal(night.ID, _s.Base.S.ViewGroups.Single(g => g.ID == groupMirror.ID).ParentSharedViewGroupID);
-            });
-            WithAdmin(adapter =>
-            {
-                var root = adapter.RootGroup();
-                var operators = (OCLayoutGroup)Child(Child(root.ChildGroups(), "Root").ChildGroups(), "Operators");
-                var shared = (OCLayoutGroup)Child(root.ChildGroups(), "Shared");
-                var night = (OCLayoutGroup)Child(operators.ChildGroups(), "Night shift");
-                var groupMirror = (OCLayoutGroup)Child(shared.ChildGroups(), "Night shift");
+
+                // The tree as another client loads it now.
+                root = new OCAdapter().RootGroup();
+                operators = Child(Child(root.ChildGroups(), "Root").ChildGroups(), "Operators");
+                shared = Child(root.ChildGroups(), "Shared");
+                night = Child(operators.ChildGroups(), "Night shift");
+                groupMirror = Child(shared.ChildGroups(), "Night shift");
                 Assert.True(groupMirror.IsSharedMirror());
                 Assert.Same(Child(night.Layouts(), "Door"), Child(groupMirror.Layouts(), "Door"));
-                var mirror = (OCLayout)Child(shared.Layouts(), "Entrances");
+                mirror = Child(shared.Layouts(), "Entrances");
                 Assert.Same(((OCLayout)Child(operators.Layouts(), "Entrances")).mViewports, mirror.mViewports);
 
                 // Deleting the layout and the group removes them and what they hold on the server.
-                OCLayout door = (OCLayout)Child(night.Layouts(), "Door");
+                door = Child(night.Layouts(), "Door");
                 int doorID = door.GetOcularisID();
                 night.DeleteLayout(door);
                 Assert.DoesNotContain(_s.Base.S.Views, v => v.ViewID == doorID);
@@ -136,6 +191,73 @@ namespace OCAdapter.Tests
                 operators.DeleteChildGroup(night);
                 Assert.DoesNotContain(_s.Base.S.ViewGroups, g => g.Name == "Night shift");
                 Assert.Empty(night.Layouts());
+            });
+        }    }
+
+    [Collection("OCAdapter content")]
+    public class PaneContents : ContentTests, IClassFixture<StandIns>
+    {
+        public PaneContents(StandIns s) : base(s) { }
+
+        [Fact]
+        public void PaneContentsFromTheFactoryWithTheirControls()
+        {
+            WithAdmin(adapter =>
+            {
+                Assert.Equal(new[] { OCHotspotContent.ContentDesc, OCWebContent.ContentDesc, OCPushContent.ContentDesc, OCBlankScreenContent.ContentDesc }, adapter.GetContentTypes());
+                OCLayout entrances = Child(Child(Child(adapter.RootGroup().ChildGroups(), "Root").ChildGroups(), "Operators").Layouts(), "Entrances");
+                OCViewport[] panes = entrances.Viewports().Cast<OCViewport>().OrderBy(p => p.GetID()).ToArray();
+
+                // Camera pane: its carousel as stored, entries added, reordered and removed.
+                var cam = (OCCameraContent)panes[0].GetContent();
+                Assert.Equal(new[] { "Lobby", "Gate" }, cam.Carousel.Select(e => e.Camera.GetDisplayName()));
+                Assert.Equal(TimeSpan.FromSeconds(15), cam.Carousel[1].Dwell);
+                var dock = new CarouselEntry();
+                dock.Create(adapter.Cameras().Single(c => c.GetDisplayName() == "Dock"), TimeSpan.FromSeconds(20), 100);
+                int dockID = cam.AddCarouselEntry(dock);
+                var stored = _s.Base.S.SourceToViewCarousels.Single(e => e.SourceToViewCarouselID == dockID);
+                Assert.Equal(new object[] { 1, 2, (short)20, (byte)2 }, new object[] { stored.SourceToViewCarouselCarouselID, stored.SourceToViewCarouselSourceID, stored.SourceToViewCarouselDwellTime, stored.SourceToViewCarouselSelectionIndex });
+                cam.UpdateCarouselList(cam.Carousel.Reverse().ToArray());
+                Assert.Equal((byte)0, _s.Base.S.SourceToViewCarousels.Single(e => e.SourceToViewCarouselID == dockID).SourceToViewCarouselSelectionIndex);
+                cam.DeleteCarouselEntry(dock);
+                Assert.DoesNotContain(_s.Base.S.SourceToViewCarousels, e => e.SourceToViewCarouselID == dockID);
+                cam.DefaultDwell = TimeSpan.FromSeconds(12);
+                Assert.Equal((short)12, _s.Base.S.ViewCarousels.Single(c => c.ViewCarouselID == 1).ViewCarouselDwellTime);
+                Assert.Equal(12m, Shown(cam.GetConfigControl()).OfType<NumericUpDown>().Single().Value);
+
+                // Hotspot, web page and blank screen as stored; the blank screen's settings are
+                // shown by its control and stored when changed.
+                var hotspot = (OCHotspotContent)panes[1].GetContent();
+                Assert.Equal(hotspot.Aspect, Shown(hotspot.GetConfigControl()).OfType<ComboBox>().ElementAt(2).SelectedItem);
+                var web = (OCWebContent)panes[2].GetContent();
+                Assert.Equal("http://127.0.0.1/", web.Url);
+                web.Url = "http://127.0.0.1/plan";
+                Assert.Equal("http://127.0.0.1/plan", _s.Base.S.ViewWebPageImages.Single(w => w.ViewWebPageImageID == 1).ViewWebPageImageLocation);
+                var blank = (OCBlankScreenContent)panes[3].GetContent();
+                Control[] blankControl = Shown(blank.GetConfigControl()).ToArray();
+                Assert.Equal(new[] { true, true }, blankControl.OfType<CheckBox>().Skip(1).Select(c => c.Checked));
+                Assert.Equal(30m, blankControl.OfType<NumericUpDown>().Single().Value);
+                blank.AudioAlert = false;
+                Assert.False(_s.Base.S.ViewBlackScreens.Single(b => b.ViewBlackScreenID == 1).ViewBlackScreenHasAudibleAlert);
+
+                // Push video: two panes join the layout's group in turn, swap places, and the
+                // group's port settings are stored.
+                var push1 = (OCPushContent)panes[2].CreateContent(OCPushContent.ContentDesc);
+                Assert.DoesNotContain(_s.Base.S.ViewWebPageImages, w => w.ViewWebPageImageID == 1);
+                var push2 = (OCPushContent)panes[3].CreateContent(OCPushContent.ContentDesc);
+                Assert.Equal(new[] { 1, 2 }, new[] { push1.PushIndex, push2.PushIndex });
+                push2.PushIndex = 1;
+                Assert.Equal(new[] { 2, 1 }, new[] { push1.PushIndex, push2.PushIndex });
+                Assert.Equal(new[] { (byte)2, (byte)1 }, _s.Base.S.ViewPushVideos.Where(v => v.ViewPushVideoGroupID == 1).OrderBy(v => v.ViewPushVideoID).Select(v => v.ViewPushVideoSelectionIndex));
+                push1.Port = "10200";
+                Assert.Equal("10200", _s.Base.S.ViewPushVideoGroups.Single(g => g.ViewPushVideoGroupID == 1).ViewPushVideoGroupPort);
+                Assert.Contains("sequence: 2,3", entrances.GetAugaString());
+
+                // A map pane in place of the camera carousel, whose records go.
+                var map = panes[0].CreateContent((ContentDescription)typeof(OCAdapter).Assembly.GetType("OCAdapter.OCMapContent").GetField("ContentDesc").GetValue(null));
+                Assert.Equal("OCMapContent", map.GetType().Name);
+                Assert.DoesNotContain(_s.Base.S.ViewCarousels, c => c.ViewCarouselID == 1);
+                Assert.NotNull(((OCViewContent)map).GetConfigControl());
             });
         }
     }
