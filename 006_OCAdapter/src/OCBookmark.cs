@@ -283,23 +283,23 @@ namespace OCAdapter
             if (!String.IsNullOrEmpty(_bookmark.BookmarkComment))
                 node.Add(new XElement("Comment", _bookmark.BookmarkComment));
 
-            if (_bookmark.BookmarkTags != null)
+            if (_tags != null)
             {
                 var tmp = new XElement("Tags");
 
-                foreach (var t in _bookmark.BookmarkTags)
+                foreach (var t in _tags)
                 {
-                    if (t.Tag != null)
+                    if (t != null)
                     {
-                        tmp.Add(new XElement("Tag", t.Tag.TagName));
+                        tmp.Add(new XElement("Tag", t));
                     }
                 }
 
                 node.Add(tmp);
             }
 
-            if (_bookmark.Case != null)
-                node.Add(new XElement("Case", _bookmark.Case.CaseName));
+            if (_bmcInfo != null)
+                node.Add(new XElement("Case", _bmcInfo.Label));
 
             node.Add(new XElement("Status", Status.ToString()));
 

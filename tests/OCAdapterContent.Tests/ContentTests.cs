@@ -261,4 +261,110 @@ namespace OCAdapter.Tests
             });
         }
     }
+    [Collection("OCAdapter content")]
+    public class Records : ContentTests, IClassFixture<StandIns>
+    {
+        public Records(StandIns s) : base(s) { }
+
+        private static OcularisServiceClient Server
+        {
+            get { return (OcularisServiceClient)typeof(OCAdapter).GetField("_server", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null); }
+        }
+
+        [Fact]
+        public void BookmarksOfACaseWithTheirFilesAsXml()
+        {
+            WithAdmin(adapter =>
+            {
+                var handler = (OCBookmarkHandler)typeof(OCAdapter).GetField("_bookmarkhandler", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+                handler.Load();
+                Assert.Equal(new[] { "Break-in" }, ((IList<BookmarkCaseInfo>)Call(handler, "GetCases")).Select(c => c.Label));
+                Assert.Equal(new[] { "Evidence", "Training" }, (IList<string>)Call(handler, "GetClassifications"));
+                var theft = (CaseInfo)Call(handler, "AddCase", "Theft", "Pallet missing");
+                Assert.Equal("Pallet missing", _s.Base.S.Cases.Single(c => c.CaseID == theft.CaseID).CaseComment);
+                var loading = (TagInfo)Call(handler, "AddTag", "loading");
+                Assert.Contains(_s.Base.S.Tags, t => t.TagID == loading.TagID && t.TagName == "loading");
+                Assert.Same(loading, Call(handler, "TagByName", "loading"));
+
+                // The case's bookmarks as the server has them, and one the user fills in.
+                var list = new BookmarkList();
+                foreach (BookmarkInfo b in (List<BookmarkInfo>)Call(handler, "GetBookmarksForCase", 1))
+                    list.Add((IBookmark)New("OCBookmark", adapter, b, b.BookmarkFiles, handler.GetCaseByID(1), b.Classification, b.BookmarkTags.Select(t => t.Tag)));
+                var mine = (IBookmark)New("OCBookmark");
+                mine.GetType().GetProperty("Case").SetValue(mine, new BookmarkCaseInfo { CaseID = theft.CaseID, Label = "Theft" });
+                mine.Tags = new List<string> { "loading" };
+                mine.Classification = "Evidence";
+                list.Add(mine);
+                XElement[] xml = XElement.Parse(list.ToXML()).Elements("Bookmark").ToArray();
+                Assert.Equal(new[] { "Door forced", "Break-in", "door night", "Evidence", "Exporting" }, new[] { "Comment", "Case", "Tags", "Classification", "Status" }.Select(n => string.Join(" ", xml[0].Element(n).Elements().Select(e => e.Value).DefaultIfEmpty(xml[0].Element(n).Value))));
+                XElement file = xml[0].Element("BookmarkFiles").Element("BookmarkFile");
+                Assert.Equal("Dock", file.Element("Label").Value);
+                Assert.Equal("http://" + _s.Host + "/OcularisService/Bookmarks/Thumb/4b1e0c2d-0000-4000-8000-000000000201.jpg", file.Element("ThumbnailUrl").Value);
+                Assert.Equal(new[] { "Theft", "loading", "Evidence" }, new[] { "Case", "Tags", "Classification" }.Select(n => xml[1].Element(n).Value));
+
+                Call(handler, "DeleteBookmarkById", 1);
+                Assert.DoesNotContain(_s.Base.S.Bookmarks, b => b.BookmarkID == 1);
+            });
+        }
+
+        [Fact]
+        public void MapDesignsOfAUserGroupWithTheirPinsAndAssets()
+        {
+            WithAdmin(adapter =>
+            {
+                object shortcuts = New("OCGroupShortcutCache");
+                var designs = Server.GetMapLayoutsByUserGroupID(2).Select(m => (IMapDesign)New("OCMapDesign", m, shortcuts)).ToDictionary(d => d.GetName());
+                Assert.Equal(new[] { "Operators floor", "Site plan" }, designs.Keys.OrderBy(k => k));
+                Assert.Equal("map: \"Operators floor\"\ncamera: \"Gate\"\narg: 40,60,0, \"SI00000001\"\n"
+                    + "staticmaplink: \"Site plan\"" + Environment.NewLine + "a: move_map" + Environment.NewLine + "arg: 20,20,0, \"1\", \"Site plan\"\r\n", designs["Operators floor"].GetLayout());
+                Assert.Equal("map: \"Site plan\"\ncamera: \"Lobby\"\narg: 120,80,0, \"a1b2c3d4-0001-4000-8000-000000000001\"\n", designs["Site plan"].GetLayout());
+
+                Assert.Equal("http://" + _s.Host + "/OcularisService/Assets/MediaFile/Door chime", new OCAudioAsset(adapter, Server.GetAssets().Single(a => a.AssetID == 1)).AssetUrl);
+                Assert.Equal("Map:1", new OCMapAsset(adapter, Server.GetMaps().Single()).GetID());
+                Assert.Equal("http://" + _s.Host + "/OcularisService/Icons/Icon2.png", new OCIconAsset(adapter, 2).AssetUrl);
+            });
+        }
+
+        [Fact]
+        public void HandledEventsAsXmlAndCameraEventLoops()
+        {
+            WithAdmin(adapter =>
+            {
+                var sources = Server.GetServers().SelectMany(s => s.Sources ?? new SourceInfo[0]).ToDictionary(s => s.SourceID);
+                var handled = Server.GetHandledEvents(0).First();
+                XElement xml = new Events.Event(adapter.Host, sources, handled, handled.EventTags.Select(t => t.EventTag)).ToXML();
+                Assert.Equal("Door forced", xml.Element("Description").Value);
+                Assert.Equal("Dock", xml.Element("CameraName").Value);
+                Assert.Equal(new[] { "Dock", "Lobby" }, xml.Element("Cameras").Elements().Select(c => c.Attribute("Label").Value));
+                Assert.Equal("door", xml.Element("Tags").Element("Tag").Attribute("TagName").Value);
+                Assert.Equal("Break-in", xml.Element("CaseName").Value);
+                Assert.Equal("http://" + _s.Host + "/OcularisService/EventThumbnails/" + handled.EventID + ".png", xml.Element("ThumbnailUrl").Value);
+                Assert.EndsWith(" / Intrusion", xml.Element("Label").Value);
+
+                // A camera event plays a loop of the given length around its time.
+                var ev = new OCCameraEvent { CameraURL = adapter.GetCameraById("a1b2c3d4-0001-4000-8000-000000000001").GetLiveUrl(), OccurredTime = new DateTime(2026, 12, 2, 8, 0, 0) };
+                ev.SetLoopSeconds(20);
+                ev.SetViewport(3);
+                IVideoLoop loop = ev.GetVideoLoop();
+                Assert.Equal(new[] { "2026-12-2T07:59:50", "2026-12-2T08:00:10", "3", ev.CameraURL }, new[] { loop.GetStartTime(), loop.GetEndTime(), loop.GetViewportID().ToString(), loop.GetCameraURL() });
+            });
+        }
+
+        [Fact]
+        public void SystemStatusOfTheDevices()
+        {
+            WithAdmin(adapter =>
+            {
+                var status = Server.GetSystemStatusInfos().Select(i => new OCSystemStatus(i)).ToDictionary(s => s.GetLastComment());
+                OCSystemStatus dock = status["Dock camera lost signal"];
+                Assert.Equal("a1b2c3d4-0001-4000-8000-000000000002", dock.GetSystemGUID());
+                Assert.Equal((SystemState)1, dock.GetStatus());
+                Assert.Equal((SystemType)2, dock.GetSystemType());
+                DateTime before = dock.GetLastUpdateTime();
+                dock.SetSystemState((SystemState)0);
+                Assert.Equal((SystemState)0, dock.GetStatus());
+                Assert.True(dock.GetLastUpdateTime() > before);
+            });
+        }
+    }
 }
