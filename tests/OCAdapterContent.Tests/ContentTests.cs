@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Threading;
+using System.Text;
+using RabbitMQ.Client;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -364,6 +366,47 @@ namespace OCAdapter.Tests
                 dock.SetSystemState((SystemState)0);
                 Assert.Equal((SystemState)0, dock.GetStatus());
                 Assert.True(dock.GetLastUpdateTime() > before);
+            });
+        }
+    }
+    [Collection("OCAdapter content")]
+    public class Audit : ContentTests, IClassFixture<StandIns>
+    {
+        public Audit(StandIns s) : base(s) { }
+
+        [Fact]
+        public void AuditLinesReachTheBaseServersQueue()
+        {
+            MonoMessagingProvider.FormatNameProvider.Install();
+            WithAdmin(adapter =>
+            {
+                var auditor = (IOCAuditor2)New("OCAuditor");
+                Call(auditor, "Start", adapter);
+                string line = auditor.Create("Administrators", "admin", Guid.NewGuid().ToString(), "127.0.0.1");
+                Assert.Equal(4, line.Split(new[] { "|;" }, StringSplitOptions.None).Length - 1);
+                auditor.Log(line);
+
+                // Read back with basic.get, taking only this line: the events service's tests use
+                // the same queue, so every other message is held unacknowledged and goes back when
+                // the channel closes.
+                using (IConnection connection = new ConnectionFactory { Address = "127.0.0.1" }.CreateConnection())
+                using (IModel channel = connection.CreateModel())
+                {
+                    string found = null;
+                    for (DateTime until = DateTime.UtcNow.AddSeconds(10); found == null && DateTime.UtcNow < until; )
+                    {
+                        BasicGetResult got = channel.BasicGet("private$\\onssieventqueue", false);
+                        if (got == null)
+                            Thread.Sleep(100);
+                        else if (Encoding.UTF8.GetString(got.Body).Contains(line))
+                        {
+                            channel.BasicAck(got.DeliveryTag, false);
+                            found = XElement.Parse(Encoding.UTF8.GetString(got.Body)).Value;
+                        }
+                    }
+                    Assert.Equal(line, found);
+                }
+                Call(auditor, "Stop");
             });
         }
     }
