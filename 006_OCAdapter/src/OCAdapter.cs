@@ -445,13 +445,27 @@ namespace OCAdapter
         public event InfoDispatchEvent OnMessageForRecipient;
         public event EventHandler<RecipientsEventArgs> RecipientsChanged;
 
+        /// <summary>
+        /// The push recipients, then those of the recorders' drivers (such as matrix monitors).
+        /// </summary>
         public IEnumerable<IRecipient> Recipients()
         {
-            return _recipients.Cast<IRecipient>();
+            return _recipients.Cast<IRecipient>().Concat(Dispatchers().SelectMany(d => d.Recipients()));
         }
 
+        private IEnumerable<IInfoDispatcher> Dispatchers()
+        {
+            return _nvrs.Where(n => n.IsLoggedIn).Select(n => n.Adapter).OfType<IInfoDispatcher>();
+        }
+
+        /// <summary>
+        /// Hands the camera on to the driver whose recipient it is, as the driver's own camera.
+        /// </summary>
         public void SendCamera(ICamera cam, IRecipient recipient)
         {
+            IInfoDispatcher driver = Dispatchers().FirstOrDefault(d => d.Recipients().Contains(recipient));
+            if (driver != null)
+                driver.SendCamera(cam is OCCamera ? ((OCCamera)cam).Peer : cam, recipient);
         }
 
         public void StartPushVideo(int port)

@@ -353,6 +353,17 @@ namespace OCAdapter.Tests
         }
 
         [Fact]
+        public void CamerasSentToTheRecordersRecipients()
+        {
+            WithAdmin(adapter =>
+            {
+                IRecipient wall = adapter.Recipients().Single(r => r.GetDisplayName() == "Control Room Wall");
+                adapter.SendCamera(adapter.Cameras().Single(c => c.GetDisplayName() == "Lobby"), wall);
+                Assert.Equal("a1b2c3d4-0001-4000-8000-000000000001", _s.Recorders.MonitorCamera[wall.GetID()]);
+            });
+        }
+
+        [Fact]
         public void SystemStatusOfTheDevices()
         {
             WithAdmin(adapter =>
