@@ -55,15 +55,19 @@ namespace OCAdapter.Tests
         /// <summary>Windows Forms needs an X display: one of Xvfb's (no TCP) when there is none.</summary>
         public void NeedDisplay()
         {
-            if (!string.IsNullOrEmpty(Environment.GetEnvironmentVariable("DISPLAY")) || _xvfb != null)
-                return;
-            int display = 90;
-            while (File.Exists("/tmp/.X" + display + "-lock"))
-                display++;
-            _xvfb = Process.Start(new ProcessStartInfo("Xvfb", ":" + display + " -nolisten tcp") { UseShellExecute = false });
-            for (int i = 0; i < 50 && !File.Exists("/tmp/.X11-unix/X" + display); i++)
-                Thread.Sleep(100);
-            Environment.SetEnvironmentVariable("DISPLAY", ":" + display);
+            if (string.IsNullOrEmpty(Environment.GetEnvironmentVariable("DISPLAY")))
+            {
+                int display = 90;
+                while (File.Exists("/tmp/.X" + display + "-lock"))
+                    display++;
+                _xvfb = Process.Start(new ProcessStartInfo("Xvfb", ":" + display + " -nolisten tcp") { UseShellExecute = false });
+                for (int i = 0; i < 50 && !File.Exists("/tmp/.X11-unix/X" + display); i++)
+                    Thread.Sleep(100);
+                Environment.SetEnvironmentVariable("DISPLAY", ":" + display);
+            }
+            // A control would install its synchronization context on the test's thread, and the
+            // WCF client would then post its replies there, where no message loop runs.
+            System.Windows.Forms.WindowsFormsSynchronizationContext.AutoInstall = false;
         }
 
         private static void Assert(bool ok, string message)
