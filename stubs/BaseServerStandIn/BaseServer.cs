@@ -240,7 +240,18 @@ namespace BaseServerStandIn
         public void AddViewAugaInfo(string AugaInfo, int ID) { Do(u => S.Views.First(v => v.ViewID == ID).ViewAugaLayoutInfo = AugaInfo); }
         public int AddViewPane(ViewPaneInfo viewPaneInfo) { return Do(u => Add(S.ViewPanes, viewPaneInfo, p => p.ViewPaneID, (p, id) => p.ViewPaneID = id)); }
         public int AddViewCarousel(ViewCarouselInfo viewCarouselInfo) { return Do(u => Add(S.ViewCarousels, viewCarouselInfo, c => c.ViewCarouselID, (c, id) => c.ViewCarouselID = id)); }
-        public void UpdateViewCarousel(ViewCarouselInfo viewCarouselInfo) { Do(u => { Update(S.ViewCarousels, viewCarouselInfo, c => c.ViewCarouselID); return 0; }); }
+        // The carousel's stream classification is a link of its own (UpdateCarouselToCameraStreamClassification).
+        public void UpdateViewCarousel(ViewCarouselInfo viewCarouselInfo)
+        {
+            Do(u =>
+            {
+                var old = S.ViewCarousels.FirstOrDefault(c => c.ViewCarouselID == viewCarouselInfo.ViewCarouselID);
+                if (old != null)
+                    viewCarouselInfo.StreamClassificationInfo = old.StreamClassificationInfo;
+                Update(S.ViewCarousels, viewCarouselInfo, c => c.ViewCarouselID);
+                return 0;
+            });
+        }
         public void DeleteViewCarousel(int viewCarouselID) { Do(u => { Delete(S.ViewCarousels, viewCarouselID, c => c.ViewCarouselID); return 0; }); }
         public int AddSourceToViewCarousel(SourceToViewCarouselInfo sourceToViewCarouselInfo) { return Do(u => Add(S.SourceToViewCarousels, sourceToViewCarouselInfo, e => e.SourceToViewCarouselID, (e, id) => e.SourceToViewCarouselID = id)); }
         public void UpdateSourceToViewCarousel(SourceToViewCarouselInfo sourceToViewCarouselInfo) { Do(u => { Update(S.SourceToViewCarousels, sourceToViewCarouselInfo, e => e.SourceToViewCarouselID); return 0; }); }

@@ -1,3 +1,4 @@
+extern alias standin;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -204,6 +205,11 @@ namespace OCAdapter.Tests
         [Fact]
         public void PaneContentsFromTheFactoryWithTheirControls()
         {
+            // The Lobby camera offers one stream in both of the base server's classifications.
+            _s.Base.S.Servers.SelectMany(x => x.Sources).Single(x => x.SourceID == 1).Camera.AvailableStreams = new[]
+            {
+                new standin::OCAdapter.OCService.CameraStreamInfo { GUID = "st-1", Name = "Main", Classifications = _s.Base.S.StreamClassifications.ToArray() }
+            };
             WithAdmin(adapter =>
             {
                 Assert.Equal(new[] { OCHotspotContent.ContentDesc, OCWebContent.ContentDesc, OCPushContent.ContentDesc, OCBlankScreenContent.ContentDesc }, adapter.GetContentTypes());
@@ -223,6 +229,10 @@ namespace OCAdapter.Tests
                 Assert.Equal((byte)0, _s.Base.S.SourceToViewCarousels.Single(e => e.SourceToViewCarouselID == dockID).SourceToViewCarouselSelectionIndex);
                 cam.DeleteCarouselEntry(dock);
                 Assert.DoesNotContain(_s.Base.S.SourceToViewCarousels, e => e.SourceToViewCarouselID == dockID);
+                Assert.Equal(new[] { "Full rate", "Low rate" }, cam.StreamClassifications.Select(c => c.GetDisplayName()));
+                cam.SelectedStreamClassification = cam.StreamClassifications[1];
+                Assert.Equal(2, _s.Base.S.ViewCarousels.Single(c => c.ViewCarouselID == 1).StreamClassificationInfo.ID);
+                Assert.Contains("streamclassification: 0,9c1d2e3f-0000-4000-8000-000000000102,Low rate", entrances.GetAugaString());
                 cam.DefaultDwell = TimeSpan.FromSeconds(12);
                 Assert.Equal((short)12, _s.Base.S.ViewCarousels.Single(c => c.ViewCarouselID == 1).ViewCarouselDwellTime);
                 Assert.Equal(12m, Shown(cam.GetConfigControl()).OfType<NumericUpDown>().Single().Value);
