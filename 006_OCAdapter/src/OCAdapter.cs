@@ -51,6 +51,7 @@ namespace OCAdapter
         private List<OCAlert> _alerts = new List<OCAlert>();
         private List<OCCameraGroup> _cameraGroups = new List<OCCameraGroup>();
         private List<OCInfoRecipient> _recipients = new List<OCInfoRecipient>();
+        private OCAuditor _auditor;
 
         /// <summary>
         /// The base server as given to Login, "host" or "host:port".
@@ -216,6 +217,9 @@ namespace OCAdapter
             LoadServers(timeout);
             LoadCameraGroups();
             _bookmarkhandler = new OCBookmarkHandler();
+            _bookmarkhandler.Load();
+            _auditor = new OCAuditor();
+            _auditor.Start(this);
             return LoginResult.Success;
         }
 
@@ -285,6 +289,8 @@ namespace OCAdapter
             _alerts.Clear();
             _cameraGroups.Clear();
             _rootGroup = null;
+            if (_auditor != null)
+                _auditor.Stop();
             if (_server != null)
             {
                 try
@@ -436,6 +442,106 @@ namespace OCAdapter
 
         public void Save()
         {
+        }
+
+        #endregion
+
+        #region bookmarks, maps, events, system status and audit
+
+        /// <summary>
+        /// The audit log, started at login and stopped at logout.
+        /// </summary>
+        public IOCAuditor2 Auditor
+        {
+            get { return _auditor; }
+        }
+
+        public IList<BookmarkCaseInfo> GetCases()
+        {
+            return _bookmarkhandler.GetCases();
+        }
+
+        public IList<string> GetClassifications()
+        {
+            return _bookmarkhandler.GetClassifications();
+        }
+
+        public CaseInfo AddCase(string caseName, string caseDescription)
+        {
+            return _bookmarkhandler.AddCase(caseName, caseDescription);
+        }
+
+        public TagInfo AddTag(string tagName)
+        {
+            return _bookmarkhandler.AddTag(tagName);
+        }
+
+        public TagInfo TagByName(string name)
+        {
+            return _bookmarkhandler.TagByName(name);
+        }
+
+        /// <summary>
+        /// The bookmarks of a case (-2 for all, -1 for those without a case) with their files,
+        /// case, classification and tags.
+        /// </summary>
+        public BookmarkList GetBookmarks(int caseID)
+        {
+            BookmarkList list = new BookmarkList();
+            foreach (BookmarkInfo b in _bookmarkhandler.GetBookmarksForCase(caseID))
+                list.Add(new OCBookmark(this, b, b.BookmarkFiles ?? new BookmarkFileInfo[0], b.BookmarkCaseID.HasValue ? _bookmarkhandler.GetCaseByID(b.BookmarkCaseID.Value) : null,
+                    b.Classification, b.BookmarkTags == null ? null : b.BookmarkTags.Select(t => t.Tag)));
+            return list;
+        }
+
+        /// <summary>
+        /// A new bookmark for the user to fill in, in the given case (or none).
+        /// </summary>
+        public IBookmark NewBookmark(BookmarkCaseInfo bookmarkCase)
+        {
+            OCBookmark bookmark = new OCBookmark();
+            if (bookmarkCase != null)
+                bookmark.Case = bookmarkCase;
+            return bookmark;
+        }
+
+        public void DeleteBookmark(int bookmarkID)
+        {
+            _bookmarkhandler.DeleteBookmarkById(bookmarkID);
+        }
+
+        /// <summary>
+        /// The map designs that a user group sees, each with the group's map shortcuts as pins.
+        /// </summary>
+        public IEnumerable<IMapDesign> MapDesigns(int userGroupID)
+        {
+            OCGroupShortcutCache shortcuts = new OCGroupShortcutCache();
+            return (_server.GetMapLayoutsByUserGroupID(userGroupID) ?? new MapLayoutInfo[0]).Select(m => (IMapDesign)new OCMapDesign(m, shortcuts)).ToList();
+        }
+
+        /// <summary>
+        /// The maps and the media files of the base server.
+        /// </summary>
+        public IEnumerable<IAsset> Assets()
+        {
+            return (_server.GetMaps() ?? new MapInfo[0]).Select(m => (IAsset)new OCMapAsset(this, m))
+                .Concat((_server.GetAssets() ?? new AssetInfo[0]).Where(a => a.AssetAssetTypeID == (int)AssetTypes.MediaFile).Select(a => new OCAudioAsset(this, a)))
+                .ToList();
+        }
+
+        /// <summary>
+        /// Handled events from the given row on, newest first.
+        /// </summary>
+        public IEnumerable<IEvent> HandledEvents(int rowIndex)
+        {
+            Dictionary<int, SourceInfo> sources = (_server.GetServers() ?? new ServerInfo[0]).SelectMany(s => s.Sources ?? new SourceInfo[0]).ToDictionary(s => s.SourceID);
+            return (_server.GetHandledEvents(rowIndex) ?? new EventInfo[0])
+                .Select(e => (IEvent)new Events.Event(Host, sources, e, e.EventTags == null ? null : e.EventTags.Select(t => t.EventTag))).ToList();
+        }
+
+        public IEnumerable<ISystemStatus> SystemStatus()
+        {
+            return (_server.GetSystemStatusInfos() ?? new SystemStatusInfo[0]).Select(i => (ISystemStatus)new OCSystemStatus(i)).ToList();
         }
 
         #endregion

@@ -7,10 +7,8 @@ using System.Threading;
 using System.Text;
 using RabbitMQ.Client;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using System.Xml.Linq;
-using OCAdapter.OCService;
 using Veldezo;
 using Xunit;
 
@@ -58,7 +56,6 @@ namespace OCAdapter.Tests
     public abstract class ContentTests
     {
         private static readonly object Display = new object();
-        private const BindingFlags All = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
         protected readonly StandIns _s;
 
         protected ContentTests(StandIns s)
@@ -68,18 +65,6 @@ namespace OCAdapter.Tests
             // here must not leave its synchronization context on the thread, or the service
             // client's replies wait for that loop (calls stall until they time out).
             WindowsFormsSynchronizationContext.AutoInstall = false;
-        }
-
-        // Calls a member that the client reaches inside the adapter (internal to OCAdapter).
-        protected static object Call(object target, string name, params object[] args)
-        {
-            Type t = target as Type ?? target.GetType();
-            return t.GetMethods(All).First(m => m.Name == name && m.GetParameters().Length == args.Length).Invoke(target is Type ? null : target, args);
-        }
-
-        protected static object New(string type, params object[] args)
-        {
-            return Activator.CreateInstance(typeof(OCAdapter).Assembly.GetType("OCAdapter." + type), All, null, args, null);
         }
 
         protected static OCLayoutGroup Child(IEnumerable<ILayoutGroup> items, string name)
@@ -278,32 +263,22 @@ namespace OCAdapter.Tests
     {
         public Records(StandIns s) : base(s) { }
 
-        private static OcularisServiceClient Server
-        {
-            get { return (OcularisServiceClient)typeof(OCAdapter).GetField("_server", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null); }
-        }
-
         [Fact]
         public void BookmarksOfACaseWithTheirFilesAsXml()
         {
             WithAdmin(adapter =>
             {
-                var handler = (OCBookmarkHandler)typeof(OCAdapter).GetField("_bookmarkhandler", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
-                handler.Load();
-                Assert.Equal(new[] { "Break-in" }, ((IList<BookmarkCaseInfo>)Call(handler, "GetCases")).Select(c => c.Label));
-                Assert.Equal(new[] { "Evidence", "Training" }, (IList<string>)Call(handler, "GetClassifications"));
-                var theft = (CaseInfo)Call(handler, "AddCase", "Theft", "Pallet missing");
+                Assert.Equal(new[] { "Break-in" }, adapter.GetCases().Select(c => c.Label));
+                Assert.Equal(new[] { "Evidence", "Training" }, adapter.GetClassifications());
+                var theft = adapter.AddCase("Theft", "Pallet missing");
                 Assert.Equal("Pallet missing", _s.Base.S.Cases.Single(c => c.CaseID == theft.CaseID).CaseComment);
-                var loading = (TagInfo)Call(handler, "AddTag", "loading");
+                var loading = adapter.AddTag("loading");
                 Assert.Contains(_s.Base.S.Tags, t => t.TagID == loading.TagID && t.TagName == "loading");
-                Assert.Same(loading, Call(handler, "TagByName", "loading"));
+                Assert.Same(loading, adapter.TagByName("loading"));
 
                 // The case's bookmarks as the server has them, and one the user fills in.
-                var list = new BookmarkList();
-                foreach (BookmarkInfo b in (List<BookmarkInfo>)Call(handler, "GetBookmarksForCase", 1))
-                    list.Add((IBookmark)New("OCBookmark", adapter, b, b.BookmarkFiles, handler.GetCaseByID(1), b.Classification, b.BookmarkTags.Select(t => t.Tag)));
-                var mine = (IBookmark)New("OCBookmark");
-                mine.GetType().GetProperty("Case").SetValue(mine, new BookmarkCaseInfo { CaseID = theft.CaseID, Label = "Theft" });
+                BookmarkList list = adapter.GetBookmarks(1);
+                var mine = adapter.NewBookmark(adapter.GetCases().Single(c => c.Label == "Theft"));
                 mine.Tags = new List<string> { "loading" };
                 mine.Classification = "Evidence";
                 list.Add(mine);
@@ -314,7 +289,7 @@ namespace OCAdapter.Tests
                 Assert.Equal("http://" + _s.Host + "/OcularisService/Bookmarks/Thumb/4b1e0c2d-0000-4000-8000-000000000201.jpg", file.Element("ThumbnailUrl").Value);
                 Assert.Equal(new[] { "Theft", "loading", "Evidence" }, new[] { "Case", "Tags", "Classification" }.Select(n => xml[1].Element(n).Value));
 
-                Call(handler, "DeleteBookmarkById", 1);
+                adapter.DeleteBookmark(1);
                 Assert.DoesNotContain(_s.Base.S.Bookmarks, b => b.BookmarkID == 1);
             });
         }
@@ -324,15 +299,15 @@ namespace OCAdapter.Tests
         {
             WithAdmin(adapter =>
             {
-                object shortcuts = New("OCGroupShortcutCache");
-                var designs = Server.GetMapLayoutsByUserGroupID(2).Select(m => (IMapDesign)New("OCMapDesign", m, shortcuts)).ToDictionary(d => d.GetName());
+                var designs = adapter.MapDesigns(2).ToDictionary(d => d.GetName());
                 Assert.Equal(new[] { "Operators floor", "Site plan" }, designs.Keys.OrderBy(k => k));
                 Assert.Equal("map: \"Operators floor\"\ncamera: \"Gate\"\narg: 40,60,0, \"SI00000001\"\n"
                     + "staticmaplink: \"Site plan\"" + Environment.NewLine + "a: move_map" + Environment.NewLine + "arg: 20,20,0, \"1\", \"Site plan\"\r\n", designs["Operators floor"].GetLayout());
                 Assert.Equal("map: \"Site plan\"\ncamera: \"Lobby\"\narg: 120,80,0, \"a1b2c3d4-0001-4000-8000-000000000001\"\n", designs["Site plan"].GetLayout());
 
-                Assert.Equal("http://" + _s.Host + "/OcularisService/Assets/MediaFile/Door chime", new OCAudioAsset(adapter, Server.GetAssets().Single(a => a.AssetID == 1)).AssetUrl);
-                Assert.Equal("Map:1", new OCMapAsset(adapter, Server.GetMaps().Single()).GetID());
+                var assets = adapter.Assets().ToArray();
+                Assert.Equal("http://" + _s.Host + "/OcularisService/Assets/MediaFile/Door chime", assets.Single(a => a.AssetType == AssetTypes.MediaFile).AssetUrl);
+                Assert.Equal("Map:1", assets.Single(a => a.AssetType == AssetTypes.Map).GetID());
                 Assert.Equal("http://" + _s.Host + "/OcularisService/Icons/Icon2.png", new OCIconAsset(adapter, 2).AssetUrl);
             });
         }
@@ -342,15 +317,14 @@ namespace OCAdapter.Tests
         {
             WithAdmin(adapter =>
             {
-                var sources = Server.GetServers().SelectMany(s => s.Sources ?? new SourceInfo[0]).ToDictionary(s => s.SourceID);
-                var handled = Server.GetHandledEvents(0).First();
-                XElement xml = new Events.Event(adapter.Host, sources, handled, handled.EventTags.Select(t => t.EventTag)).ToXML();
+                IEvent handled = adapter.HandledEvents(0).First();
+                XElement xml = handled.ToXML();
                 Assert.Equal("Door forced", xml.Element("Description").Value);
                 Assert.Equal("Dock", xml.Element("CameraName").Value);
                 Assert.Equal(new[] { "Dock", "Lobby" }, xml.Element("Cameras").Elements().Select(c => c.Attribute("Label").Value));
                 Assert.Equal("door", xml.Element("Tags").Element("Tag").Attribute("TagName").Value);
                 Assert.Equal("Break-in", xml.Element("CaseName").Value);
-                Assert.Equal("http://" + _s.Host + "/OcularisService/EventThumbnails/" + handled.EventID + ".png", xml.Element("ThumbnailUrl").Value);
+                Assert.Equal("http://" + _s.Host + "/OcularisService/EventThumbnails/" + handled.Id + ".png", xml.Element("ThumbnailUrl").Value);
                 Assert.EndsWith(" / Intrusion", xml.Element("Label").Value);
 
                 // A camera event plays a loop of the given length around its time.
@@ -378,8 +352,8 @@ namespace OCAdapter.Tests
         {
             WithAdmin(adapter =>
             {
-                var status = Server.GetSystemStatusInfos().Select(i => new OCSystemStatus(i)).ToDictionary(s => s.GetLastComment());
-                OCSystemStatus dock = status["Dock camera lost signal"];
+                var status = adapter.SystemStatus().ToDictionary(s => s.GetLastComment());
+                ISystemStatus dock = status["Dock camera lost signal"];
                 Assert.Equal("a1b2c3d4-0001-4000-8000-000000000002", dock.GetSystemGUID());
                 Assert.Equal((SystemState)1, dock.GetStatus());
                 Assert.Equal((SystemType)2, dock.GetSystemType());
@@ -401,8 +375,7 @@ namespace OCAdapter.Tests
             MonoMessagingProvider.FormatNameProvider.Install();
             WithAdmin(adapter =>
             {
-                var auditor = (IOCAuditor2)New("OCAuditor");
-                Call(auditor, "Start", adapter);
+                IOCAuditor2 auditor = adapter.Auditor;
                 string line = auditor.Create("Administrators", "admin", Guid.NewGuid().ToString(), "127.0.0.1");
                 Assert.Equal(4, line.Split(new[] { "|;" }, StringSplitOptions.None).Length - 1);
                 auditor.Log(line);
@@ -427,7 +400,6 @@ namespace OCAdapter.Tests
                     }
                     Assert.Equal(line, found);
                 }
-                Call(auditor, "Stop");
             });
         }
     }
