@@ -60,12 +60,10 @@ namespace BaseServerStandIn
         [OperationContract] void DeleteViewPushVideo(int viewPushVideoID);
         [OperationContract] MapInfo[] GetMaps();
         [OperationContract] MapLayoutInfo[] GetMapLayoutsByUserGroupID(int userGroupID);
-        [OperationContract] MapDesign[] GetDynamicMapLayouts(int groupID);
         [OperationContract] string GetDynamicMapLayoutByMapLayoutID(int mapLayoutID);
         [OperationContract] AssetInfo[] GetAssets();
         [OperationContract] MapShortcutInfo[] GetMapShortcutsByUserGroupID(int userGroupID);
         [OperationContract] void UpdateViewPushVideoGroup(ViewPushVideoGroupInfo viewPushVideoGroupInfo);
-        [OperationContract] CameraStreamClassificationInfo[] GetStreamClassifications();
         [OperationContract] void UpdateCarouselToCameraStreamClassification(int carouselID, int classificationID);
         [OperationContract] CaseInfo[] GetCases();
         [OperationContract] int AddCase(CaseInfo caseInfo);
@@ -73,7 +71,6 @@ namespace BaseServerStandIn
         [OperationContract] TagInfo[] GetTags();
         [OperationContract] int AddTag(TagInfo tagInfo);
         [OperationContract] BookmarkInfo[] GetBookmarks();
-        [OperationContract] BookmarkInfo[] GetBookmarksByCaseID(int caseID);
         [OperationContract] void DeleteBookmark(int bookmarkID);
         [OperationContract] SystemStatusInfo[] GetSystemStatusInfos();
         [OperationContract] EventInfo[] GetHandledEvents(int rowIndex);
@@ -272,12 +269,10 @@ namespace BaseServerStandIn
         public void DeleteViewPushVideo(int viewPushVideoID) { Do(u => { Delete(S.ViewPushVideos, viewPushVideoID, p => p.ViewPushVideoID); return 0; }); }
         public MapInfo[] GetMaps() { return Do(u => S.Maps.ToArray()); }
         public MapLayoutInfo[] GetMapLayoutsByUserGroupID(int userGroupID) { return Do(u => S.MapLayouts.Where(m => m.MapLayoutUserGroupID == null || m.MapLayoutUserGroupID == userGroupID).ToArray()); }
-        public MapDesign[] GetDynamicMapLayouts(int groupID) { return Do(u => S.MapDesigns.Where(d => S.MapLayouts.Any(m => m.MapLayoutID == d.ID && (m.MapLayoutUserGroupID == null || m.MapLayoutUserGroupID == groupID))).ToArray()); }
         public string GetDynamicMapLayoutByMapLayoutID(int mapLayoutID) { return Do(u => S.MapDesigns.Where(d => d.ID == mapLayoutID).Select(d => d.Design).FirstOrDefault()); }
         public AssetInfo[] GetAssets() { return Do(u => S.Assets.ToArray()); }
         public MapShortcutInfo[] GetMapShortcutsByUserGroupID(int userGroupID) { return Do(u => S.MapShortcuts.Where(m => m.UserGroupID == userGroupID).Select(m => m.Shortcut).ToArray()); }
         public void UpdateViewPushVideoGroup(ViewPushVideoGroupInfo viewPushVideoGroupInfo) { Do(u => { Update(S.ViewPushVideoGroups, viewPushVideoGroupInfo, g => g.ViewPushVideoGroupID); return 0; }); }
-        public CameraStreamClassificationInfo[] GetStreamClassifications() { return Do(u => S.StreamClassifications.ToArray()); }
         public void UpdateCarouselToCameraStreamClassification(int carouselID, int classificationID)
         {
             Do(u => S.ViewCarousels.First(c => c.ViewCarouselID == carouselID).StreamClassificationInfo = S.StreamClassifications.First(c => c.ID == classificationID));
@@ -289,7 +284,6 @@ namespace BaseServerStandIn
         public int AddTag(TagInfo tagInfo) { return Do(u => Add(S.Tags, tagInfo, t => t.TagID, (t, id) => t.TagID = id)); }
         // A bookmark names its case by BookmarkCaseID; the case goes with it as the server joins it.
         public BookmarkInfo[] GetBookmarks() { return Do(u => S.Bookmarks.Select(Joined).ToArray()); }
-        public BookmarkInfo[] GetBookmarksByCaseID(int caseID) { return Do(u => S.Bookmarks.Where(b => b.BookmarkCaseID == caseID).Select(Joined).ToArray()); }
         private BookmarkInfo Joined(BookmarkInfo b)
         {
             b.Case = S.Cases.FirstOrDefault(c => c.CaseID == b.BookmarkCaseID);
