@@ -50,7 +50,6 @@ namespace OCAdapter
         private List<OCCamera> _cameras = new List<OCCamera>();
         private List<OCAlert> _alerts = new List<OCAlert>();
         private List<OCCameraGroup> _cameraGroups = new List<OCCameraGroup>();
-        private List<OCInfoRecipient> _recipients = new List<OCInfoRecipient>();
         private OCAuditor _auditor;
 
         /// <summary>
@@ -354,27 +353,32 @@ namespace OCAdapter
 
         public IEnumerable<IMicrophone> Mics()
         {
-            return _nvrs.Where(n => n.IsLoggedIn).SelectMany(n => n.Adapter.Mics());
+            return LoggedInAdapters().SelectMany(a => a.Mics());
         }
 
         public IEnumerable<ISpeaker> Speakers()
         {
-            return _nvrs.Where(n => n.IsLoggedIn).SelectMany(n => n.Adapter.Speakers());
+            return LoggedInAdapters().SelectMany(a => a.Speakers());
         }
 
         public IEnumerable<ITrigger> Triggers()
         {
-            return _nvrs.Where(n => n.IsLoggedIn).SelectMany(n => n.Adapter.Triggers());
+            return LoggedInAdapters().SelectMany(a => a.Triggers());
         }
 
         public IEnumerable<IInput> Inputs()
         {
-            return _nvrs.Where(n => n.IsLoggedIn).SelectMany(n => n.Adapter.Inputs());
+            return LoggedInAdapters().SelectMany(a => a.Inputs());
         }
 
         public IEnumerable<IRelay> Relays()
         {
-            return _nvrs.Where(n => n.IsLoggedIn).SelectMany(n => n.Adapter.Relays());
+            return LoggedInAdapters().SelectMany(a => a.Relays());
+        }
+
+        private IEnumerable<INVRAdapter> LoggedInAdapters()
+        {
+            return _nvrs.Where(n => n.IsLoggedIn).Select(n => n.Adapter);
         }
 
         public IEnumerable<IAlert> Alerts()
@@ -552,16 +556,17 @@ namespace OCAdapter
         public event EventHandler<RecipientsEventArgs> RecipientsChanged;
 
         /// <summary>
-        /// The push recipients, then those of the recorders' drivers (such as matrix monitors).
+        /// The recipients of the recorders' drivers (such as matrix monitors). Nothing here finds
+        /// other clients to push to.
         /// </summary>
         public IEnumerable<IRecipient> Recipients()
         {
-            return _recipients.Cast<IRecipient>().Concat(Dispatchers().SelectMany(d => d.Recipients()));
+            return Dispatchers().SelectMany(d => d.Recipients());
         }
 
         private IEnumerable<IInfoDispatcher> Dispatchers()
         {
-            return _nvrs.Where(n => n.IsLoggedIn).Select(n => n.Adapter).OfType<IInfoDispatcher>();
+            return LoggedInAdapters().OfType<IInfoDispatcher>();
         }
 
         /// <summary>

@@ -206,14 +206,12 @@ namespace OCAdapter
         }
 #endregion
 
-        protected bool m_bAcknowledgementRequired;
         public bool Acknowledgement
         {
             get { return _bsInfo.ViewBlackScreenAcknowledgementRequired; }
             set { _bsInfo.ViewBlackScreenAcknowledgementRequired = value; UpdateSettings(); SaveSettings(); }
         }
 
-        protected bool m_bAudioAlertActive;
         public bool AudioAlert
         {
             get { return _bsInfo.ViewBlackScreenHasAudibleAlert; }
