@@ -99,8 +99,9 @@ namespace Veldezo
         public IEnumerable<DateTime> GetHistory(DateTime dtStart, DateTime dtStop, int iMaxEvents)
         {
             // A stop time earlier than the start reverses the query: events are counted backwards
-            // from dtStart instead of forwards. secs is computed but never used.
+            // from dtStart instead of forwards, within the requested span either way.
             double secs = (dtStop - dtStart).TotalSeconds;
+            long spanMicroSeconds = (long)(Math.Abs(secs) * 1000000);
             int maxCountBefore = 0;
             int maxCountAfter = iMaxEvents;
             if(dtStop<dtStart) 
@@ -117,14 +118,11 @@ namespace Veldezo
             // suffix and a local one with its offset.
             eventReqSB.Append("<centerTime>" + dtStart.ToString("o") + "</centerTime>");
             eventReqSB.Append("<maxTimeBefore>");
-            // Both time windows are fixed rather than derived from the requested span;
-            // 864000000000 microseconds is 864000 seconds, i.e. ten days either side of
-            // centerTime.
-            eventReqSB.Append("<MicroSeconds>864000000000</MicroSeconds>");
+            eventReqSB.Append("<MicroSeconds>" + spanMicroSeconds.ToString() + "</MicroSeconds>");
             eventReqSB.Append("</maxTimeBefore>");
             eventReqSB.Append("<maxCountBefore>" + maxCountBefore.ToString() + "</maxCountBefore>");
             eventReqSB.Append("<maxTimeAfter>");
-            eventReqSB.Append("<MicroSeconds>864000000000</MicroSeconds>");
+            eventReqSB.Append("<MicroSeconds>" + spanMicroSeconds.ToString() + "</MicroSeconds>");
             eventReqSB.Append("</maxTimeAfter>");
             eventReqSB.Append("<maxCountAfter>" + maxCountAfter.ToString() + "</maxCountAfter>");
             // Blocks for up to 10 seconds; a failed post or malformed response throws out of
@@ -166,12 +164,9 @@ namespace Veldezo
         #region IAlert Members
 
 
-        /// <summary>
-        /// Always Generic, regardless of what the Category property was set to.
-        /// </summary>
         public AlertCategory GetAlertCategory()
         {
-            return AlertCategory.Generic;
+            return m_AlertCategory;
         }
 
         #endregion

@@ -214,6 +214,27 @@ namespace Veldezo.Tests
         }
 
         [Fact]
+        public void Job07b_AlertHistoryKeepsToTheSpan()
+        {
+            IAlert intrusion = LoggedIn().Alerts().First(a => a.GetID() == Intrusion);
+            // The data file's occurrences are 12-01 08:15 and 12-02 22:40; each one-hour span holds one.
+            DateTime eight = new DateTime(2026, 12, 1, 8, 0, 0, DateTimeKind.Utc), eleven = new DateTime(2026, 12, 2, 23, 0, 0, DateTimeKind.Utc);
+            Assert.Equal(new[] { eight.AddMinutes(15) }, intrusion.GetHistory(eight, eight.AddHours(1), 10).Select(d => d.ToUniversalTime()));
+            Assert.Equal(new[] { eleven.AddMinutes(-20) }, intrusion.GetHistory(eleven, eleven.AddHours(-1), 10).Select(d => d.ToUniversalTime()));
+        }
+
+        [Fact]
+        public void Job08b_AlertsReportTheCategoryTheyWereGiven()
+        {
+            INVRAdapter adapter = LoggedIn(true);
+            Func<string, AlertCategory> category = name => adapter.Alerts().Concat(adapter.Cameras().SelectMany(c => c.Alerts())).First(a => a.GetDisplayName() == name).GetAlertCategory();
+            Assert.Equal(AlertCategory.CAT_SYSTEM, category("Online"));
+            Assert.Equal(AlertCategory.CAT_SYSTEM, category("Recorder North Offline"));
+            Assert.Equal(AlertCategory.Status, category("Error Detected on Lobby PTZ"));
+            Assert.Equal(AlertCategory.Generic, category("Intrusion"));
+        }
+
+        [Fact]
         public void Job08_StatusAlertsFromTheStatusService()
         {
             INVRAdapter adapter = LoggedIn(true);
