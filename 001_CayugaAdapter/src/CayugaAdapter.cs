@@ -120,6 +120,10 @@ namespace CayugaAdapter
         Dictionary<string, ICamera> _cameraMap = new Dictionary<string, ICamera>();
 
         Dictionary<string, ITrigger> _triggers = new Dictionary<string, ITrigger>();
+        /// <summary>
+        /// Buttons tied to a camera that the entity walk had not reached when it met them.
+        /// </summary>
+        List<CayugaTrigger> _buttonsBeforeCamera = new List<CayugaTrigger>();
 
         Dictionary<string, IMicrophone> _mics = new Dictionary<string, IMicrophone>();
 
@@ -600,6 +604,7 @@ namespace CayugaAdapter
         {
             _cameraMap.Clear();
             _triggers.Clear();
+            _buttonsBeforeCamera.Clear();
             try
             {
                 DiscoverVideoServers();
@@ -745,6 +750,10 @@ namespace CayugaAdapter
                         cam.SetVideoSourceID(en);
                         cam.LoadAlerts(en);
                         _cameraMap.Add(cam.GetID(), cam);
+                        foreach (CayugaTrigger trg in _buttonsBeforeCamera.Where(t => cam._lwVideoEntity != null && t._hwEntity.AssignedCam == cam._lwVideoEntity.ID))
+                        {
+                            cam.LoadTrigger(trg);
+                        }
                     }
                     else
                     {
@@ -762,8 +771,8 @@ namespace CayugaAdapter
                     CayugaTrigger trg = new CayugaTrigger();
                     trg.Load(en, this, btn);
                     // A button tied to a camera is attached to that camera and is not listed in
-                    // the adapter's triggers. If that camera is not found yet, the button is not
-                    // kept anywhere.
+                    // the adapter's triggers. If that camera is not found yet, the button waits
+                    // until the walk creates the camera.
                     if (btn.AssignCam)
                     {
                         try
@@ -772,6 +781,10 @@ namespace CayugaAdapter
                             if (cc != null)
                             {
                                 cc.LoadTrigger(trg);
+                            }
+                            else
+                            {
+                                _buttonsBeforeCamera.Add(trg);
                             }
                         }
                         catch (Exception ex)

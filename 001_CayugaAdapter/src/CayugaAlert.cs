@@ -39,7 +39,7 @@ namespace CayugaAdapter
 
         public bool HasHistory()
         {
-            return true;
+            return false;
         }
 
         public bool IsManual()

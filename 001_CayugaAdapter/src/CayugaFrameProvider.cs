@@ -142,8 +142,7 @@ namespace CayugaAdapter
                 _camAgent.NewMediaFrameEvent -= new Action<MediaFrame>(camAgent_NewMediaFrameEvent);
 
             _parent.StopLive(this);
-            // The new collection has no bound, unlike the two-slot one built with the field.
-            _liveFrames = new BlockingCollection<IMediaFrame>();
+            _liveFrames = new BlockingCollection<IMediaFrame>(2);
             StopAgent();
         }
 

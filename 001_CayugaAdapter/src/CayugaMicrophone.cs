@@ -41,8 +41,8 @@ namespace CayugaAdapter
         private DateTime _sessionStart;
         private DateTime _sessionStop;
         /// <summary>
-        /// Timestamp of the last frame handed on before a session ended. The next session starts
-        /// from here and skips frames at or before it.
+        /// Timestamp of the last frame handed on before a session ended. The next session skips
+        /// frames at or before it.
         /// </summary>
         private long _continueFrameTime;
         bool _isStreaming;
@@ -114,7 +114,8 @@ namespace CayugaAdapter
                 if (_playbackFrames.Count < 10)
                 {
                     _continued = true;
-                    StartNewPlaybackSession(_continueFrameTime);               
+                    // From the end of the window before, so a window without audio (a gap) is passed.
+                    StartNewPlaybackSession(_sessionTo);               
                 }
             }
 
@@ -256,19 +257,20 @@ namespace CayugaAdapter
                     _prevAudioFrame.SetNextTime(curFrame.GetStartTimeAsFileTime());
                     TimeSpan duration = _prevAudioFrame.GetDuration();
 
-                    // A gap over 2 s means the recording was interrupted. Only this packet is
-                    // dropped, and the held frame is still replaced below, so later packets are
-                    // judged against the new frame.
+                    // A gap over 2 s means the recording was interrupted. Only the held frame is
+                    // dropped, and it is still replaced below, so later packets are judged against
+                    // the new frame.
                     if (duration.TotalMilliseconds > 2000)
                     {
                         Trace.WriteLine("problematic audio packet!, duration is " + duration.TotalMilliseconds);
                         Trace.WriteLine("transaction id : " + obj.TransactionID + " frame id " + _frameCount);
                         Trace.WriteLine("recorded at  : " + _prevAudioFrame.GetStartTime().ToLocalTime().ToString());
                         Trace.WriteLine("end      at  : " +  _prevAudioFrame.GetStopTime().ToLocalTime().ToString());
-                        break; //trash the packet, but don't trash all subsequent audio packets
+                        _prevAudioFrame = null; //trash the held frame, but don't trash all subsequent audio packets
                     }
-                    
-
+                }
+                if (_prevAudioFrame != null)
+                {
                     // A timeout of -1 waits without limit. The queue has no bound, so the add does
                     // not block.
                     if(_playbackFrames.TryAdd(_prevAudioFrame, -1) == false)
@@ -320,9 +322,6 @@ namespace CayugaAdapter
                //play remotely
                 Trace.WriteLine("playing audio from " + dtStart.ToLocalTime().ToLongTimeString() + " to " + dtStop.ToLocalTime().ToLongTimeString());
                 _isStreaming = true;
-                // Clears the held frame so the first frame of this session is not given a duration
-                // measured from the previous session.
-                _prevAudioFrame = null;
                 _playbackAudioCameraAgent.AudioPermanentOn = true;
                 // Asks for the fastest delivery, so the window fills the queue ahead of the client
                 // instead of arriving in real time.
@@ -376,6 +375,9 @@ namespace CayugaAdapter
         public void StartPlayback(DateTime utcTime, int utcMilliseconds)
         {
             _continued = false;
+            // A seek clears the held frame so the first frame here is not given a duration measured
+            // from the earlier position; continued sessions keep it, it is the last of the one before.
+            _prevAudioFrame = null;
             _playbackFrames = new BlockingCollection<IMediaFrame>();
             // The ticks are re-wrapped as UTC whatever Kind the caller passed, then the separate
             // millisecond part is added.

@@ -207,6 +207,78 @@ namespace CayugaAdapter.Tests
         }
 
         [Fact]
+        public void RecordedAudioPlaysThroughSessionsAndOverTheGap()
+        {
+            INVRAdapter adapter = LoggedIn();
+            try
+            {
+                dynamic mic = adapter.Mics().Single();
+                Assert.Equal(1, mic.StartBrowse());
+                mic.StartPlayback(T10.AddSeconds(2), 0);
+                // 5-s sessions from 10:00:01.5 walk the gap to 10:01:00. A frame is handed out when the
+                // next arrives: 10:00:02.9 is dropped at the gap (over 2 s), 10:01:01.9 stays held.
+                // Expected: 10:00:02.0-02.8 and 10:01:00.0-01.8, in tenths of a second after 10:00.
+                var times = new List<string>();
+                for (int i = 0; i < 300 && times.Count < 28; i++)
+                {
+                    IMediaFrame f = mic.GetBrowseFrame();
+                    if (f == null)
+                        Thread.Sleep(10);
+                    else
+                        times.Add(Utc(f.GetStartTimeAsFileTime()));
+                }
+                Assert.Equal(Enumerable.Range(20, 9).Concat(Enumerable.Range(600, 19)).Select(t => Utc(T10.AddMilliseconds(t * 100).ToFileTimeUtc())), times);
+                mic.StopBrowse();
+            }
+            finally
+            {
+                adapter.Logout();
+            }
+        }
+
+        [Fact]
+        public void LiveQueueHoldsTwoFramesAfterARestart()
+        {
+            INVRAdapter adapter = LoggedIn();
+            try
+            {
+                IFrameProvider fp = FrameProvider(Camera(adapter, "Entrance"));
+                fp.StartLive();
+                fp.StopLive();
+                Assert.Equal(1, fp.StartLive());
+                // A second unpolled brings 10 pictures and 10 audio frames; the queue keeps two (one
+                // more may come while they are taken).
+                Thread.Sleep(1000);
+                int queued = 0;
+                while (fp.GetLiveFrame() != null)
+                    queued++;
+                fp.StopLive();
+                Assert.InRange(queued, 2, 3);
+            }
+            finally
+            {
+                adapter.Logout();
+            }
+        }
+
+        [Fact]
+        public void ButtonMetBeforeItsCameraIsAmongItsTriggers()
+        {
+            INVRAdapter adapter = LoggedIn();
+            ICamera hall = Camera(adapter, "Hall");
+            Assert.Equal("Hall siren", ((IEnumerable<ITrigger>)hall.GetType().GetMethod("Triggers").Invoke(hall, null)).Single().GetDisplayName());
+            adapter.Logout();
+        }
+
+        [Fact]
+        public void AlertsWithoutAHistoryToReadSayNone()
+        {
+            INVRAdapter adapter = LoggedIn();
+            Assert.DoesNotContain(Camera(adapter, "Entrance").Alerts(), a => a.HasHistory());
+            adapter.Logout();
+        }
+
+        [Fact]
         public void Job4_PresetsPatrolTriggersAndOutputs()
         {
             INVRAdapter adapter = LoggedIn();
@@ -281,6 +353,25 @@ namespace CayugaAdapter.Tests
             group.DeleteLayout(reloaded);
             Assert.False(Server.Nodes.ContainsKey(long.Parse(added.GetID())));
             adapter.Logout();
+        }
+
+        [Fact]
+        public void SparseGridShowsItsCellAtItsRowAndColumn()
+        {
+            // A 2x2 grid stored with only its cell at row 1, column 1.
+            INVRAdapter adapter = LoggedIn();
+            var install = (InstallationFacade)adapter.GetType().GetProperty("Install").GetValue(adapter);
+            long id = InstallationManager.GetNextId(install.InstallationID);
+            install.EntityAgent.AddEntityWithoutPhysicalParent(new GridLayerEntity(id, "Corner", (int)SeeTec.Base.EntityType.Grid,
+                new List<GridElement> { new GridElement(install.InstallationID, 50, 1, 1) }, 2, 2), 0, 0);
+            adapter.Logout();
+
+            adapter = LoggedIn();
+            ILayoutGroup group = ((ILayoutServer)adapter).RootGroup().ChildGroups().Single();
+            Layout corner = group.Layouts().Single(l => l.GetDisplayName() == "Corner");
+            group.DeleteLayout(corner); // before the check, so that a failure leaves no layout behind
+            adapter.Logout();
+            Assert.StartsWith("vport: 0, 0.500, 0.500, 1.000, 1.000\r\n", corner.GetAugaString());
         }
 
         [Fact]

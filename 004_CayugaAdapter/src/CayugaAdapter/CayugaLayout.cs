@@ -94,10 +94,6 @@ namespace CayugaAdapter
             {
                 List<GridElement> gridElements = entity.GridElements;
 
-                // j is the element's list position and selects the template location, while row
-                // and column come from the element. If a 2x2 list holds only cell (1,1), it is
-                // drawn at location 0 but keeps row 1, column 1.
-                int j = 0;
                 foreach (GridElement gridElement in gridElements)
                 {
                     CayugaViewPort viewPort = new CayugaViewPort();
@@ -107,9 +103,9 @@ namespace CayugaAdapter
                     // convert the gride Element's camera Id to something vms understands
                     string strCameraId = GetCameraId(installObj, gridElement.ID);
 
-                    viewPort.Parse(m_parentAdapter, this.m_strLayoutType, j, strCameraId);
+                    // Template locations are row-major: the element's row and column select its cell.
+                    viewPort.Parse(m_parentAdapter, this.m_strLayoutType, gridElement.RowIndex * m_iCols + gridElement.ColumIndex, strCameraId);
                     m_viewports.Add(viewPort.GetID(), viewPort);
-                    j++;
                 }
             }
         }
