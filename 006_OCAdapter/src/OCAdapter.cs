@@ -524,12 +524,14 @@ namespace OCAdapter
         }
 
         /// <summary>
-        /// The maps and the media files of the base server.
+        /// The maps, media files and icons of the base server.
         /// </summary>
         public IEnumerable<IAsset> Assets()
         {
+            AssetInfo[] assets = _server.GetAssets() ?? new AssetInfo[0];
             return (_server.GetMaps() ?? new MapInfo[0]).Select(m => (IAsset)new OCMapAsset(this, m))
-                .Concat((_server.GetAssets() ?? new AssetInfo[0]).Where(a => a.AssetAssetTypeID == (int)AssetTypes.MediaFile).Select(a => new OCAudioAsset(this, a)))
+                .Concat(assets.Where(a => a.AssetAssetTypeID == (int)AssetTypes.MediaFile).Select(a => new OCAudioAsset(this, a)))
+                .Concat(assets.Where(a => a.AssetAssetTypeID == (int)AssetTypes.Icon).Select(a => new OCIconAsset(this, a.AssetID)))
                 .ToList();
         }
 

@@ -45,6 +45,7 @@ namespace OCAdapter
             parentPane.BlackScreen = _bsInfo;
 
             SetControlValues();
+            _ctrl.Leave += delegate { UpdateSettings(); };
         }
         #endregion
         #region Constructor
@@ -59,6 +60,7 @@ namespace OCAdapter
             _bsInfo = bsInfo;            
 
             SetControlValues();
+            _ctrl.Leave += delegate { UpdateSettings(); };
         }
         #endregion
 
@@ -82,12 +84,15 @@ namespace OCAdapter
         }
 
         /// <summary>
-        /// Pulls the values the user set in the video quality control back into this content.
+        /// Pulls the values the user set in the video quality control and the dwell back into this
+        /// content.
         /// </summary>
         protected override void UpdateSettings()
         {
             OCBlankScreenControl ctrl = _ctrl;
             ctrl.GetVideoQualityControl().GetValues(this);
+            if (ctrl._dwell.Value != DwellTimeSeconds)
+                DwellTimeSeconds = (int)ctrl._dwell.Value;
         }
 
         /// <summary>

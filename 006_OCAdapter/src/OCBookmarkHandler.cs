@@ -121,6 +121,7 @@ namespace OCAdapter
         internal void DeleteBookmarkById(int bookmarkId)
         {
             OCAdapter._server.DeleteBookmark(bookmarkId);
+            _bookmarks = null;
         }
 
         //Admin Support Functions.

@@ -51,6 +51,7 @@ namespace OCAdapter
             _parentLayout = parentLayout;
             CreateViewCarousel(parentPane);
             BuildCarouselList();
+            _ctrl.Leave += delegate { UpdateSettings(); };
         }
         public OCCameraContent(ViewPaneInfo parentPane, ICamera camera, OCLayout parentLayout)
         {
@@ -59,12 +60,14 @@ namespace OCAdapter
             CreateCarouselList(camera);
             parentPane.Carousels = _carousel;
             BuildCarouselList();
+            _ctrl.Leave += delegate { UpdateSettings(); };
         }
         public OCCameraContent(ViewCarouselInfo carousel, OCLayout parentLayout)
         {
             _carousel = carousel;
             _parentLayout = parentLayout;
             BuildCarouselList();
+            _ctrl.Leave += delegate { UpdateSettings(); };
         }  
         public void CreateViewCarousel(ViewPaneInfo parentPane)
         {
@@ -380,6 +383,8 @@ namespace OCAdapter
         protected override void UpdateSettings()
         {
             _ctrl.GetVideoQualityControl().GetValues(this);
+            if (_ctrl._dwell.Value != DefaultDwellTime)
+                DefaultDwell = TimeSpan.FromSeconds((double)_ctrl._dwell.Value);
         }
 
         private void SaveSettings()

@@ -32,6 +32,7 @@ namespace OCAdapter
             _hsInfo.ViewHotSpotID = OCAdapter._server.AddViewHotSpot(_hsInfo);
             parent.HotSpot = _hsInfo;
             _header = OcularisSharedTools.Translator.Lookup("Hotspot");
+            _ctrl.Leave += delegate { UpdateSettings(); };
         }
         /// <summary>
         /// Wraps a hotspot already stored on the server, so no server call is made here.
@@ -40,6 +41,7 @@ namespace OCAdapter
         {
             _hsInfo = hsInfo;
             _header = OcularisSharedTools.Translator.Lookup("Hotspot");
+            _ctrl.Leave += delegate { UpdateSettings(); };
         }
         public override System.Windows.Forms.Control GetConfigControl()
         {

@@ -36,6 +36,7 @@ namespace OCAdapter
             _pvInfo.ViewPushVideoViewPaneID = parentPane.ViewPaneID;
             parentPane.PushVideo = _pvInfo;
             _header = OcularisSharedTools.Translator.Lookup("Push Video");
+            _ctrl.Leave += delegate { UpdateSettings(); };
         }
 
         public OCPushContent(ViewPaneInfo parentPane, ViewPushVideoInfo pvInfo, ViewPushVideoGroupInfo pvgInfo)
@@ -43,6 +44,7 @@ namespace OCAdapter
             _pvInfo = pvInfo;
             _pvgInfo = pvgInfo;
             _header = OcularisSharedTools.Translator.Lookup("Push Video");
+            _ctrl.Leave += delegate { UpdateSettings(); };
         }
 
         /// <summary>

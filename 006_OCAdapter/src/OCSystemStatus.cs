@@ -19,8 +19,6 @@ namespace OCAdapter
                 if (value != _state)
                 {
                     _state = value;
-                    // Stamped in UTC here, while the int-based constructor stores local time, so
-                    // the two paths can yield update times in different kinds.
                     Info.SystemStatusLastUpdate = System.DateTime.Now.ToUniversalTime();
                     Info.SystemStatusDeviceStatus = (int)(value);
                 }
@@ -31,9 +29,7 @@ namespace OCAdapter
         public OCSystemStatus(global::OCAdapter.OCService.SystemStatusInfo info)
         {
             Info = info;
-            // _state starts at its default, so the stored status only re-stamps the update time
-            // when it differs from that default.
-            State = (Veldezo.SystemState)info.SystemStatusDeviceStatus;
+            _state = (Veldezo.SystemState)info.SystemStatusDeviceStatus;
         }
 
         public OCSystemStatus(int dbID, string guid, int type, int status, string comment)
@@ -43,11 +39,11 @@ namespace OCAdapter
                 SystemStatusID = dbID,
                 SystemStatusDeviceGUID = guid,
                 SystemStatusDeviceType = type,
-                SystemStatusLastUpdate = System.DateTime.Now,
+                SystemStatusLastUpdate = System.DateTime.Now.ToUniversalTime(),
                 SystemStatusComments = comment,
                 SystemStatusDeviceStatus = status
             };
-            State = (Veldezo.SystemState)status;
+            _state = (Veldezo.SystemState)status;
 
         }
 

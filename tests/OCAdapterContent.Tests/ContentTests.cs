@@ -87,6 +87,18 @@ namespace OCAdapter.Tests
             return Tree(c);
         }
 
+        // The user changes a config control, then the focus moves out of it.
+        protected static void Edit(Control c, Action<Control[]> change)
+        {
+            Control[] controls = Shown(c).ToArray();
+            var elsewhere = new TextBox();
+            c.FindForm().Controls.Add(elsewhere);
+            controls.First(x => x.CanSelect && !x.HasChildren).Focus();
+            change(controls);
+            elsewhere.Focus();
+            Application.DoEvents();
+        }
+
         protected static IEnumerable<Control> Tree(Control c)
         {
             return new[] { c }.Concat(c.Controls.Cast<Control>().SelectMany(Tree));
@@ -259,6 +271,37 @@ namespace OCAdapter.Tests
         }
     }
     [Collection("OCAdapter content")]
+    public class ContentControls : ContentTests, IClassFixture<StandIns>
+    {
+        public ContentControls(StandIns s) : base(s) { }
+
+        [Fact]
+        public void ConfigControlEditsAreStoredWhenTheFocusLeaves()
+        {
+            WithAdmin(adapter =>
+            {
+                OCLayout entrances = Child(Child(Child(adapter.RootGroup().ChildGroups(), "Root").ChildGroups(), "Operators").Layouts(), "Entrances");
+                OCViewport[] panes = entrances.Viewports().Cast<OCViewport>().OrderBy(p => p.GetID()).ToArray();
+                var stored = new Dictionary<ViewContent, Func<bool>>
+                {
+                    { panes[0].GetContent(), () => _s.Base.S.ViewCarousels[0].ViewCarouselKeepQuality },
+                    { panes[1].GetContent(), () => _s.Base.S.ViewHotSpots[0].ViewHotSpotKeepQuality },
+                    { panes[3].GetContent(), () => _s.Base.S.ViewBlackScreens[0].ViewBlackScreenKeepQuality },
+                    { panes[2].CreateContent(OCPushContent.ContentDesc), () => _s.Base.S.ViewPushVideos[0].ViewPushVideoKeepQuality },
+                };
+                foreach (var content in stored)
+                {
+                    Edit(content.Key.GetConfigControl(), c => c.OfType<CheckBox>().First().Checked = true);
+                    Assert.True(content.Value());
+                }
+                Edit(panes[0].GetContent().GetConfigControl(), c => c.OfType<NumericUpDown>().Single().Value = 20);
+                Edit(panes[3].GetContent().GetConfigControl(), c => c.OfType<NumericUpDown>().Single().Value = 45);
+                Assert.Equal(new[] { 20, 45 }, new int[] { _s.Base.S.ViewCarousels[0].ViewCarouselDwellTime, _s.Base.S.ViewBlackScreens[0].ViewBlackScreenDwellTime });
+            });
+        }
+    }
+
+    [Collection("OCAdapter content")]
     public class Records : ContentTests, IClassFixture<StandIns>
     {
         public Records(StandIns s) : base(s) { }
@@ -291,6 +334,7 @@ namespace OCAdapter.Tests
 
                 adapter.DeleteBookmark(1);
                 Assert.DoesNotContain(_s.Base.S.Bookmarks, b => b.BookmarkID == 1);
+                Assert.Empty(adapter.GetBookmarks(1));
             });
         }
 
@@ -308,7 +352,7 @@ namespace OCAdapter.Tests
                 var assets = adapter.Assets().ToArray();
                 Assert.Equal("http://" + _s.Host + "/OcularisService/Assets/MediaFile/Door chime", assets.Single(a => a.AssetType == AssetTypes.MediaFile).AssetUrl);
                 Assert.Equal("Map:1", assets.Single(a => a.AssetType == AssetTypes.Map).GetID());
-                Assert.Equal("http://" + _s.Host + "/OcularisService/Icons/Icon2.png", new OCIconAsset(adapter, 2).AssetUrl);
+                Assert.Equal("http://" + _s.Host + "/OcularisService/Icons/Icon2.png", assets.Single(a => a.AssetType == AssetTypes.Icon).AssetUrl);
             });
         }
 
@@ -358,6 +402,7 @@ namespace OCAdapter.Tests
                 Assert.Equal((SystemState)1, dock.GetStatus());
                 Assert.Equal((SystemType)2, dock.GetSystemType());
                 DateTime before = dock.GetLastUpdateTime();
+                Assert.Equal(_s.Base.S.SystemStatus[1].SystemStatusLastUpdate, before.ToUniversalTime());
                 dock.SetSystemState((SystemState)0);
                 Assert.Equal((SystemState)0, dock.GetStatus());
                 Assert.True(dock.GetLastUpdateTime() > before);
