@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Resources;
 using System.Threading;
 using System.Text;
 using RabbitMQ.Client;
@@ -298,6 +299,21 @@ namespace OCAdapter.Tests
                 Edit(panes[3].GetContent().GetConfigControl(), c => c.OfType<NumericUpDown>().Single().Value = 45);
                 Assert.Equal(new[] { 20, 45 }, new int[] { _s.Base.S.ViewCarousels[0].ViewCarouselDwellTime, _s.Base.S.ViewBlackScreens[0].ViewBlackScreenDwellTime });
             });
+        }
+
+        [Fact]
+        public void PackUriImagesAreInTheAssembly()
+        {
+            // WPF registers the pack scheme (it is not here, so the test does), then finds
+            // "/OCAdapter;component/<path>" in OCAdapter.g.resources under the lower-case path.
+            UriParser.Register(new GenericUriParser(GenericUriParserOptions.GenericAuthority), "pack", -1);
+            var images = new ResourceManager("OCAdapter.g", typeof(OCAdapter).Assembly);
+            var descriptions = new[] { OCCameraContent.ContentDesc, OCHotspotContent.ContentDesc, OCWebContent.ContentDesc, OCPushContent.ContentDesc, OCBlankScreenContent.ContentDesc,
+                (OCContentDescription)typeof(OCAdapter).Assembly.GetType("OCAdapter.OCMapContent").GetField("ContentDesc").GetValue(null), new OCContentDescription() };
+            // The images are WPF's BitmapImage (the stand-in keeps its URI), read by reflection.
+            Func<object, string, object> get = (o, name) => o.GetType().GetProperty(name).GetValue(o);
+            foreach (object image in descriptions.Select(d => get(d, "GetIconSource")).Concat(new[] { get(new OCHotspotContent(new OCService.ViewHotSpotInfo()), "Circle") }))
+                Assert.NotNull(images.GetStream(((Uri)get(image, "UriSource")).AbsolutePath.Replace("/OCAdapter;component/", "").ToLowerInvariant()));
         }
     }
 
