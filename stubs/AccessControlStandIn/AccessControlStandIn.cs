@@ -1,13 +1,17 @@
 // Stand-in for the access-control server's XML web service (for 010's events service): a WCF ServiceHost
-// on 127.0.0.1 (basicHttpBinding) that accepts G4TLogin and answers G4TGetActivity from a data file,
-// read anew on each call, so appending a line adds an event. Each line:
+// on 127.0.0.1 (basicHttpBinding) that answers calls carrying the user and password it was started with
+// (HTTP Basic; others get 401 with a Basic challenge, as a web server refuses them): G4TLogin, and
+// G4TGetActivity from a data file, read anew on each call, so appending a line adds an event. Each line:
 //   AlarmID;When (ISO 8601);device type (enDeviceTypes name);DeviceID;ResponseMnemonic;TxnConditionName
-// Usage: AccessControlStandIn.exe [port] [data file]   (defaults 8731, activities.txt beside the exe)
+// Usage: AccessControlStandIn.exe port datafile user password
 using System;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Net;
 using System.ServiceModel;
+using System.ServiceModel.Channels;
+using System.Text;
 using Symmetry_Ocularis_EventsService_Library;
 using Symmetry_Ocularis_EventsService_Library.G4T;
 
@@ -17,24 +21,39 @@ namespace AccessControlStandIn
     public class SMSXMLWebService : ISMSXMLWebService
     {
         private readonly string dataFile;
+        private readonly string authorization;
 
-        public SMSXMLWebService(string dataFile)
+        public SMSXMLWebService(string dataFile, string user, string password)
         {
             this.dataFile = dataFile;
+            authorization = "Basic " + Convert.ToBase64String(Encoding.UTF8.GetBytes(user + ":" + password));
         }
 
         public void G4TLogin()
         {
+            Authorized();
         }
 
         public XML_Activity[] G4TGetActivity(XML_ActivityRequest request)
         {
+            if (!Authorized()) return null;
             var all = File.ReadAllLines(dataFile).Where(l => l.Trim().Length > 0 && !l.StartsWith("#")).Select(Parse);
             var found = request.ActivitySearchMethod == enActivitySearchMethod.EnSearchActivityFromTxnID
                 ? all.Where(a => a.AlarmID >= request.SearchActivityFromTxnID)
                 : all.Where(a => a.When.ToUniversalTime() >= request.SearchActivityFromDateTime.ToUniversalTime());
             return (request.SortOrder == enSortOrder.DescendingOrder
                 ? found.OrderByDescending(a => a.AlarmID) : found.OrderBy(a => a.AlarmID)).ToArray();
+        }
+
+        // true if the request carries the accepted user and password; else answers 401 with a Basic challenge
+        bool Authorized()
+        {
+            var req = (HttpRequestMessageProperty)OperationContext.Current.IncomingMessageProperties[HttpRequestMessageProperty.Name];
+            if (req.Headers[HttpRequestHeader.Authorization] == authorization) return true;
+            var resp = new HttpResponseMessageProperty { StatusCode = HttpStatusCode.Unauthorized };
+            resp.Headers[HttpResponseHeader.WwwAuthenticate] = "Basic realm=\"SMSXMLWebService\"";
+            OperationContext.Current.OutgoingMessageProperties[HttpResponseMessageProperty.Name] = resp;
+            return false;
         }
 
         static XML_Activity Parse(string line)
@@ -51,9 +70,9 @@ namespace AccessControlStandIn
             };
         }
 
-        public static ServiceHost Start(int port, string dataFile)
+        public static ServiceHost Start(int port, string dataFile, string user, string password)
         {
-            var host = new ServiceHost(new SMSXMLWebService(Path.GetFullPath(dataFile)));
+            var host = new ServiceHost(new SMSXMLWebService(Path.GetFullPath(dataFile), user, password));
             host.AddServiceEndpoint(typeof(ISMSXMLWebService), new BasicHttpBinding { HostNameComparisonMode = HostNameComparisonMode.Exact },
                 "http://127.0.0.1:" + port + SmsWebService.SYMMETRY_SERVICE_NAME);
             host.Open();
@@ -62,10 +81,14 @@ namespace AccessControlStandIn
 
         public static void Main(string[] args)
         {
-            int port = args.Length > 0 ? int.Parse(args[0]) : 8731;
-            string file = args.Length > 1 ? args[1] : Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "activities.txt");
-            ServiceHost host = Start(port, file);
-            Console.WriteLine("Access-control stand-in on 127.0.0.1:" + port + " reading " + Path.GetFullPath(file) + "; Enter stops it");
+            if (args.Length < 4)
+            {
+                Console.Error.WriteLine("Usage: AccessControlStandIn.exe port datafile user password");
+                return;
+            }
+            int port = int.Parse(args[0]);
+            ServiceHost host = Start(port, args[1], args[2], args[3]);
+            Console.WriteLine("Access-control stand-in on 127.0.0.1:" + port + " reading " + Path.GetFullPath(args[1]) + " for user " + args[2] + "; Enter stops it");
             if (Console.ReadLine() == null) System.Threading.Thread.Sleep(System.Threading.Timeout.Infinite);
             host.Close();
         }

@@ -39,7 +39,7 @@ namespace EventsService.Tests
             l.Start();
             Port = ((IPEndPoint)l.LocalEndpoint).Port;
             l.Stop();
-            StandIn = AccessControlStandIn.SMSXMLWebService.Start(Port, Data);
+            StandIn = AccessControlStandIn.SMSXMLWebService.Start(Port, Data, "operator", "secret");
             MonoMessagingProvider.FormatNameProvider.Install();
         }
 
@@ -60,7 +60,7 @@ namespace EventsService.Tests
             Set("Symmetry", "HostAddress", "127.0.0.1:" + Port);
             Set("Symmetry", "SslEnabled", "false");
             Set("Symmetry", "UserName", "operator");
-            Set("Symmetry", "Password", Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes("secret")));
+            Set("Symmetry", "Password", Base64("secret"));
             Set("Ocularis", "HostAddress", "127.0.0.1");
             Set("Ocularis", "SourceGuid", Guid);
             Set("Events\\5", "Selected", "true");
@@ -72,6 +72,11 @@ namespace EventsService.Tests
             Set("Devices\\0\\0", "Selected", "true");
             File.WriteAllText(Data, "1;2020-01-01T08:00:00Z;Reader;12;5;before start-up\n");
             channel.QueuePurge(QueueName, false);
+        }
+
+        static string Base64(string password)
+        {
+            return Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes(password));
         }
 
         static void Set(string key, string name, string value)
@@ -173,6 +178,24 @@ namespace EventsService.Tests
             Assert.Equal(new[] { "selected", "node" }, events.Select(e => e.m_strDesc));
             Assert.Equal(new[] { Guid + "_2_12_5", Guid + "_0_0_5" }, events.Select(e => e.m_strEventGuid));
             Assert.All(events, e => Assert.Equal(Guid, e.m_strServerGuid));
+        }
+
+        [Fact]
+        public void Login_WithOtherCredentials_IsRefusedAndForwardsNothing_WithTheStandInsPolls()
+        {
+            var log = new MemoryAppender();
+            log4net.Config.BasicConfigurator.Configure(log4net.LogManager.GetRepository(typeof(EventDispatcher).Assembly), log);
+            Set("Symmetry", "Password", Base64("wrong"));
+            Append(2, "Reader", 12, 5, "after start-up", Later);
+            var state = new StateObjClass();
+            var dispatcher = new EventDispatcher();
+            dispatcher.Process(state);
+            Assert.Empty(Drain(0));
+            Assert.Contains(log.PopAllEvents(), e => e.Level == log4net.Core.Level.Error && e.RenderedMessage.Contains("401"));
+
+            Set("Symmetry", "Password", Base64("secret"));
+            dispatcher.Process(state);
+            Assert.Equal(new[] { "after start-up" }, Drain(2).OfType<GenericEvent>().Select(e => e.m_strDesc));
         }
 
         [Fact]
