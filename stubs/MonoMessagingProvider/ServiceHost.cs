@@ -23,8 +23,9 @@ namespace MonoMessagingProvider
             domain.DoCallBack(Enter);
             int code = 1;
             try { code = domain.ExecuteAssembly(exe, args); }
-            // the RabbitMQ client's connection threads are not background threads: end them with the service
-            finally { Environment.Exit(code); }
+            // the RabbitMQ client's connection threads are not background threads: end them with the service's
+            // AppDomain, so that the process ends once mono-service has removed its lock file
+            finally { AppDomain.Unload(domain); }
             return code;
         }
 

@@ -116,7 +116,8 @@ namespace EventsService.Tests
         public async System.Threading.Tasks.Task Start_UnderMonoService_ForwardsAnAppendedEvent_AndStopsOnSigterm()
         {
             string bin = AppDomain.CurrentDomain.BaseDirectory;
-            var psi = new ProcessStartInfo("mono-service", "--no-daemon -l:" + Path.Combine(Dir, "svc.lock") + " -d:" + Dir + " "
+            string lockFile = Path.Combine(Dir, "svc.lock");
+            var psi = new ProcessStartInfo("mono-service", "--no-daemon -l:" + lockFile + " -d:" + Dir + " "
                 + Path.Combine(bin, "MonoMessagingProvider.exe")) { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true };
             psi.EnvironmentVariables["MONO_REGISTRY_PATH"] = RegDir;
             psi.EnvironmentVariables["MONO_PATH"] = bin;
@@ -140,6 +141,7 @@ namespace EventsService.Tests
             Assert.Equal("door opened", bodies.OfType<GenericEvent>().Single().m_strDesc);
             Assert.Single(bodies.OfType<SourceSetup>());
             Assert.Contains("Service Stop", log);
+            Assert.False(File.Exists(lockFile), "mono-service's lock file is left after SIGTERM");
         }
 
         [Fact]
