@@ -376,6 +376,13 @@ namespace LANRINIX.Technology.IPC.NamedPipe
                         char[] chars = new char[charCount];
                         Buffer.BlockCopy(buffer, 0, chars, 0, buffer.Length);
                         messageData = new string(chars);
+                        if (m_bufferMessages)
+                        {
+                            lock (s_bufferLock)
+                            {
+                                m_recvBuffer.Enqueue(messageData);
+                            }
+                        }
                         OnMessageReceived(new MessageReceivedEventArgs(messageData));
 
                         return ReadResult.Success;
