@@ -64,7 +64,7 @@ namespace LANRINIX.Technology.IPC.NamedPipe
             bool fSuccess = PeekNamedPipe(streamHandle,
                         aPeekBuffer, (uint)aPeekBuffer.Length, 
                         ref aPeekedBytes, ref aAvailableBytes, ref aRemainingBytes);
-            if (fSuccess && (0 != aPeekBuffer[0]))
+            if (fSuccess && (0 != aAvailableBytes))
             {
                 return true;
             }
