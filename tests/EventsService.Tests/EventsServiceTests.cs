@@ -183,7 +183,7 @@ namespace EventsService.Tests
         }
 
         [Fact]
-        public void Login_WithOtherCredentials_IsRefusedAndForwardsNothing_WithTheStandInsPolls()
+        public void Login_WithOtherCredentials_IsRefusedAndForwardsNothing_WithTheStandInsOnesPolls()
         {
             var log = new MemoryAppender();
             log4net.Config.BasicConfigurator.Configure(log4net.LogManager.GetRepository(typeof(EventDispatcher).Assembly), log);
