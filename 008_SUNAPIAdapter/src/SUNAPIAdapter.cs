@@ -97,6 +97,10 @@ namespace SUNAPIAdapter
         private void onLoggedIn(bool ok, object context, string result)
         {
             _loginResult = ok;
+            if (!ok)
+            {
+                LastError = result;
+            }
             _loginEvent.Set();
         }
 
@@ -146,7 +150,6 @@ namespace SUNAPIAdapter
             }
             else
             {
-                LastError = "Unknown Error While Logging Into Camera";
                 return LoginResult.ServerUnreachable;
             }
         }

@@ -370,17 +370,12 @@ namespace SUNAPIAdapter
 
         public IDynamicPlaybackURL2 GetRTSPPlaybackURL(DateTime start, int startMS, DateTime end, int endMS)
         {
-            // The requested range is read as UTC and moved back one hour before it is sent, so a
-            // request for 10:00 asks the camera for 09:00.
+            // The requested range is read as UTC and sent as it is.
             DateTimeOffset ds = new DateTimeOffset(start.Ticks, TimeSpan.Zero);
             ds = ds.AddMilliseconds(startMS);
 
-            // The clip lookups in the browse methods use no such hour shift.
-            ds = ds.AddHours(-1);
-
             DateTimeOffset de = new DateTimeOffset(end.Ticks, TimeSpan.Zero);
             de = de.AddMilliseconds(endMS);
-            de = de.AddHours(-1);
             SUNAPIPlaybackURL pb = new SUNAPIPlaybackURL();
 
             pb.URL = _camera.GetPlaybackUrl();
@@ -399,8 +394,6 @@ namespace SUNAPIAdapter
             long HourStart = SUNAPIDriver.SUNAPIClip.GetHourID(ds);
             long NextHour = SUNAPIDriver.SUNAPIClip.GetHourID(DateTimeOffset.UtcNow);
 
-            bool bReturnNext = false;
-            
             long h = HourStart;
 
             while (h <= NextHour)
@@ -414,49 +407,16 @@ namespace SUNAPIAdapter
                 {
                     return null;
                 }
-                if ((bReturnNext) && (clips.Length > 0))
-                {
-                    return ClipToPBUrl2(clips[0]);
-                }
-                if (clips.Length == 0)
-                {
-                    // An empty hour arms the flag, so the first clip found in any later hour is
-                    // returned even when ds fell in a gap.
-                    bReturnNext = true;
-                    h++;
-                    continue;
-                }
 
+                // The first clip that starts after ds is the answer. A clip that spans an hour
+                // boundary is held by both hours; in the later one it starts before ds.
                 for (int c = 0; c < clips.Length; c++)
                 {
                     SUNAPIDriver.SUNAPIClip clip = clips[c];
 
-                    if (bReturnNext)
+                    if (clip._start > ds)
                     {
                         return ClipToPBUrl2(clip);
-                    }
-
-                    //Use the next clip (if available) as the end time to calculate containment
-                    DateTimeOffset end = clip._stop;
-
-                    // Containment runs up to the next clip's start, or to the end of the hour for
-                    // the last clip, so a time in a gap counts as inside the clip before it. For
-                    // clips at 10:00-10:05 and 10:20-10:30 with ds at 10:10, the second clip is
-                    // returned.
-                    if (c == (clips.Length - 1))
-                    {
-                        end = SUNAPIDriver.SUNAPIClip.HourIDToDateTime(h + 1);
-                    }
-                    else
-                    {
-                        end = clips[c + 1]._start;
-                    }
-
-                    if ((clip._start <= ds) && (end > ds))
-                    {
-                        // The clip after the one that holds ds is the answer. If that clip is in
-                        // the next hour, the check at the top of the loop returns it.
-                        bReturnNext = true;
                     }
                 }
                 h++;
@@ -471,7 +431,6 @@ namespace SUNAPIAdapter
             ds = ds.AddMilliseconds(CurrentMS);
 
             long HourStart = SUNAPIDriver.SUNAPIClip.GetHourID(ds);
-            bool bReturnNext = false;
             // The backward search stops after 168 hours (7 days). Unlike the forward search, it
             // has no "now" bound to stop it.
             long Sentinel = HourStart - 168; //7 days out
@@ -485,46 +444,15 @@ namespace SUNAPIAdapter
                 {
                     return null;
                 }
-                // This check comes before the flag check, so an empty hour arms the flag and the
-                // next non-empty hour back returns its last clip.
-                if (clips.Length == 0)
-                {
-                    bReturnNext = true;
-                    HourStart--;
-                    continue;
-                }
-                if ((bReturnNext) && (clips.Length > 0))
-                {
-                    return ClipToPBUrl2(clips[clips.Length-1]);
-                }
 
+                // This mirrors the forward search: the last clip that ends at or before ds.
                 for (int c = clips.Length - 1; c >= 0; c--)
                 {
                     SUNAPIDriver.SUNAPIClip clip = clips[c];
 
-                    if (bReturnNext)
+                    if (clip._stop <= ds)
                     {
                         return ClipToPBUrl2(clip);
-                    }
-
-                    //Use the previous clip (if available) as the start time to calculate containment
-                    DateTimeOffset start = clip._start;
-
-                    // This mirrors the forward search. Containment here starts at the previous
-                    // clip's stop, or at the start of the hour for the first clip, so a gap
-                    // belongs to the clip after it.
-                    if (c == (0))
-                    {
-                        start = SUNAPIDriver.SUNAPIClip.HourIDToDateTime(HourStart);
-                    }
-                    else
-                    {
-                        start = clips[c-1]._stop;
-                    }
-
-                    if ((start <= ds) && (clip._stop > ds))
-                    {
-                        bReturnNext = true;
                     }
                 }
                 HourStart--;

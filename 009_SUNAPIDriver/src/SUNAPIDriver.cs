@@ -77,7 +77,8 @@ namespace SUNAPIDriver
         XmlNamespaceManager _nsManager;
         XmlDocument _attributeDoc;
         internal IPEndPoint _ServerIP;
-        SUNAPILiveFeed _liveFeedProfiles;
+        internal TimeSpan _offset;
+        internal SUNAPILiveFeed _liveFeedProfiles;
         SUNAPIPTZ _ptz;
         SUNAPIStorage _storage;
         BackgroundWorker _detectThread;
@@ -258,8 +259,8 @@ namespace SUNAPIDriver
             return _liveFeedProfiles.Discover();
         }
         /// <summary>
-        /// The reply is only traced; this step serves to fail login early when the date/time
-        /// request is refused.
+        /// Keeps the camera's UTC offset (LocalTime less UTCTime, to the minute), in which its
+        /// recordings are asked for and read; a refused or unreadable reply fails login early.
         /// </summary>
         bool GetDateTimeInfo()
         {
@@ -267,6 +268,8 @@ namespace SUNAPIDriver
             {
                 var resp = DownloadString(SUNAPIUrls.DateTimeConfig);
                 Trace.WriteLine(resp);
+                Func<string, DateTime> time = key => DateTime.ParseExact(resp.Split('\r', '\n').First(l => l.StartsWith(key + "=")).Substring(key.Length + 1), SUNAPIUrls.TimestampPattern, System.Globalization.CultureInfo.InvariantCulture);
+                _offset = TimeSpan.FromMinutes(Math.Round((time("LocalTime") - time("UTCTime")).TotalMinutes));
                 return true;
             }
             catch (Exception e)

@@ -17,7 +17,7 @@ namespace SUNAPIDriver
         /// <summary>
         /// 554 is the standard RTSP port, used when the camera's config gives no Port line.
         /// </summary>
-        int _rtspPort = 554;
+        internal int _rtspPort = 554;
         SUNAPICallbackContext _callbackRTSPConfig;
         SUNAPICallbackContext _callbackProfiles;
         Action<bool> _onDone;

@@ -107,9 +107,8 @@ namespace SUNAPIDriver
             long hourID = query._hourID;
 
             Trace.WriteLine("reading timeline for hour " + hourID + " from camera");
-            // Hour bounds are sent in local time, so the request follows the computer's own time
-            // zone.
-            var uri = SUNAPIUrls.Timeline(_Parent._ServerIP, SUNAPIClip.HourIDToDateTime(hourID).ToLocalTime(), SUNAPIClip.HourIDToDateTime(hourID + 1).ToLocalTime());
+            // Hour bounds are sent in the camera's offset, the time zone its recordings are kept in.
+            var uri = SUNAPIUrls.Timeline(_Parent._ServerIP, SUNAPIClip.HourIDToDateTime(hourID).ToOffset(_Parent._offset), SUNAPIClip.HourIDToDateTime(hourID + 1).ToOffset(_Parent._offset));
             var reply = _Parent.DownloadURI(uri);
             ParseTimelineReply(hourID, reply);
         }
@@ -152,8 +151,8 @@ namespace SUNAPIDriver
                 string end = sEnd.Split(new string[] { "=" }, StringSplitOptions.RemoveEmptyEntries)[1];
                 string prop = sProp.Split(new string[] { "=" }, StringSplitOptions.RemoveEmptyEntries)[1];
 
-                DateTimeOffset dtStart = DateTimeOffset.ParseExact(start, SUNAPIUrls.TimestampPattern, System.Globalization.CultureInfo.InvariantCulture);
-                DateTimeOffset dtEnd = DateTimeOffset.ParseExact(end, SUNAPIUrls.TimestampPattern, System.Globalization.CultureInfo.InvariantCulture);
+                DateTimeOffset dtStart = new DateTimeOffset(DateTime.ParseExact(start, SUNAPIUrls.TimestampPattern, System.Globalization.CultureInfo.InvariantCulture), _Parent._offset);
+                DateTimeOffset dtEnd = new DateTimeOffset(DateTime.ParseExact(end, SUNAPIUrls.TimestampPattern, System.Globalization.CultureInfo.InvariantCulture), _Parent._offset);
                 // camera endpoints of clips are inclusive
                 dtEnd = dtEnd.AddSeconds(1);
                 SUNAPIClip cur = new SUNAPIClip
@@ -221,7 +220,8 @@ namespace SUNAPIDriver
                     }
                 }
             }
-            return allClips.ToArray();
+            // A clip that spans an hour boundary is held by both hours; it is listed once.
+            return allClips.GroupBy(x => x._start).Select(g => g.First()).ToArray();
         }
     }
 

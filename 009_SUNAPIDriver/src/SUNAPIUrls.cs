@@ -81,12 +81,12 @@ namespace SUNAPIDriver
             // share the camera's offset for the range to mean what the caller intends.
             arg +=start.ToString(TimestampPattern);
 
-            // The end time is clamped to the current local time so the camera is never asked for a
-            // range that lies in the future.
+            // The end time is clamped to the present, in the end's offset, so the camera is never
+            // asked for a range that lies in the future.
             DateTimeOffset norm_now = end;
             if (norm_now > DateTimeOffset.Now)
             {
-                norm_now = DateTimeOffset.Now;
+                norm_now = DateTimeOffset.Now.ToOffset(end.Offset);
             }
             arg += "&ToDate=";
             arg += norm_now.ToString(TimestampPattern);
@@ -95,14 +95,13 @@ namespace SUNAPIDriver
         }
 
         /// <summary>
-        /// Unlike the live address, no port is included, so the RTSP default of 554 applies even
-        /// when the camera is configured with another port.
+        /// Like the live address, it carries the RTSP port that login read from the camera.
         /// </summary>
         internal static string GetPlaybackUrl(SUNAPICamera cam)
         {
             
             return 
-            "rtsp://" + cam._user + ":"  + cam._pass + "@" + cam._ServerIP.Address.ToString()+ "/recording/play.smp";
+            "rtsp://" + cam._user + ":"  + cam._pass + "@" + cam._ServerIP.Address.ToString()+ ":" + cam._liveFeedProfiles._rtspPort + "/recording/play.smp";
         }
     }
 }

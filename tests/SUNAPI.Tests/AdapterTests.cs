@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -47,6 +48,7 @@ namespace SUNAPI.Tests
                 Assert.Equal("SUNAPI", adapter.Protocol());
                 Assert.True(adapter.Detect(s.Host, TimeSpan.FromSeconds(10)));
                 Assert.NotEqual(LoginResult.Success, adapter.Login(s.Host, s.Camera.User, "wrong", Authentication.AUTH_BASIC, TimeSpan.FromSeconds(20)));
+                Assert.Contains("(401) Unauthorized", adapter.GetErrorString());
 
                 var cam = LoggedIn(s, adapter);
                 Assert.Same(cam, adapter.GetCameraById("PTZ-STANDIN 00166CAABB01"));
@@ -76,13 +78,12 @@ namespace SUNAPI.Tests
 
                 var urls = (IDynamicURLProvider3)cam;
                 var pb = urls.GetRTSPPlaybackURL(H10.AddMinutes(20), 0, H10.AddMinutes(30), 500);
-                Assert.Equal(rtsp + "/recording/play.smp", pb.GetUrlString());
-                // The adapter moves the asked range back one hour before it builds the header.
-                Assert.Equal("Range: clock=" + H10.AddMinutes(-40).ToString("yyyyMMddTHHmmss") + "Z-" + H10.AddMinutes(-30).ToString("yyyyMMddTHHmmss") + "Z\r\nRate-Control: no", pb.GetRTSPPlayHeader());
+                Assert.Equal(rtsp + ":8554/recording/play.smp", pb.GetUrlString());
+                Assert.Equal("Range: clock=" + H10.AddMinutes(20).ToString("yyyyMMddTHHmmss") + "Z-" + H10.AddMinutes(30).ToString("yyyyMMddTHHmmss") + "Z\r\nRate-Control: no", pb.GetRTSPPlayHeader());
 
                 var next = StandIn.WaitFor(() => urls.GetNextSeq2(H10.AddMinutes(25), 0));
                 Assert.Equal(Local("10:45-11:00"), Clip(next));
-                Assert.Equal(rtsp + "/recording/play.smp", next.GetUrlString());
+                Assert.Equal(rtsp + ":8554/recording/play.smp", next.GetUrlString());
                 Assert.Equal(Local("10:00-10:10"), Clip(StandIn.WaitFor(() => urls.GetPrevSeq2(H10.AddMinutes(25), 0))));
             }
         }
@@ -104,6 +105,37 @@ namespace SUNAPI.Tests
                 Assert.Equal(Local("12:10-12:20"), Clip(StandIn.WaitFor(() => urls.GetNextSeq2(H10.AddMinutes(90), 0))));
                 Assert.Equal(Local("10:45-11:00"), Clip(StandIn.WaitFor(() => urls.GetPrevSeq2(H10.AddMinutes(135), 0))));
                 Assert.Equal(Local("09:30-09:40"), Clip(StandIn.WaitFor(() => urls.GetPrevSeq2(H10.AddMinutes(5), 0))));
+                // Before an hour's first clip, after an hour's last, and inside 12:50-13:10, held by two hours.
+                Assert.Equal(Local("09:30-09:40"), Clip(StandIn.WaitFor(() => urls.GetNextSeq2(H10.AddMinutes(-50), 0))));
+                Assert.Equal(Local("13:30-13:40"), Clip(StandIn.WaitFor(() => urls.GetPrevSeq2(H10.AddMinutes(230), 0))));
+                Assert.Equal(Local("13:30-13:40"), Clip(StandIn.WaitFor(() => urls.GetNextSeq2(H10.AddMinutes(175), 0))));
+                Assert.Equal(Local("12:10-12:20"), Clip(StandIn.WaitFor(() => urls.GetPrevSeq2(H10.AddMinutes(185), 0))));
+                Assert.Equal(1, StandIn.WaitFor(() => ((IDynamicURLProvider2)urls).GetClips(H10.AddMinutes(150), 0, H10.AddMinutes(200), 0)).ClipCount);
+            }
+        }
+
+        [Fact]
+        public void Clips_InTheCameraTimeZone()
+        {
+            // The stand-in runs as a process of its own in UTC+05:45, where its 10:00 is 04:15 UTC.
+            int port = StandIn.FreePort();
+            var psi = new ProcessStartInfo("mono", "CameraStandIn.exe " + port) { UseShellExecute = false, RedirectStandardOutput = true, WorkingDirectory = AppDomain.CurrentDomain.BaseDirectory };
+            psi.EnvironmentVariables["TZ"] = "Asia/Kathmandu";
+            using (var p = Process.Start(psi))
+            {
+                try
+                {
+                    p.StandardOutput.ReadLine(); // listening
+                    var adapter = LoadPlugIn();
+                    Assert.Equal(LoginResult.Success, adapter.Login("127.0.0.1:" + port, "admin", "standin-4321", Authentication.AUTH_BASIC, TimeSpan.FromSeconds(20)));
+                    long hour = (long)(new DateTime(2026, 1, 5, 4, 0, 0) - new DateTime(1970, 1, 1)).TotalHours;
+                    var tl = StandIn.WaitFor(() => ((ITimelineInfoProvider)adapter.Cameras().Single()).GetTimelineInfo(hour));
+                    Assert.Equal(new[] { "04:15-04:25", "04:35-04:45" }, Enumerable.Range(0, tl.ClipCount()).Select(i => tl.GetClip(i)).Select(c => Span(c.Start(), c.Stop())));
+                }
+                finally
+                {
+                    p.Kill();
+                }
             }
         }
     }

@@ -62,7 +62,7 @@ namespace SUNAPI.Tests
                 Assert.Equal(new[] { 10, 30, 60 }, clips.Select(c => (int)(c._stop - StandIn.Hour10).TotalMinutes));
                 Assert.Equal(new[] { 1, 2, 1 }, clips.Select(c => c._recordingType));
 
-                Assert.Equal("rtsp://" + auth + "/recording/play.smp", cam.GetPlaybackUrl());
+                Assert.Equal("rtsp://" + auth + ":8554/recording/play.smp", cam.GetPlaybackUrl());
                 var start = new DateTimeOffset(2026, 1, 5, 10, 0, 0, TimeSpan.Zero);
                 Assert.Equal("Range: clock=20260105T100000Z-20260105T101000Z\r\nRate-Control: no",
                     cam.GetRTSPPlayHeader(start, start.AddMinutes(10)));

@@ -15,13 +15,19 @@ namespace SUNAPI.Tests
 
         public StandIn(bool basicAuth = false)
         {
+            int port = FreePort();
+            Camera = new StandInCamera(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "camera.txt"), basicAuth);
+            Camera.Start(port);
+            EndPoint = new IPEndPoint(IPAddress.Loopback, port);
+        }
+
+        public static int FreePort()
+        {
             var probe = new TcpListener(IPAddress.Loopback, 0);
             probe.Start();
             int port = ((IPEndPoint)probe.LocalEndpoint).Port;
             probe.Stop();
-            Camera = new StandInCamera(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "camera.txt"), basicAuth);
-            Camera.Start(port);
-            EndPoint = new IPEndPoint(IPAddress.Loopback, port);
+            return port;
         }
 
         public string Host { get { return EndPoint.ToString(); } }
