@@ -377,7 +377,9 @@ namespace CayugaAdapter
             _continued = false;
             // A seek clears the held frame so the first frame here is not given a duration measured
             // from the earlier position; continued sessions keep it, it is the last of the one before.
+            // It also clears the last packet time, so the duplicate check starts afresh.
             _prevAudioFrame = null;
+            _prevAudioTimestamp = 0;
             _playbackFrames = new BlockingCollection<IMediaFrame>();
             // The ticks are re-wrapped as UTC whatever Kind the caller passed, then the separate
             // millisecond part is added.

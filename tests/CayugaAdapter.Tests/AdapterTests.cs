@@ -218,16 +218,23 @@ namespace CayugaAdapter.Tests
                 // 5-s sessions from 10:00:01.5 walk the gap to 10:01:00. A frame is handed out when the
                 // next arrives: 10:00:02.9 is dropped at the gap (over 2 s), 10:01:01.9 stays held.
                 // Expected: 10:00:02.0-02.8 and 10:01:00.0-01.8, in tenths of a second after 10:00.
-                var times = new List<string>();
-                for (int i = 0; i < 300 && times.Count < 28; i++)
+                Func<int, List<string>> play = count =>
                 {
-                    IMediaFrame f = mic.GetBrowseFrame();
-                    if (f == null)
-                        Thread.Sleep(10);
-                    else
-                        times.Add(Utc(f.GetStartTimeAsFileTime()));
-                }
-                Assert.Equal(Enumerable.Range(20, 9).Concat(Enumerable.Range(600, 19)).Select(t => Utc(T10.AddMilliseconds(t * 100).ToFileTimeUtc())), times);
+                    var times = new List<string>();
+                    for (int i = 0; i < 300 && times.Count < count; i++)
+                    {
+                        IMediaFrame f = mic.GetBrowseFrame();
+                        if (f == null)
+                            Thread.Sleep(10);
+                        else
+                            times.Add(Utc(f.GetStartTimeAsFileTime()));
+                    }
+                    return times;
+                };
+                Assert.Equal(Enumerable.Range(20, 9).Concat(Enumerable.Range(600, 19)).Select(t => Utc(T10.AddMilliseconds(t * 100).ToFileTimeUtc())), play(28));
+                // A seek back into the gap plays the audio after it again.
+                mic.StartPlayback(T10.AddSeconds(30), 0);
+                Assert.Equal(new[] { Utc(T10.AddMinutes(1).ToFileTimeUtc()) }, play(1));
                 mic.StopBrowse();
             }
             finally
