@@ -7,8 +7,8 @@ namespace OCAdapter
 {
     /// <summary>
     /// Frame rate, quality, aspect and constant-quality settings of a video content. SetValues
-    /// shows a content's values; GetValues writes back only the values that were changed, since
-    /// each content setter stores to the server.
+    /// shows a content's values; GetValues writes back only the values that were edited since, so
+    /// a value set on the content in another way stays (each content setter stores to the server).
     /// </summary>
     public class VideoQualityCtrl : UserControl
     {
@@ -30,21 +30,21 @@ namespace OCAdapter
 
         public void SetValues(OCVideoViewContent content)
         {
-            _frameRate.SelectedItem = content.FrameRate;
-            _quality.SelectedItem = content.Quality;
-            _aspect.SelectedItem = content.Aspect;
-            _keepQuality.Checked = content.KeepQuality;
+            _frameRate.Tag = _frameRate.SelectedItem = content.FrameRate;
+            _quality.Tag = _quality.SelectedItem = content.Quality;
+            _aspect.Tag = _aspect.SelectedItem = content.Aspect;
+            _keepQuality.Tag = _keepQuality.Checked = content.KeepQuality;
         }
 
         public void GetValues(OCVideoViewContent content)
         {
-            if (_frameRate.SelectedItem != null && (OCVideoViewContent.FrameRates)_frameRate.SelectedItem != content.FrameRate)
+            if (OCContentControl.Edited(_frameRate, _frameRate.SelectedItem))
                 content.FrameRate = (OCVideoViewContent.FrameRates)_frameRate.SelectedItem;
-            if (_quality.SelectedItem != null && (OCVideoViewContent.Qualities)_quality.SelectedItem != content.Quality)
+            if (OCContentControl.Edited(_quality, _quality.SelectedItem))
                 content.Quality = (OCVideoViewContent.Qualities)_quality.SelectedItem;
-            if (_aspect.SelectedItem != null && (OCVideoViewContent.AspectRatios)_aspect.SelectedItem != content.Aspect)
+            if (OCContentControl.Edited(_aspect, _aspect.SelectedItem))
                 content.Aspect = (OCVideoViewContent.AspectRatios)_aspect.SelectedItem;
-            if (_keepQuality.Checked != content.KeepQuality)
+            if (OCContentControl.Edited(_keepQuality, _keepQuality.Checked))
                 content.KeepQuality = _keepQuality.Checked;
         }
     }
@@ -66,6 +66,18 @@ namespace OCAdapter
         public VideoQualityCtrl GetVideoQualityControl()
         {
             return _vq;
+        }
+
+        /// <summary>
+        /// True when the control's value differs from the one last shown (kept in its Tag); the
+        /// value then counts as shown, so a content setter that reads the control again takes it once.
+        /// </summary>
+        internal static bool Edited(Control control, object value)
+        {
+            if (value == null || value.Equals(control.Tag))
+                return false;
+            control.Tag = value;
+            return true;
         }
     }
 
@@ -90,7 +102,7 @@ namespace OCAdapter
         {
             _cameras.Items.Clear();
             _cameras.Items.AddRange(content.Carousel.Select(e => (object)(e.Camera.GetDisplayName() + " (" + e.Dwell.TotalSeconds + " s)")).ToArray());
-            _dwell.Value = content.DefaultDwellTime;
+            _dwell.Tag = _dwell.Value = content.DefaultDwellTime;
         }
     }
 }
@@ -113,9 +125,9 @@ namespace OCAdapter.Layouts.Contents
 
         public void setDetails(OCBlankScreenContent content)
         {
-            _dwell.Value = content.DwellTimeSeconds;
-            _acknowledgement.Checked = content.Acknowledgement;
-            _audioAlert.Checked = content.AudioAlert;
+            _dwell.Tag = _dwell.Value = content.DwellTimeSeconds;
+            _acknowledgement.Tag = _acknowledgement.Checked = content.Acknowledgement;
+            _audioAlert.Tag = _audioAlert.Checked = content.AudioAlert;
         }
     }
 }

@@ -84,15 +84,19 @@ namespace OCAdapter
         }
 
         /// <summary>
-        /// Pulls the values the user set in the video quality control and the dwell back into this
-        /// content.
+        /// Pulls the values the user edited in the video quality control, the dwell and the check
+        /// boxes back into this content.
         /// </summary>
         protected override void UpdateSettings()
         {
             OCBlankScreenControl ctrl = _ctrl;
             ctrl.GetVideoQualityControl().GetValues(this);
-            if (ctrl._dwell.Value != DwellTimeSeconds)
+            if (OCContentControl.Edited(ctrl._dwell, ctrl._dwell.Value))
                 DwellTimeSeconds = (int)ctrl._dwell.Value;
+            if (OCContentControl.Edited(ctrl._acknowledgement, ctrl._acknowledgement.Checked))
+                Acknowledgement = ctrl._acknowledgement.Checked;
+            if (OCContentControl.Edited(ctrl._audioAlert, ctrl._audioAlert.Checked))
+                AudioAlert = ctrl._audioAlert.Checked;
         }
 
         /// <summary>

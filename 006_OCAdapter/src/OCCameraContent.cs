@@ -383,7 +383,7 @@ namespace OCAdapter
         protected override void UpdateSettings()
         {
             _ctrl.GetVideoQualityControl().GetValues(this);
-            if (_ctrl._dwell.Value != DefaultDwellTime)
+            if (OCContentControl.Edited(_ctrl._dwell, _ctrl._dwell.Value))
                 DefaultDwell = TimeSpan.FromSeconds((double)_ctrl._dwell.Value);
         }
 

@@ -298,6 +298,15 @@ namespace OCAdapter.Tests
                 Edit(panes[0].GetContent().GetConfigControl(), c => c.OfType<NumericUpDown>().Single().Value = 20);
                 Edit(panes[3].GetContent().GetConfigControl(), c => c.OfType<NumericUpDown>().Single().Value = 45);
                 Assert.Equal(new[] { 20, 45 }, new int[] { _s.Base.S.ViewCarousels[0].ViewCarouselDwellTime, _s.Base.S.ViewBlackScreens[0].ViewBlackScreenDwellTime });
+                // Values set on the blank screen stay through an acknowledgement set, which reads the
+                // control; then its check boxes' edits are taken when the focus leaves.
+                var blank = (OCBlankScreenContent)panes[3].GetContent();
+                blank.DwellTimeSeconds = 40;
+                blank.Aspect = OCVideoViewContent.AspectRatios.FitToWindow;
+                blank.Acknowledgement = true;
+                Assert.Equal(new[] { 40, 1 }, new int[] { _s.Base.S.ViewBlackScreens[0].ViewBlackScreenDwellTime, _s.Base.S.ViewBlackScreens[0].ViewBlackScreenAspectRatioID });
+                Edit(blank.GetConfigControl(), c => { c.OfType<CheckBox>().ElementAt(1).Checked = false; c.OfType<CheckBox>().Last().Checked = true; });
+                Assert.Equal(new[] { false, true }, new[] { _s.Base.S.ViewBlackScreens[0].ViewBlackScreenAcknowledgementRequired, _s.Base.S.ViewBlackScreens[0].ViewBlackScreenHasAudibleAlert });
             });
         }
 
