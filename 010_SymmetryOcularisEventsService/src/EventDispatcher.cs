@@ -164,7 +164,7 @@ namespace Symmetry_Ocularis_EventsService
             State.smsService.ClientCredentials.UserName.UserName = userName;
             State.smsService.ClientCredentials.UserName.Password = password;
             State.smsService.ClientCredentials.ServiceCertificate.Authentication.CertificateValidationMode =
-                X509CertificateValidationMode.None;
+                X509CertificateValidationMode.ChainTrust;
 
             State.smsService.G4TLogin();
             Logger.Info("Connected to Symmetry");

@@ -13,7 +13,7 @@ namespace Symmetry_Ocularis_EventsService
             ServicePointManager.ServerCertificateValidationCallback =
                 delegate(object sender, X509Certificate certificate, X509Chain chain, SslPolicyErrors sslPolicyErrors)
                 {
-                    return true;
+                    return sslPolicyErrors == SslPolicyErrors.None;
                 };
 
             

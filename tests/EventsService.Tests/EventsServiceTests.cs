@@ -4,9 +4,12 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Net.Security;
 using System.Net.Sockets;
+using System.Security.Cryptography.X509Certificates;
 using System.ServiceModel;
 using System.Threading;
+using System.Threading.Tasks;
 using System.Xml.Linq;
 using System.Xml.Serialization;
 using EventTypes;
@@ -225,6 +228,31 @@ namespace EventsService.Tests
             Set("Symmetry", "HostAddress", "127.0.0.1:" + Port);
             dispatcher.Process(state);
             Assert.Single(Drain(1).OfType<SourceSetup>());
+        }
+
+        [Fact]
+        public async Task Login_OverHttps_AfterTheServicesMain_RefusesAnUntrustedCertificate()
+        {
+            string pfx = Path.Combine(Dir, "untrusted.pfx");
+            Process.Start("openssl", "req -x509 -newkey rsa:2048 -nodes -subj /CN=127.0.0.1 -days 1 -keyout " + pfx + ".key -out " + pfx + ".crt").WaitForExit();
+            Process.Start("openssl", "pkcs12 -export -legacy -passout pass: -inkey " + pfx + ".key -in " + pfx + ".crt -out " + pfx).WaitForExit();
+            var server = new TcpListener(IPAddress.Loopback, 0);
+            server.Start();
+            // the first line that the client sends once it takes the certificate
+            var request = Task.Run(() =>
+            {
+                using (var ssl = new SslStream(server.AcceptTcpClient().GetStream()))
+                {
+                    try { ssl.AuthenticateAsServer(new X509Certificate2(pfx, "")); return new StreamReader(ssl).ReadLine(); }
+                    catch (IOException) { return null; }
+                }
+            });
+            typeof(EventDispatcher).Assembly.EntryPoint.Invoke(null, null); // ServiceBase.Run returns at once outside mono-service
+            Set("Symmetry", "SslEnabled", "true");
+            Set("Symmetry", "HostAddress", "127.0.0.1:" + ((IPEndPoint)server.LocalEndpoint).Port);
+            new EventDispatcher().Process(new StateObjClass());
+            Assert.Null(await request);
+            server.Stop();
         }
     }
 }
