@@ -10,7 +10,7 @@ namespace Symmetry_Ocularis_EventsService
         public RegistryUtil Registry = new RegistryUtil(RegistryConstants.ROOT_EVENTS_SERVICE_SYMMETRY);
         public Timer TimerReference; // To hold a reference to the associated Timer object.
         public long registerServerProduce;
-        public long registerServerConsume;
+        public long registerServerConsume = -1;
         public MSEventQueue MSEventQueue; 
         public SMSXMLWebServiceClient smsService;
 

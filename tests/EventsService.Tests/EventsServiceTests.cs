@@ -231,6 +231,23 @@ namespace EventsService.Tests
         }
 
         [Fact]
+        public void Registers_WhenTheHostComesUpAfterAFailedLogin()
+        {
+            var l = new TcpListener(IPAddress.Loopback, 0);
+            l.Start();
+            int port = ((IPEndPoint)l.LocalEndpoint).Port;
+            l.Stop();
+            Set("Symmetry", "HostAddress", "127.0.0.1:" + port);
+            var state = new StateObjClass();
+            var dispatcher = new EventDispatcher();
+            dispatcher.Process(state);
+            Assert.Empty(Drain(0));
+            var host = AccessControlStandIn.SMSXMLWebService.Start(port, Data, "operator", "secret");
+            try { dispatcher.Process(state); Assert.Single(Drain(1).OfType<SourceSetup>()); }
+            finally { host.Close(); }
+        }
+
+        [Fact]
         public async Task Login_OverHttps_AfterTheServicesMain_RefusesAnUntrustedCertificate()
         {
             string pfx = Path.Combine(Dir, "untrusted.pfx");
