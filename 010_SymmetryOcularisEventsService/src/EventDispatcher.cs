@@ -33,6 +33,7 @@ namespace Symmetry_Ocularis_EventsService
                     startupTime = DateTime.Now;
                     lastEventId = -1;
                     Logger.Info("registerServerConsume < registerServerProduce: "+State.registerServerConsume+" "+State.registerServerProduce);
+                    if (State.MSEventQueue != null) State.MSEventQueue.CloseMSQueue();
                     State.MSEventQueue = new MSEventQueue();
                     
                     Logger.Info("Creating web service client");
@@ -159,6 +160,7 @@ namespace Symmetry_Ocularis_EventsService
             EndpointAddress endpoint = new EndpointAddress(uri, epi, new AddressHeader[0]);
 
             String bindingConfig = sslEnabled ? "WSHttpBinding_ISMSXMLWebServiceSecure" : "WSHttpBinding_ISMSXMLWebService";
+            if (State.smsService != null) State.smsService.Abort();
             State.smsService = new SMSXMLWebServiceClient(bindingConfig, endpoint);
 
             State.smsService.ClientCredentials.UserName.UserName = userName;

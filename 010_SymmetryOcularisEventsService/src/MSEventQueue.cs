@@ -118,6 +118,7 @@ namespace Symmetry_Ocularis_EventsService
                     RegistryKey eventKey = allEventTypesKey.OpenSubKey(eventId);
                     String selected = (String)eventKey.GetValue(RegistryConstants.SELECTED, "");
                     String name = (String)eventKey.GetValue(RegistryConstants.NAME, "missing");
+                    eventKey.Close();
                     if (selected == "true") { 
                         Logger.Info("Selected EventId=" + eventId + " name=" + name);
                         selectedEvents.Add(eventId, name);    
@@ -132,6 +133,7 @@ namespace Symmetry_Ocularis_EventsService
                         RegistryKey deviceKey = deviceTypeKey.OpenSubKey(deviceId);
                         String selected = (String)deviceKey.GetValue(RegistryConstants.SELECTED, "");
                         String name = (String)deviceKey.GetValue(RegistryConstants.NAME, "");
+                        deviceKey.Close();
                         if (selected == "true") {
                             Logger.Info("Selected deviceType=" + deviceType + " deviceId=" + deviceId + " name=" + name);
                             //report device
@@ -144,8 +146,11 @@ namespace Symmetry_Ocularis_EventsService
                             xml += "</sensor>\n"; 
                         }
                     }
+                    deviceTypeKey.Close();
                 }            
             }  
+            if (allEventTypesKey != null) allEventTypesKey.Close();
+            if (allDevicesKey != null) allDevicesKey.Close();
 
             xml += "</source>\n";
 
@@ -161,7 +166,8 @@ namespace Symmetry_Ocularis_EventsService
             }
             catch (Exception e)
             {
-                Logger.Info("Failed to send event source." + e.Message);
+                Logger.Error("Failed to send event source." + e.Message);
+                throw;
             }
         }
 
@@ -174,7 +180,7 @@ namespace Symmetry_Ocularis_EventsService
             return ThirdPartySourceGuid+"_" + deviceType + "_" + deviceId + "_" + eventId;
         }
 
-        private void CloseMSQueue()
+        public void CloseMSQueue()
         {
             if (_OcularisMSMQ != null)
             {
