@@ -27,12 +27,11 @@ namespace LANRINIX.Technology.Util
         }
 
         /// <summary>
-        /// Mirrors IsCompleted; every call is queued to the thread pool, so this is only true once
-        /// that work has finished.
+        /// Always false: every call is queued to the thread pool, so none completes synchronously.
         /// </summary>
         public bool CompletedSynchronously
         {
-            get { return IsCompleted; }
+            get { return false; }
         }
 
         internal Exception Exception { get; set; }

@@ -32,11 +32,11 @@ namespace LANRINIX.Technology.Util
                                                  {
                                                      result.Exception = e1;
                                                  }
-                                                 // IsCompleted is set before the handle is signalled,
+                                                 // The handle is signalled before IsCompleted is set,
                                                  // so a caller that sees it true can read the result
-                                                 // without waiting.
-                                                 result.IsCompleted = true;
+                                                 // without waiting, and EndInvoke may close the handle.
                                                  waitHandle.Set();
+                                                 result.IsCompleted = true;
                                              });
             return result;
         }
@@ -49,6 +49,7 @@ namespace LANRINIX.Technology.Util
             {
                 result.AsyncWaitHandle.WaitOne();
             }            
+            result.AsyncWaitHandle.Close();
             return result.AsyncState;
         }
 
