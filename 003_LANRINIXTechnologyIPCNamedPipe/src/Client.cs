@@ -53,6 +53,7 @@ namespace LANRINIX.Technology.IPC.NamedPipe
             {
                 if (disposing)
                 {
+                    StopWorkerThread();
                     if (null != m_namedPipe)
                     {
                         m_namedPipe.Dispose();
@@ -79,7 +80,7 @@ namespace LANRINIX.Technology.IPC.NamedPipe
             set
             {
                 m_readTimeout = value;
-                if (null != m_namedPipe)
+                if (null != m_namedPipe && m_namedPipe.CanTimeout)
                 {
                     m_namedPipe.ReadTimeout = m_readTimeout;
                 }
@@ -359,7 +360,7 @@ namespace LANRINIX.Technology.IPC.NamedPipe
                 {
                     // Read message length (characters)
                     byte[] buffer = new byte[sizeof(int)];
-                    m_namedPipe.Read(buffer, 0, buffer.Length);
+                    ReadFully(buffer);
                     int charCount = BitConverter.ToInt32(buffer, 0);
                     if (charCount > int.MaxValue / sizeof(char))
                     {
@@ -372,7 +373,7 @@ namespace LANRINIX.Technology.IPC.NamedPipe
                     {
                         Log(string.Format("Reading [{0}] bytes from pipe..", byteCount), LogMessageType.Info);
                         buffer = new byte[byteCount];
-                        m_namedPipe.Read(buffer, 0, byteCount);
+                        ReadFully(buffer);
                         char[] chars = new char[charCount];
                         Buffer.BlockCopy(buffer, 0, chars, 0, buffer.Length);
                         messageData = new string(chars);
@@ -396,11 +397,26 @@ namespace LANRINIX.Technology.IPC.NamedPipe
                 {
                     LogException(ex);
                     // could be timed out, restart the pipe
-                    Start();
+                    CreatePipe();
                 }
             }
 
             return ReadResult.Failure;
+        }
+
+        private void ReadFully(byte[] buffer)
+        {
+            // A pipe read may return fewer bytes than asked for; 0 means the pipe was closed
+            int offset = 0;
+            while (offset < buffer.Length)
+            {
+                int read = m_namedPipe.Read(buffer, offset, buffer.Length - offset);
+                if (0 == read)
+                {
+                    throw new IOException("Pipe closed while reading a message.");
+                }
+                offset += read;
+            }
         }
 
         /// <summary>

@@ -46,6 +46,7 @@ namespace LANRINIX.Technology.IPC.NamedPipe
             {
                 if (disposing)
                 {
+                    Stop();
                     foreach (NamedPipeServerStream pipe in m_namedPipes)
                     {
                         pipe.Dispose();
@@ -167,10 +168,9 @@ namespace LANRINIX.Technology.IPC.NamedPipe
 
             while (m_threadActive)
             {
+                NamedPipeServerStream ps = null;
                 try
                 {
-                    NamedPipeServerStream ps = null;
-
                     if (!CreatePipe(ref ps))
                     {
                         m_threadActive = false;
@@ -199,13 +199,27 @@ namespace LANRINIX.Technology.IPC.NamedPipe
 
                             // Add the new pipe to the existing set 
                             Log(string.Format("Adding pipe [{0:X8}] to broadcast set ([{1}] pre-existing pipes)..", ps.GetHashCode(), m_namedPipes.Count()), LogMessageType.Info);
-                            m_namedPipes.Add(ps);
+                            lock (m_namedPipes)
+                            {
+                                m_namedPipes.Add(ps);
+                            }
                         }
+                    }
+
+                    // Stopped while waiting: this instance never got a client
+                    if (!ps.IsConnected)
+                    {
+                        ps.Close();
                     }
                 }
                 catch (Exception ex)
                 {
                     LogException(ex);
+                    // The instance is not in the broadcast set, so nothing else closes it
+                    if (null != ps)
+                    {
+                        ps.Close();
+                    }
                 }
             }
 
@@ -216,23 +230,26 @@ namespace LANRINIX.Technology.IPC.NamedPipe
         {
             Log("Disconnecting all pipes..", LogMessageType.Info);
 
-            foreach (NamedPipeServerStream ps in m_namedPipes)
+            lock (m_namedPipes)
             {
-                try
+                foreach (NamedPipeServerStream ps in m_namedPipes)
                 {
-                    if (ps.IsConnected)
+                    try
                     {
-                        Log(string.Format("Disconnecting pipe [{0:X8}]..", ps.GetHashCode()), LogMessageType.Info);
+                        if (ps.IsConnected)
+                        {
+                            Log(string.Format("Disconnecting pipe [{0:X8}]..", ps.GetHashCode()), LogMessageType.Info);
+                        }
                         ps.Close();
                     }
+                    catch (Exception ex)
+                    {
+                        LogException(ex);
+                    }
                 }
-                catch (Exception ex)
-                {
-                    LogException(ex);
-                }
+                Log(string.Format("Clearing broadcast set ([{0}] pipes)..", m_namedPipes.Count()), LogMessageType.Info);
+                m_namedPipes.Clear();
             }
-            Log(string.Format("Clearing broadcast set ([{0}] pipes)..", m_namedPipes.Count()), LogMessageType.Info);
-            m_namedPipes.Clear();
             Log("All pipes disconnected.", LogMessageType.Info);
         }
 
@@ -241,24 +258,27 @@ namespace LANRINIX.Technology.IPC.NamedPipe
         {
             Log("Purging disconnected pipes..", LogMessageType.Info);
             List<NamedPipeServerStream> namedPipesForRemoval = new List<NamedPipeServerStream>();
-            foreach (NamedPipeServerStream ps in m_namedPipes)
+            lock (m_namedPipes)
             {
-                try
+                foreach (NamedPipeServerStream ps in m_namedPipes)
                 {
-                    if (!ps.IsConnected || !PipeIsConnected(ps.SafePipeHandle))
+                    try
                     {
-                        Log(string.Format("Purging disconnected pipe [{0:X8}]..", ps.GetHashCode()), LogMessageType.Info);
-                        ps.Close();
-                        namedPipesForRemoval.Add(ps);
+                        if (!ps.IsConnected || !PipeIsConnected(ps.SafePipeHandle))
+                        {
+                            Log(string.Format("Purging disconnected pipe [{0:X8}]..", ps.GetHashCode()), LogMessageType.Info);
+                            ps.Close();
+                            namedPipesForRemoval.Add(ps);
+                        }
+                    }
+                    catch (Exception ex)
+                    {
+                        LogException(ex);
                     }
                 }
-                catch (Exception ex)
-                {
-                    LogException(ex);
-                }
-            }
 
-            RemovePipes(ref namedPipesForRemoval);
+                RemovePipes(ref namedPipesForRemoval);
+            }
             Log(string.Format("[{0}] pipes remain after purge.", m_namedPipes.Count()), LogMessageType.Info);
         }
 
@@ -342,7 +362,7 @@ namespace LANRINIX.Technology.IPC.NamedPipe
         private static string RemoveBOM(string str)
         {
             string byteOrderMarkUtf8 = Encoding.UTF8.GetString(Encoding.UTF8.GetPreamble());
-            if (str.StartsWith(byteOrderMarkUtf8))
+            if (str.StartsWith(byteOrderMarkUtf8, StringComparison.Ordinal))
             {
                 str = str.Remove(0, byteOrderMarkUtf8.Length);
             }
@@ -415,13 +435,14 @@ namespace LANRINIX.Technology.IPC.NamedPipe
                 }
 
                 // Convert the request to a buffer and a length prefix
+                message = RemoveBOM(message);
                 int bytes = message.Length * sizeof(char);
                 Log(string.Format("Sending [{0}] bytes on pipe [{1:X8}]..", bytes, namedPipe.GetHashCode()), LogMessageType.Info);
 
                 byte[] outBuffer = BitConverter.GetBytes(message.Length);
                 namedPipe.Write(outBuffer, 0, outBuffer.Length);
                 outBuffer = new byte[bytes];
-                System.Buffer.BlockCopy(RemoveBOM(message).ToCharArray(), 0, outBuffer, 0, outBuffer.Length);
+                System.Buffer.BlockCopy(message.ToCharArray(), 0, outBuffer, 0, outBuffer.Length);
 
                 // Write the request payload to the pipe
                 namedPipe.Write(outBuffer, 0, outBuffer.Length);
@@ -442,6 +463,8 @@ namespace LANRINIX.Technology.IPC.NamedPipe
         /// <param name="message">The message to broadcast.</param>
         public void BroadcastString(string message)
         {
+            lock (m_namedPipes)
+            {
                 List<NamedPipeServerStream> inActivePipes = new List<NamedPipeServerStream>();
                 int bytes = message.Length * sizeof(char);
                 Log(string.Format("Broadcasting [{0}] bytes..", bytes), LogMessageType.Info);
@@ -454,6 +477,7 @@ namespace LANRINIX.Technology.IPC.NamedPipe
                 }
 
                 RemovePipes(ref inActivePipes);
+            }
         }
 
     }
