@@ -293,19 +293,16 @@ namespace Veldezo
 				request2.Headers.Add("SOAPAction", "\""+ strService + "/" + command+"\"");
 				request2.ContentType = "text/xml; charset=utf-8"; 
 	
-				byte[] data = Encoding.ASCII.GetBytes( request );
+				byte[] data = Encoding.UTF8.GetBytes( request );
 				request2.ContentLength = data.Length;
-				Stream reqPostStream = request2.GetRequestStream();
-				reqPostStream.Write(data, 0, data.Length);
-				reqPostStream.Close();
+				using (Stream reqPostStream = request2.GetRequestStream())
+					reqPostStream.Write(data, 0, data.Length);
 
 
-				HttpWebResponse response = (HttpWebResponse)request2.GetResponse();
-				StreamReader sr = new StreamReader( response.GetResponseStream() );
+				using (HttpWebResponse response = (HttpWebResponse)request2.GetResponse())
+				using (StreamReader sr = new StreamReader( response.GetResponseStream() ))
+					strResponse = sr.ReadToEnd();
 
-				strResponse = sr.ReadToEnd();
-
-				sr.Close();
 				return strResponse;
 			}
 			catch (WebException e)
@@ -318,7 +315,9 @@ namespace Veldezo
 					if (e.Response != null)
 					   Logger.WriteLine("WebException-status code: " + ((HttpWebResponse)e.Response).StatusCode + " Descrip: " + ((HttpWebResponse)e.Response).StatusDescription);
 					Logger.WriteLine("WebException-response: " + strResponse);
-					return ((int)_response.StatusCode).ToString();
+					string strStatus = ((int)_response.StatusCode).ToString();
+					_response.Close();
+					return strStatus;
 				}
 				m_strError = e.Message;
 				m_iErrorCode = 1;
@@ -1004,7 +1003,6 @@ namespace Veldezo
         {
 			string strFailover = "";
 			char[] delimiterChars = { '/' };
-            int x = 0;
             string toTrim = "";
 			string strValue = "";
 		    //from GetConfiguration:
@@ -1037,16 +1035,18 @@ namespace Veldezo
 				    toTrim = strFailover;
 				    toTrim = toTrim.TrimEnd(delimiterChars);
 				    string[] result = toTrim.Split(delimiterChars);
+					// Each recorder by its ID: the list may hold more or fewer recorders than at login.
+					NetEVSRecorder recorder = m_recorders.Find(r => r.GetGuid() == strValue);
+					if (recorder == null || result.Length < 3)
+						continue;
 					string strIP = result[2];
-					string strName = m_recorders[x].GetGuid();
-					string strIP2 = m_recorders[x].GetAddress();
+					string strName = recorder.GetGuid();
+					string strIP2 = recorder.GetAddress();
 
 					if ((strValue == strName) && (strIP != strIP2))
 					{
-						m_recorders[x].SetFailoverHost(toTrim);
+						recorder.SetFailoverHost(toTrim);
 					}
-					
-					x++;
 			    }
 			}
         }

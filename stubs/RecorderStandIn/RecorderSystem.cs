@@ -94,6 +94,13 @@ namespace RecorderStandIn
                 return "127.0.0.1:" + m_recorderByPort.First(kv => kv.Value == recorderId).Key;
         }
 
+        /// <summary>Changes the data while it runs, as the system's administrator would (e.g. a recorder added); the ports stay.</summary>
+        public void Edit(Func<string, string> edit)
+        {
+            lock (this)
+                m_data.LoadXml(edit(m_data.OuterXml));
+        }
+
         /// <summary>A recorder restart: its status sessions end.</summary>
         public void RestartRecorder(string recorderId)
         {

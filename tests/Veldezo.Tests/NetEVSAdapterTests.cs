@@ -317,14 +317,14 @@ namespace Veldezo.Tests
             Assert.Equal(4, entrance.Viewports().Count());
 
             Assert.False(server.HasChanges());
-            group.SetDisplayName("Guards");
+            group.SetDisplayName("Wächter");
             group.AddLayout(server.GetLayoutTypes()[0], "Gate");
             Assert.True(server.HasChanges());
             server.Save();
             Assert.False(server.HasChanges());
 
             ILayoutGroup saved = ((ILayoutServer)LoggedIn()).RootGroup().ChildGroups().Single();
-            Assert.Equal("Guards", saved.GetDisplayName());
+            Assert.Equal("Wächter", saved.GetDisplayName());
             Assert.Equal(new[] { "Entrance", "Wall", "Gate" }, saved.Layouts().Select(l => l.GetDisplayName()));
             Assert.Equal(new[] { "Lobby PTZ", "Loading Dock" }, saved.Layouts().First().Cameras().Select(c => c.GetDisplayName()));
         }
@@ -340,6 +340,9 @@ namespace Veldezo.Tests
             Assert.StartsWith("TOKEN#", sso.Token);
             Assert.Equal(sso.Token, ((NetEVSCamera)adapter.GetCameraById(Ptz)).GetString("AuthTokens"));
 
+            // A recorder added in front and one whose web server URI is emptied since login: the others are still found by their IDs.
+            m_system.Edit(d => d.Replace("<Recorders>", "<Recorders><RecorderInfo><RecorderId>" + Guid.NewGuid() + "</RecorderId><Name>East</Name><WebServerUri>http://127.0.0.1:1/</WebServerUri></RecorderInfo>")
+                .Replace("http://" + m_system.RecorderAddress("0b6b3a1e-7c2d-4d59-8f1a-2e9d4c5b6a01") + "/", ""));
             string failover = m_system.FailOver(South);
             ((IFailOverURLProvider)adapter.GetCameraById(Parking)).CheckFailoverHost();
             Assert.StartsWith("NetEVSCam://$user$@" + failover + "/", adapter.GetCameraById(Parking).GetLiveUrl());
