@@ -378,7 +378,6 @@ namespace Veldezo
 			    {
 			        _hadToken = m_strToken != string.Empty;
 				    string strTempToken = m_strToken;
-				    m_strToken = string.Empty;
 				    string strRequest = m_soapStart;
 				    strRequest += "<Login xmlns=\"http://videoos.net/2/XProtectCSServerCommand\">";
 				    strRequest += "<instanceId>" + m_strInstanceGuid + "</instanceId>";
@@ -387,6 +386,8 @@ namespace Veldezo
 				    strRequest += m_soapEnd;
 	                		
 				    string strReply = PostServerRequest("Login", strRequest, timeOut);
+				    // Cleared only once the reply is in, so other threads keep the current token meanwhile.
+				    m_strToken = string.Empty;
 				    if (strReply == null)
 				    {
 					    m_strError = "Connection Timed Out";
@@ -399,6 +400,11 @@ namespace Veldezo
 				        return false;
 				    }
 				    ProcessLoginReply(strReply);
+				    if (m_strToken == string.Empty)
+				    {
+				        WentOffline();
+				        return false;
+				    }
 				}
 			}
 			catch (Exception e)

@@ -207,9 +207,10 @@ namespace Veldezo
         /// </summary>
         internal void FireAlert()
         {
-            if (this.OnAlertReceived != null)
+            AlertReceived handler = this.OnAlertReceived;
+            if (handler != null)
             {
-                OnAlertReceived(this);
+                handler(this);
             }
             return;
         }

@@ -297,6 +297,7 @@ namespace Veldezo
             }
             catch (Exception)
             {
+                ((RecorderStatusServiceSoapClient)res.AsyncState).Abort();
                 WentOffline();
             }
         }
@@ -315,12 +316,13 @@ namespace Veldezo
                 _offlineSent = false;
                 if (OnlineAlert != null)
                     OnlineAlert.FireAlert();
-                // The client is closed only on success; a failing callback leaves it to
+                // The client is closed on success; a failing callback aborts it and goes to
                 // WentOffline.
                 client.Close();
             }
             catch (Exception)
             {
+                ((RecorderStatusServiceSoapClient)res.AsyncState).Abort();
                 WentOffline();
             }
         }
@@ -447,6 +449,7 @@ namespace Veldezo
             }
             catch (Exception)
             {
+                ((RecorderStatusServiceSoapClient)res.AsyncState).Abort();
                 WentOffline();
             }
         }
