@@ -104,6 +104,14 @@ namespace CayugaAdapter
                     _entries.Remove(le);
                 }
             }
+            /// <summary>
+            /// True while another login with the same key still uses the installation.
+            /// </summary>
+            internal bool IsShared(string host, string user, string password)
+            {
+                LoginEntry le = Find(host, user, password);
+                return le != null && le.count > 1;
+            }
         }
 
         public CayugaAdapter()
@@ -423,17 +431,20 @@ namespace CayugaAdapter
             }
         }
         /// <summary>
-        /// The installation is disconnected and disposed before the cache count goes down. The
-        /// cache key is rebuilt from the client info that was kept at login.
+        /// The last login through the installation disconnects and disposes it, before the cache
+        /// count goes down. The cache key is rebuilt from the client info that was kept at login.
         /// </summary>
         public void Logout()
         {
 
-            // uninstall instance
+            // uninstall instance, unless another adapter still uses it
             if (_install != null)
             {
-                _install.Disconnect();
-                _install.Dispose();
+                if (_clientInfo == null || !_loginCache.IsShared(_clientInfo.Host + ":" + _clientInfo.Port, _clientInfo.User, _clientInfo.Password))
+                {
+                    _install.Disconnect();
+                    _install.Dispose();
+                }
                 _install = null;
             }
 

@@ -136,13 +136,13 @@ namespace SeeTec.BusinessLogic
         public License CurrentLicense { get; internal set; }
     }
 
-    /// <summary>Logs in to an installation. Init keeps the login per installation GUID; each
-    /// GetInstallation hands out a connection of its own on it.</summary>
+    /// <summary>Logs in to an installation and keeps one open installation per GUID; every
+    /// GetInstallation of the GUID hands out that one until it is disposed.</summary>
     public class InstallationManager
     {
         static readonly InstallationManager _instance = new InstallationManager();
         internal static Station Station;
-        readonly Dictionary<Guid, KeyValuePair<ClientLoginInfo, long>> _logins = new Dictionary<Guid, KeyValuePair<ClientLoginInfo, long>>();
+        readonly Dictionary<Guid, InstallationFacade> _open = new Dictionary<Guid, InstallationFacade>();
 
         public static InstallationManager GetInstance() { return _instance; }
 
@@ -170,19 +170,29 @@ namespace SeeTec.BusinessLogic
                 return new MethodResult<Guid>(new Error(ErrorCode.LME_WrongCredentials, "Login failed: wrong user name or password"), Guid.Empty);
             if (!st.LicensedProducts.Contains(ProductInfo.CurrentProduct))
                 return new MethodResult<Guid>(new Error(ErrorCode.LME_NoLicence, "The licence has no package for " + ProductInfo.CurrentProduct), Guid.Empty);
-            lock (_logins)
-                _logins[st.ID] = new KeyValuePair<ClientLoginInfo, long>(info, account.Value);
+            lock (_open)
+                _open[st.ID] = new InstallationFacade(st, info, account.Value);
             return new MethodResult<Guid>(Error.OK, st.ID);
         }
 
         public InstallationFacade GetInstallation(Guid id)
         {
-            lock (_logins)
+            lock (_open)
             {
-                KeyValuePair<ClientLoginInfo, long> login;
-                if (!_logins.TryGetValue(id, out login))
+                InstallationFacade f;
+                if (!_open.TryGetValue(id, out f))
                     throw new InvalidOperationException("Installation " + id + " is not initialised");
-                return new InstallationFacade(GetStation(), login.Key, login.Value);
+                return f;
+            }
+        }
+
+        internal void Close(InstallationFacade f)
+        {
+            lock (_open)
+            {
+                InstallationFacade cur;
+                if (_open.TryGetValue(f.InstallationID, out cur) && cur == f)
+                    _open.Remove(f.InstallationID);
             }
         }
 
@@ -244,7 +254,11 @@ namespace SeeTec.BusinessLogic
 
         public void Disconnect() { Connected = false; }
 
-        public void Dispose() { Connected = false; }
+        public void Dispose()
+        {
+            Connected = false;
+            InstallationManager.GetInstance().Close(this);
+        }
 
         /// <summary>The address the client reaches a server's "host:port" at; null when it cannot.</summary>
         internal string Resolve(string address)
