@@ -186,7 +186,9 @@ namespace CayugaAdapter
         {
             lock (_liveProviders)
             {
-                _liveProviders.Add(provider);
+                // A provider that starts again after a failed start is listed once.
+                if (!_liveProviders.Contains(provider))
+                    _liveProviders.Add(provider);
             }
         }
 

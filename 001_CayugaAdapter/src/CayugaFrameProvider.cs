@@ -27,7 +27,7 @@ namespace CayugaAdapter
         bool _bErrorState = false;
         /// <summary>
         /// Holds at most two live frames; once full, Add blocks the event thread until the client
-        /// takes a frame with GetLiveFrame.
+        /// takes a frame with GetLiveFrame or StopLive empties it.
         /// </summary>
         BlockingCollection<IMediaFrame> _liveFrames = new BlockingCollection<IMediaFrame>(2);
         /// <summary>
@@ -84,7 +84,8 @@ namespace CayugaAdapter
 
         /// <summary>
         /// Returns 1 on success and 0 on any failure. A failed Init or Start leaves the agent and
-        /// its handlers in place; only StopLive or StopBrowse removes them.
+        /// its handlers in place; only StopLive or StopBrowse removes them, and a start on the
+        /// reused agent attaches them once.
         /// </summary>
         public int StartLive()
         {
@@ -94,7 +95,9 @@ namespace CayugaAdapter
             _parent.StartLive(this);
 
             // Handlers are attached before Init so that no frame raised once the agent starts is
-            // missed.
+            // missed. Those of an earlier start on the reused agent are removed first.
+            _camAgent.NewMediaFrameEvent -= new Action<MediaFrame>(camAgent_NewMediaFrameEvent);
+            _camAgent.EntityChangedEvent -= new Action<HeavyweightEvent>(camAgent_EntityChangedEvent);
             _camAgent.NewMediaFrameEvent += new Action<MediaFrame>(camAgent_NewMediaFrameEvent);
             _camAgent.EntityChangedEvent += new Action<HeavyweightEvent>(camAgent_EntityChangedEvent);
 
@@ -142,7 +145,11 @@ namespace CayugaAdapter
                 _camAgent.NewMediaFrameEvent -= new Action<MediaFrame>(camAgent_NewMediaFrameEvent);
 
             _parent.StopLive(this);
+            BlockingCollection<IMediaFrame> stopped = _liveFrames;
             _liveFrames = new BlockingCollection<IMediaFrame>(2);
+            // Taking the frames left releases an event thread blocked on adding to the full queue.
+            IMediaFrame left;
+            while (stopped.TryTake(out left)) { }
             StopAgent();
         }
 
@@ -227,6 +234,9 @@ namespace CayugaAdapter
             if (!CreateCamAgent())
                 return 0;
 
+            // Those of an earlier start on the reused agent are removed first.
+            _camAgent.NewMediaFrameEvent -= new Action<MediaFrame>(camAgent_NewMediaFrameEvent);
+            _camAgent.EntityChangedEvent -= new Action<HeavyweightEvent>(camAgent_EntityChangedEvent);
             _camAgent.NewMediaFrameEvent += new Action<MediaFrame>(camAgent_NewMediaFrameEvent);
             _camAgent.EntityChangedEvent += new Action<HeavyweightEvent>(camAgent_EntityChangedEvent);
 

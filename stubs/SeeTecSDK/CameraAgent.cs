@@ -51,6 +51,7 @@ namespace SeeTec.BusinessLogic.Camera
         volatile int _generation;
         int _fps = 4;
         float _speed = 1;
+        Thread _live;
 
         public event Action<MediaFrame> NewMediaFrameEvent;
         public event Action<HeavyweightEvent> EntityChangedEvent;
@@ -98,7 +99,8 @@ namespace SeeTec.BusinessLogic.Camera
             if (!_initialised || _mode != StreamMode.LIVE)
                 return new MediaRequestResult { Error = new Error(ErrorCode.WrongStreamMode, "Not initialised for live") };
             int gen = _generation;
-            new Thread(() => Live(gen)) { IsBackground = true }.Start();
+            _live = new Thread(() => Live(gen)) { IsBackground = true };
+            _live.Start();
             return new MediaRequestResult { Error = Error.OK, TransactionID = Interlocked.Increment(ref _transactions) };
         }
 
@@ -127,10 +129,13 @@ namespace SeeTec.BusinessLogic.Camera
             return Error.OK;
         }
 
+        /// <summary>Ends the stream and waits for its live thread to end.</summary>
         public void Dispose()
         {
             Stop();
             _requests.CompleteAdding();
+            if (_live != null && _live != Thread.CurrentThread)
+                _live.Join();
         }
 
         List<RecordingRange> Recordings()

@@ -251,7 +251,9 @@ namespace CayugaAdapter.Tests
             {
                 IFrameProvider fp = FrameProvider(Camera(adapter, "Entrance"));
                 fp.StartLive();
-                fp.StopLive();
+                // Nothing taken: the queue fills and the next frame waits; the stop still returns.
+                Thread.Sleep(500);
+                Assert.True(System.Threading.Tasks.Task.Run(() => fp.StopLive()).Wait(3000));
                 Assert.Equal(1, fp.StartLive());
                 // A second unpolled brings 10 pictures and 10 audio frames; the queue keeps two (one
                 // more may come while they are taken).
@@ -261,6 +263,42 @@ namespace CayugaAdapter.Tests
                     queued++;
                 fp.StopLive();
                 Assert.InRange(queued, 2, 3);
+            }
+            finally
+            {
+                adapter.Logout();
+            }
+        }
+
+        [Fact]
+        public void AStartTriedAgainAfterAFailureHandlesEachFrameOnce()
+        {
+            INVRAdapter adapter = LoggedIn();
+            try
+            {
+                var install = (InstallationFacade)adapter.GetType().GetProperty("Install").GetValue(adapter);
+                IFrameProvider fp = FrameProvider(Camera(adapter, "Entrance"));
+                // Without NAT the video server does not answer and Init fails; then it answers again.
+                install.UsingNat = false;
+                Assert.Equal(0, fp.StartBrowse());
+                install.UsingNat = true;
+                Assert.Equal(1, fp.StartBrowse());
+                fp.Goto(T10, 1500);
+                Assert.Equal("10:00:01.000-10:00:02.000 next 10:00:02.000", Group(NextGroup(fp)));
+                Thread.Sleep(200);
+                Assert.Equal(-1, fp.GetBrowseFrame().GetStartTimeAsFileTime()); // idle: no second group
+                fp.StopBrowse();
+
+                install.UsingNat = false;
+                Assert.Equal(0, fp.StartLive());
+                install.UsingNat = true;
+                Assert.Equal(1, fp.StartLive());
+                Func<IMediaFrame, string> text = f => System.Text.Encoding.ASCII.GetString(f.GetMediaData());
+                var pictures = new List<string>();
+                while (pictures.Count < 4)
+                    pictures.Add(text(Wait(fp.GetLiveFrame, f => text(f).StartsWith("Entrance "))));
+                Assert.Equal(4, pictures.Distinct().Count());
+                fp.StopLive();
             }
             finally
             {
