@@ -171,8 +171,8 @@ namespace OCAdapter
             set
             {
                 _bmcInfo = value;
-                // A null value throws here after _bmcInfo has been set to null.
-                _bookmark.BookmarkCaseID = value.CaseID;
+                // Null takes the bookmark out of its case.
+                _bookmark.BookmarkCaseID = value?.CaseID;
             }
         }
 
@@ -205,12 +205,12 @@ namespace OCAdapter
         {
             get
             {
-                return _bookmark.Classification.ClassificationName;
+                return _bookmark.Classification?.ClassificationName;
             }
 
             set
             {
-                // An unknown name yields null, and then the getter throws.
+                // An unknown name yields null, and then the getter gives null.
                 _bookmark.Classification = OCAdapter._bookmarkhandler.GetClassificationByName(value);
             }
         }
@@ -218,7 +218,7 @@ namespace OCAdapter
         /// <summary>
         /// Checks run in order, so Exporting beats Corrupt; no files counts as Corrupt. E.g. one
         /// Completed and one Corrupt file gives Failed, while a NotStarted file among Completed
-        /// ones falls through to OK.
+        /// ones gives NotStarted.
         /// </summary>
         public BookmarkStatuses Status
         {
@@ -240,7 +240,7 @@ namespace OCAdapter
                 if (BookmarkFiles.All(bf => bf.Status == BookmarkFileStatuses.Corrupt || bf.Status == BookmarkFileStatuses.Completed))
                     return BookmarkStatuses.Failed;
 
-                return BookmarkStatuses.OK;
+                return BookmarkStatuses.NotStarted;
             } 
         }
 
@@ -344,8 +344,8 @@ namespace OCAdapter
 
         /// <summary>
         /// NotStarted beats Exporting, and Failed needs every clip done with at least one
-        /// Completed. E.g. 2 Completed and 1 Corrupt gives Failed; an empty array gives OK since 0
-        /// equals the length.
+        /// Completed. E.g. 2 Completed and 1 Corrupt gives Failed; an empty array gives Corrupt,
+        /// as Status does for no files.
         /// </summary>
         internal static BookmarkStatuses GetAggregateStatus(OCBookmarkClip[] clips)
         {
@@ -376,7 +376,7 @@ namespace OCAdapter
                 }
             }
 
-            if (ctCompleted == clips.Length)
+            if (clips.Length != 0 && ctCompleted == clips.Length)
             {
                 return BookmarkStatuses.OK;
             }

@@ -22,7 +22,7 @@ namespace OCAdapter
     {
         private ViewCarouselInfo _carousel = null;
 		private OCLayout _parentLayout = null;
-        private Dictionary<string, ContentStreamClassification> _streamClassifications = null;
+        private Dictionary<string, ContentStreamClassification> _streamClassifications = new Dictionary<string, ContentStreamClassification>();
 
         private struct ContentStreamClassification
         {
@@ -291,12 +291,12 @@ namespace OCAdapter
         {
             try
             {
-                List<SourceToViewCarouselInfo> srcList = _carousel.SourceToViewCarousels.ToList();
+                List<SourceToViewCarouselInfo> srcList = (_carousel.SourceToViewCarousels ?? new SourceToViewCarouselInfo[0]).ToList();
                 SourceToViewCarouselInfo src = new SourceToViewCarouselInfo();
 
                 src.SourceToViewCarouselSourceID = (carouselEntry.Camera as OCCamera).GetOCID();
                 src.SourceToViewCarouselDwellTime = (short)carouselEntry.Dwell.TotalSeconds;
-                src.SourceToViewCarouselSelectionIndex = (byte)_carousel.SourceToViewCarousels.Length;
+                src.SourceToViewCarouselSelectionIndex = (byte)srcList.Count;
                 src.SourceToViewCarouselCarouselID = _carousel.ViewCarouselID;
                 src.SourceToViewCarouselID = OCAdapter._server.AddSourceToViewCarousel(src);
                 srcList.Add(src);
@@ -352,6 +352,7 @@ namespace OCAdapter
             {
                 OCAdapter._server.DeleteSourceToViewCarousel(entry.ID);
                 _carouselList.Remove(entry);
+                CarouselIndex = _carouselIndex;
 
                 List<SourceToViewCarouselInfo> srcList = _carousel.SourceToViewCarousels.ToList();
                 SourceToViewCarouselInfo src = srcList.Where<SourceToViewCarouselInfo>(de => de.SourceToViewCarouselID == entry.ID).FirstOrDefault();
@@ -404,6 +405,7 @@ namespace OCAdapter
                 {
                     OCAdapter._server.DeleteSourceToViewCarousel(src.SourceToViewCarouselID);
                 }
+                _carousel.SourceToViewCarousels = null;
             }
 
             OCAdapter._server.DeleteViewCarousel(_carousel.ViewCarouselID);
@@ -538,7 +540,7 @@ namespace OCAdapter
         public void PaintContent(Control parent, Graphics g, Rectangle r)
         {
             bool painted = false;
-            foreach (CarouselEntry e in Carousel)
+            foreach (CarouselEntry e in Carousel.Skip(_carouselIndex).Take(1))
             {
                 painted = true;
                 System.Drawing.Image i = OCAdapter.GetSnapshot(e.Camera);

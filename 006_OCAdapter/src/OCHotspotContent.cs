@@ -117,10 +117,10 @@ namespace OCAdapter
         }
         public void PaintContent(Control parent,Graphics g, Rectangle r)
         {
-            g.DrawString(OcularisSharedTools.Translator.Lookup("Hotspot"), 
-                parent.Font, new SolidBrush(parent.ForeColor),r,
-                new StringFormat() { Alignment = StringAlignment.Center,
-                LineAlignment = StringAlignment.Center});
+            using (Brush brush = new SolidBrush(parent.ForeColor))
+            using (StringFormat format = new StringFormat() { Alignment = StringAlignment.Center, LineAlignment = StringAlignment.Center })
+                g.DrawString(OcularisSharedTools.Translator.Lookup("Hotspot"), 
+                    parent.Font, brush, r, format);
             PaintInfo(parent,g,r);
         }
         public System.Windows.Media.Imaging.BitmapImage Circle

@@ -374,10 +374,16 @@ namespace OCAdapter
         #region CRUD
         /// <summary>
         /// Panes are deleted before the push group and view, so the child records go before their
-        /// parents.
+        /// parents. A mirror's panes and push group are its shared template's, so only its view
+        /// goes.
         /// </summary>
         internal void Delete()
         {
+            if (IsSharedMirror())
+            {
+                OCAdapter._server.DeleteView(_vInfo.ViewID);
+                return;
+            }
             foreach (ViewPort vp in this.mViewports.Values)
             {
                 (vp as OCViewport).Delete();
@@ -415,6 +421,9 @@ namespace OCAdapter
                             long curAccumulatedDwellMilis = 0;
                             foreach (CarouselEntry entry in camContent.Carousel)
                             {
+                                // Entries without a camera are left out, as in the salvo lines.
+                                if (entry.Camera == null)
+                                    continue;
                                 sb.Append(curEntry.ToString() + ",");
                                 if (entry.Dwell == TimeSpan.Zero)
                                 {
@@ -426,12 +435,12 @@ namespace OCAdapter
                                 }
 
                                 sb.Append(curAccumulatedDwellMilis.ToString() + ",");
-                                // These values use the current culture with no fixed format,
-                                // unlike GetAugaString.
-                                sb.Append(entryLoc.RelX.ToString() + ",");
-                                sb.Append(entryLoc.RelY.ToString() + ",");
-                                sb.Append(entryLoc.RelX2.ToString() + ",");
-                                sb.Append(entryLoc.RelY2.ToString() + ",");
+                                // These values use no fixed format, unlike GetAugaString, and
+                                // the invariant culture's '.', so no comma splits a field.
+                                sb.Append(entryLoc.RelX.ToString(CultureInfo.InvariantCulture) + ",");
+                                sb.Append(entryLoc.RelY.ToString(CultureInfo.InvariantCulture) + ",");
+                                sb.Append(entryLoc.RelX2.ToString(CultureInfo.InvariantCulture) + ",");
+                                sb.Append(entryLoc.RelY2.ToString(CultureInfo.InvariantCulture) + ",");
                                 sb.Append("\"" + entry.Camera.GetLiveUrl() + "\"\n");
                             }
                             curEntry++;

@@ -365,14 +365,16 @@ namespace OCAdapter
 
         /// <summary>
         /// Clears the whole subtree on the client; child layouts are deleted one by one, but child
-        /// groups themselves are not deleted here.
+        /// groups themselves are not deleted here. A mirror's children are its source group's, so
+        /// they are left as they are.
         /// </summary>
         internal void DeleteChildren()
         {
             // recurse the children, in case of child groups or child views
             foreach (OCLayoutGroup child in _childGroups.Values)
             {
-                child.DeleteChildren();
+                if (!child.IsSharedMirror())
+                    child.DeleteChildren();
             }
             _childGroups.Clear();
             _vgInfo.ViewGroups = new ViewGroupInfo[0];
@@ -415,10 +417,6 @@ namespace OCAdapter
                 OCLayoutGroup ocChildGroup = childGroup as OCLayoutGroup;
                 int groupID = ocChildGroup.GetOcularisID();
                     
-                // Detaches the node locally first, so subscribers to OnChildGroupDeleted already
-                // see the updated tree.
-                RemoveGroupInternally(ocChildGroup);
-
                 if (!ocChildGroup.IsSharedMirror())
                 {
                     ocChildGroup.Delete();
@@ -427,6 +425,11 @@ namespace OCAdapter
                 {
                     OCAdapter._server.DeleteViewGroup(ocChildGroup._vgInfo.ID);
                 }
+
+                // Detaches the node locally once the server has deleted it, so a failed delete
+                // leaves it in the tree, and subscribers to OnChildGroupDeleted see the updated
+                // tree.
+                RemoveGroupInternally(ocChildGroup);
 
                 if (OnChildGroupDeleted != null)
                 {
@@ -465,10 +468,10 @@ namespace OCAdapter
                 OCLayout ocl= layout as OCLayout;
                 int layoutID = ocl.GetLayoutID();
 
-                // The order is registry, then server, then dictionary; any exception stops the
+                // The order is server, then registry, then dictionary; any exception stops the
                 // remaining steps and is only traced.
-                OCLayout.RemoveLayout(layoutID);
                 OCAdapter._server.DeleteView(layoutID);
+                OCLayout.RemoveLayout(layoutID);
                 _childLayouts.Remove(ocl.GetID());
 
                 // Mirror layouts are skipped here, so _vgInfo.Views is not changed for them.

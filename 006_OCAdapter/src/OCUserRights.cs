@@ -51,6 +51,10 @@ namespace OCAdapter
                 }
             }
 
+            // A user that the groups do not hold gets none of the privileges.
+            if (_userInfo == null)
+                _userInfo = new OCService.UserInfo() { UserID = userID, UserGroupID = groupID, Privileges = new OCService.UserPrivilegeMaskInfo(), GroupPrivileges = new OCService.UserPrivilegeMaskInfo() };
+
             BuildPrivileges();
         }
 

@@ -63,13 +63,14 @@ namespace OCAdapter
         public string GetStartTime()
         {
             // Month and day are not zero padded, so 2 March 14:05:09 formats as
-            // "yyyy-3-2T14:05:09", and the result carries no time zone marker.
-            return _dtStartTime.ToString("yyyy-M-dTHH:mm:ss");
+            // "yyyy-3-2T14:05:09", and the result carries no time zone marker. The invariant
+            // culture keeps the Gregorian calendar and ':' whatever the thread's culture.
+            return _dtStartTime.ToString("yyyy-M-dTHH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
         }
 
         public string GetEndTime()
         {
-            return _dtEndTime.ToString("yyyy-M-dTHH:mm:ss");
+            return _dtEndTime.ToString("yyyy-M-dTHH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
         }
 
         #region Constructor / Destructors

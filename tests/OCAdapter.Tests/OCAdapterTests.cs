@@ -49,6 +49,19 @@ namespace OCAdapter.Tests
             adapter.Logout();
             Assert.Empty(adapter.Recorders());
             Assert.Empty(adapter.Cameras());
+
+            // A user that the user groups do not hold logs in with none of the privileges.
+            _s.Base.S.UserGroups[1].Users[0].UserGroupID = 99;
+            try
+            {
+                adapter = _s.LogIn("operator", "operator");
+                Assert.False(adapter.UserRights().GetPrivilege("ViewBookmarks"));
+                adapter.Logout();
+            }
+            finally
+            {
+                _s.Base.S.UserGroups[1].Users[0].UserGroupID = 2;
+            }
         }
 
         [Fact]

@@ -2,7 +2,9 @@ extern alias standin;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Globalization;
 using System.IO;
+using System.Reflection;
 using System.Resources;
 using System.Threading;
 using System.Text;
@@ -161,6 +163,13 @@ namespace OCAdapter.Tests
                 string[] drop = entrances.MapDropText.Split('\n');
                 Assert.Equal("layout:\"Entrances\"", drop[0]);
                 Assert.StartsWith("0,25000,", drop.Single(l => l.EndsWith("media.smp\"")));
+                // The same under a decimal comma, and with a carousel entry that has no camera.
+                var carousel = entrances.Viewports().Select(p => p.GetContent()).OfType<OCCameraContent>().Single();
+                carousel.Carousel = carousel.Carousel.Concat(new[] { new CarouselEntry() }).ToArray();
+                CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+                Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+                try { Assert.Equal(drop, entrances.MapDropText.Split('\n')); }
+                finally { Thread.CurrentThread.CurrentCulture = culture; carousel.Carousel = carousel.Carousel.Take(2).ToArray(); }
                 entrances.UpdateAugaInfo();
                 Assert.Equal(auga.Replace("\r", ""), _s.Base.S.Views.Single(v => v.ViewID == 1).ViewAugaLayoutInfo);
 
@@ -181,6 +190,16 @@ namespace OCAdapter.Tests
                 Assert.Same(Child(night.Layouts(), "Door"), Child(groupMirror.Layouts(), "Door"));
                 mirror = Child(shared.Layouts(), "Entrances");
                 Assert.Same(((OCLayout)Child(operators.Layouts(), "Entrances")).mViewports, mirror.mViewports);
+
+                // Clearing the group of mirrors on the client deletes the mirrors' views only, not
+                // what the mirrored layout and group hold.
+                typeof(OCLayoutGroup).GetMethod("DeleteChildren", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(shared, null);
+                Assert.DoesNotContain(_s.Base.S.Views, v => v.ViewID == mirror.GetOcularisID());
+                Assert.Equal(4, mirror.mViewports.Count);
+                Assert.Contains(_s.Base.S.ViewCarousels, c => c.ViewCarouselViewPaneID == 1);
+                Assert.Contains(_s.Base.S.ViewPushVideoGroups, g => g.ViewPushVideoGroupViewID == 1);
+                Assert.Single(night.Layouts());
+                Assert.Contains(_s.Base.S.Views, v => v.ViewName == "Door");
 
                 // Deleting the layout and the group removes them and what they hold on the server.
                 door = Child(night.Layouts(), "Door");
@@ -225,8 +244,19 @@ namespace OCAdapter.Tests
                 Assert.Equal(new object[] { 1, 2, (short)20, (byte)2 }, new object[] { stored.SourceToViewCarouselCarouselID, stored.SourceToViewCarouselSourceID, stored.SourceToViewCarouselDwellTime, stored.SourceToViewCarouselSelectionIndex });
                 cam.UpdateCarouselList(cam.Carousel.Reverse().ToArray());
                 Assert.Equal((byte)0, _s.Base.S.SourceToViewCarousels.Single(e => e.SourceToViewCarouselID == dockID).SourceToViewCarouselSelectionIndex);
+                cam.CarouselIndex = 2;
                 cam.DeleteCarouselEntry(dock);
                 Assert.DoesNotContain(_s.Base.S.SourceToViewCarousels, e => e.SourceToViewCarouselID == dockID);
+                // The index is kept inside the shortened carousel, and a paint asks for the
+                // snapshot of the current entry only.
+                Assert.Equal(0, cam.CarouselIndex);
+                cam.CarouselIndex = 1;
+                using (var bitmap = new System.Drawing.Bitmap(64, 48))
+                using (var g = System.Drawing.Graphics.FromImage(bitmap))
+                    cam.PaintContent(new Control(), g, new System.Drawing.Rectangle(0, 0, 64, 48));
+                object snapshots = typeof(OCAdapter).GetField("_snapshotCache", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+                var asked = (System.Collections.IDictionary)snapshots.GetType().GetField("_snapshots", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(snapshots);
+                Assert.Equal(new[] { cam.Carousel[1].Camera.GetID() }, asked.Keys.Cast<string>());
                 Assert.Equal(new[] { "Full rate", "Low rate" }, cam.StreamClassifications.Select(c => c.GetDisplayName()));
                 cam.SelectedStreamClassification = cam.StreamClassifications[1];
                 Assert.Equal(2, _s.Base.S.ViewCarousels.Single(c => c.ViewCarouselID == 1).StreamClassificationInfo.ID);
@@ -268,6 +298,12 @@ namespace OCAdapter.Tests
                 Assert.Equal("OCMapContent", map.GetType().Name);
                 Assert.DoesNotContain(_s.Base.S.ViewCarousels, c => c.ViewCarouselID == 1);
                 Assert.NotNull(((OCViewContent)map).GetConfigControl());
+
+                // A new, empty camera pane: no stream classifications yet, and its first camera added.
+                var fresh = (OCCameraContent)panes[0].ClearViewport();
+                Assert.Empty(fresh.StreamClassifications);
+                Assert.NotEqual(0, fresh.AddCarouselEntry(dock));
+                Assert.Equal(new[] { "Dock" }, fresh.Carousel.Select(e => e.Camera.GetDisplayName()));
             });
         }
     }
@@ -359,7 +395,15 @@ namespace OCAdapter.Tests
 
                 adapter.DeleteBookmark(1);
                 Assert.DoesNotContain(_s.Base.S.Bookmarks, b => b.BookmarkID == 1);
+                _s.Base.S.Bookmarks.Single().BookmarkFiles = new[] { 2, 0 }.Select(st => new standin::OCAdapter.OCService.BookmarkFileInfo { BookmarkFileStatus = (short)st }).ToArray();
                 Assert.Empty(adapter.GetBookmarks(1));
+
+                // A bookmark whose export has not started for every file, one taken out of its
+                // case, and a new one without classification.
+                Assert.Equal(BookmarkStatuses.NotStarted, adapter.GetBookmarks(-1).Single().Status);
+                mine.GetType().GetProperty("Case").SetValue(mine, null);
+                Assert.Null(mine.ToXML().Element("Case"));
+                Assert.Null(adapter.NewBookmark(null).Classification);
             });
         }
 
@@ -395,6 +439,9 @@ namespace OCAdapter.Tests
                 Assert.Equal("Break-in", xml.Element("CaseName").Value);
                 Assert.Equal("http://" + _s.Host + "/OcularisService/EventThumbnails/" + handled.Id + ".png", xml.Element("ThumbnailUrl").Value);
                 Assert.EndsWith(" / Intrusion", xml.Element("Label").Value);
+                // An event that no user has handled yet, whose rule and sensor are not given.
+                XElement open = new Events.Event(_s.Host, null, new OCService.EventInfo { EventID = 9 }, null).ToXML();
+                Assert.Equal(new[] { "", " / ", "" }, new[] { "UserName", "Label", "Priority" }.Select(n => open.Element(n).Value));
 
                 // A camera event plays a loop of the given length around its time.
                 var ev = new OCCameraEvent { CameraURL = adapter.GetCameraById("a1b2c3d4-0001-4000-8000-000000000001").GetLiveUrl(), OccurredTime = new DateTime(2026, 12, 2, 8, 0, 0) };

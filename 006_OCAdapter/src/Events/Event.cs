@@ -65,8 +65,8 @@ namespace OCAdapter.Events
                 new XElement("IsHandled", IsHandled),
                 new XElement("UserName", UserName),
                 new XElement("Comments", Comments),
-                new XElement("Label", _handledEvent.EventSensor.SensorName + " / " + _handledEvent.EventRule.RuleName),
-                new XElement("Priority", _handledEvent.EventRule.RulePriorityID.ToString())
+                new XElement("Label", _handledEvent.EventSensor?.SensorName + " / " + _handledEvent.EventRule?.RuleName),
+                new XElement("Priority", _handledEvent.EventRule?.RulePriorityID.ToString())
                 );
 
             // HandledTime elements are written only when EventHandled has a value. Otherwise
@@ -298,9 +298,8 @@ namespace OCAdapter.Events
         /// </summary>
         public String UserName
         {
-            // Dereferences EventUser without a null check, so an event lacking a user throws here
-            // and in ToXML.
-            get { return _handledEvent.EventUser.UserName; }
+            // Null for an event that no user has handled yet.
+            get { return _handledEvent.EventUser?.UserName; }
         }
 
         /// <summary>
