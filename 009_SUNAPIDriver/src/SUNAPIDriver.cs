@@ -179,7 +179,7 @@ namespace SUNAPIDriver
                 int foundCount = 0;
                 foreach (string line in lines)
                 {
-                    var kv = line.Split(new char[] { '=' });
+                    var kv = line.Split(new char[] { '=' }, 2);
                     var key = kv[0];
                     var val = kv[1];
                     switch (key)
@@ -623,13 +623,13 @@ namespace SUNAPIDriver
         }
 
         /// <summary>
-        /// Turns two instants into an RTSP Range header with "Rate-Control: no". Only the format is
-        /// set here; each value keeps its own offset, and the trailing Z is a literal character.
+        /// Turns two instants into an RTSP Range header with "Rate-Control: no". Each value is
+        /// written in UTC, which the trailing Z (a literal character) says.
         /// </summary>
         public string GetRTSPPlayHeader(DateTimeOffset dtStart, DateTimeOffset dtEnd)
         {
-            string ds = dtStart.ToString("yyyyMMddTHHmmssZ");
-            string de = dtEnd.ToString("yyyyMMddTHHmmssZ");
+            string ds = dtStart.ToUniversalTime().ToString("yyyyMMddTHHmmssZ");
+            string de = dtEnd.ToUniversalTime().ToString("yyyyMMddTHHmmssZ");
             return "Range: clock=" + ds + "-" + de + "\r\n" + "Rate-Control: no";
         }
     }

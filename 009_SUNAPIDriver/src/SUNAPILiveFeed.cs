@@ -24,12 +24,11 @@ namespace SUNAPIDriver
         int _defaultProfileID;
 
         /// <summary>
-        /// Lines are split on '\r' only, so any '\n' stays at the start of the next key and such a
-        /// key will not match "Port".
+        /// Lines are split on '\r' and '\n', so the Port line is found wherever it stands.
         /// </summary>
         void onGotRTSPSetup(bool ok, object context, string msg)
         {
-            var lines = msg.Split(new char[] { '\r' });
+            var lines = msg.Split(new char[] { '\r', '\n' });
             foreach (string line in lines)
             {
                 var kvp = line.Split(new char[] { '=' });
@@ -49,6 +48,7 @@ namespace SUNAPIDriver
         {
             _onDone = callerOnDone;
             _callbackProfiles = null;
+            _streams.Clear();
             // first GET request for the RTSP setup
             _callbackRTSPConfig = _Parent.GETRequest(SUNAPIUrls.RTSPConfig, onGotRTSPSetup, this);
             return null;
@@ -56,7 +56,7 @@ namespace SUNAPIDriver
 
         bool ParseRTSPConfig(string config)
         {
-            var lines = config.Split(new char[] { '\r' });
+            var lines = config.Split(new char[] { '\r', '\n' });
             foreach (string line in lines)
             {
                 var kvp = line.Split(new char[] { '=' });
@@ -160,7 +160,7 @@ namespace SUNAPIDriver
         /// </summary>
         internal bool Discover()
         {
-            
+            _streams.Clear();
             var rtspconfig = _Parent.DownloadString(SUNAPIUrls.RTSPConfig);
             if (!ParseRTSPConfig(rtspconfig))
             {

@@ -60,7 +60,8 @@ namespace SUNAPIDriver
             HasAbsZoom = true;
         }
         /// <summary>
-        /// Always returns true; a missing PTZ group just leaves every ability false.
+        /// Always returns true; a missing PTZ group just leaves every ability false, and a group
+        /// without channel 0 in its Support category leaves the zoom box false.
         /// </summary>
         internal bool Parse(XmlDocument parentDoc, XmlNamespaceManager nsManager)
         {
@@ -72,7 +73,10 @@ namespace SUNAPIDriver
                 var chan = PTZNode.SelectSingleNode("./s:category[@name=\"Support\"]/s:channel[@number=\"0\"]", nsManager);
                 // Relative zoom is never set here, while absolute zoom is always set once the
                 // group exists.
-                GetAreaZoom(chan, nsManager);
+                if (chan != null)
+                {
+                    GetAreaZoom(chan, nsManager);
+                }
                 GetAbsoluteZoom(chan, nsManager);
             }
             else

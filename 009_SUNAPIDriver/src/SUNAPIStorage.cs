@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Collections.Concurrent;
 using System.ComponentModel;
 using System.Diagnostics;
 using System.Linq;
@@ -19,7 +20,8 @@ namespace SUNAPIDriver
         bool _queryInFlight;
         internal SUNAPICamera _Parent;
         Object _lock = new Object();
-        Dictionary<long, SUNAPIClip[]> _cachedClips = new Dictionary<long, SUNAPIClip[]>();
+        // Written by the worker while callers read it.
+        ConcurrentDictionary<long, SUNAPIClip[]> _cachedClips = new ConcurrentDictionary<long, SUNAPIClip[]>();
         DateTime _lastNowCheck = DateTime.Now;
         public SUNAPIStorage()
         {
@@ -98,7 +100,7 @@ namespace SUNAPIDriver
 
         void _workerThread_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            Trace.WriteLine("done reading timeline from camera");
+            Trace.WriteLine(e.Error == null ? "done reading timeline from camera" : "failed reading timeline from camera: " + e.Error.Message);
         }
 
         private void _workerThread_DoWork(object sender, DoWorkEventArgs e)

@@ -17,9 +17,9 @@ namespace SUNAPIDriver
 
         public string URI
         {
-            // Credentials go into the address as given, so a user or password containing ':' or
-            // '@' yields an address the player will split wrongly.
-            get { return "rtsp://" + _Parent._user + ":" + _Parent._pass + "@" + this._Parent._ServerIP.Address.ToString() + ":" + this._rtspPort.ToString() +"/profile" + _profileID.ToString() + "/media.smp"; }
+            // Credentials are percent-encoded, so a user or password containing ':' or '@' does
+            // not split the address wrongly.
+            get { return "rtsp://" + Uri.EscapeDataString(_Parent._user) + ":" + Uri.EscapeDataString(_Parent._pass) + "@" + this._Parent._ServerIP.Address.ToString() + ":" + this._rtspPort.ToString() +"/profile" + _profileID.ToString() + "/media.smp"; }
             internal set { }
         }
 

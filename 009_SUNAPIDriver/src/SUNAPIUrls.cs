@@ -95,13 +95,14 @@ namespace SUNAPIDriver
         }
 
         /// <summary>
-        /// Like the live address, it carries the RTSP port that login read from the camera.
+        /// Like the live address, it carries the percent-encoded credentials and the RTSP port
+        /// that login read from the camera.
         /// </summary>
         internal static string GetPlaybackUrl(SUNAPICamera cam)
         {
             
             return 
-            "rtsp://" + cam._user + ":"  + cam._pass + "@" + cam._ServerIP.Address.ToString()+ ":" + cam._liveFeedProfiles._rtspPort + "/recording/play.smp";
+            "rtsp://" + Uri.EscapeDataString(cam._user) + ":"  + Uri.EscapeDataString(cam._pass) + "@" + cam._ServerIP.Address.ToString()+ ":" + cam._liveFeedProfiles._rtspPort + "/recording/play.smp";
         }
     }
 }

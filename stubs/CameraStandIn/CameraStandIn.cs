@@ -196,7 +196,7 @@ namespace CameraStandIn
                     }
                     return null;
                 case "/stw-cgi/network.cgi":
-                    return sub == "rtsp" ? "Port=" + _info["RTSPPort"] + "\r\nTimeout=60\r\n" : null;
+                    return sub == "rtsp" ? "Timeout=60\r\nPort=" + _info["RTSPPort"] + "\r\n" : null;
                 case "/stw-cgi/media.cgi":
                     if (sub == "videoprofile")
                     {
@@ -211,7 +211,7 @@ namespace CameraStandIn
                 case "/stw-cgi/attributes.cgi":
                     return "<?xml version=\"1.0\" encoding=\"UTF-8\"?>\r\n"
                         + "<capabilities xmlns=\"http://www.samsungtechwin.com/AttributesSchema\"><attributes>"
-                        + "<group name=\"PTZSupport\"><category name=\"Support\"><channel number=\"0\">"
+                        + "<group name=\"PTZSupport\"><category name=\"Support\"><channel number=\"" + _info["PTZChannel"] + "\">"
                         + "<attribute name=\"AreaZoom\" type=\"bool\" value=\"" + _info["AreaZoom"] + "\"/>"
                         + "<attribute name=\"AbsoluteZoom\" type=\"bool\" value=\"True\"/>"
                         + "<attribute name=\"RelativeZoom\" type=\"bool\" value=\"True\"/>"

@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Threading;
 using SUNAPIDriver;
@@ -66,6 +67,8 @@ namespace SUNAPI.Tests
                 var start = new DateTimeOffset(2026, 1, 5, 10, 0, 0, TimeSpan.Zero);
                 Assert.Equal("Range: clock=20260105T100000Z-20260105T101000Z\r\nRate-Control: no",
                     cam.GetRTSPPlayHeader(start, start.AddMinutes(10)));
+                Assert.Equal("Range: clock=20260105T100000Z-20260105T101000Z\r\nRate-Control: no",
+                    cam.GetRTSPPlayHeader(start.ToOffset(TimeSpan.FromHours(2)), start.AddMinutes(10).ToOffset(TimeSpan.FromHours(-5))));
             }
         }
 
@@ -87,6 +90,23 @@ namespace SUNAPI.Tests
                 Assert.Equal(StandIn.Hour10.AddHours(1), none._start);
                 Assert.Equal(StandIn.Hour10.AddHours(2), none._stop);
             }
+        }
+
+        [Fact]
+        public void Login_PasswordWithAtAndColon_PtzListedUnderAnotherChannel()
+        {
+            string data = Path.GetTempFileName();
+            File.WriteAllLines(data, File.ReadAllLines(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "camera.txt"))
+                .Select(l => l == "PTZChannel=0" ? "PTZChannel=1" : l.StartsWith("Password=") ? "Password=p@ss:4321" : l));
+            using (var s = new StandIn(dataFile: data))
+            {
+                var cam = LoggedIn(s);
+                Assert.True(cam.PTZ.AnyPTZ);
+                Assert.False(cam.PTZ.HasZoomBox);
+                Assert.Equal("rtsp://admin:p%40ss%3A4321@127.0.0.1:8554/profile2/media.smp", cam.LiveStreams[0].URI);
+                Assert.Equal("rtsp://admin:p%40ss%3A4321@127.0.0.1:8554/recording/play.smp", cam.GetPlaybackUrl());
+            }
+            File.Delete(data);
         }
 
         [Fact]

@@ -7,16 +7,17 @@ using CameraStandIn;
 
 namespace SUNAPI.Tests
 {
-    // Starts the stand-in camera in-process on a free port of 127.0.0.1, with the data file it ships.
+    // Starts the stand-in camera in-process on a free port of 127.0.0.1, with the data file it ships
+    // or the one given.
     sealed class StandIn : IDisposable
     {
         public readonly StandInCamera Camera;
         public readonly IPEndPoint EndPoint;
 
-        public StandIn(bool basicAuth = false)
+        public StandIn(bool basicAuth = false, string dataFile = null)
         {
             int port = FreePort();
-            Camera = new StandInCamera(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "camera.txt"), basicAuth);
+            Camera = new StandInCamera(dataFile ?? Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "camera.txt"), basicAuth);
             Camera.Start(port);
             EndPoint = new IPEndPoint(IPAddress.Loopback, port);
         }
