@@ -42,10 +42,16 @@ namespace SUNAPIAdapter
 
                 if (!IPAddress.TryParse(uri.Host, out ip))
                 {
-                    var ips = Dns.GetHostEntry(uri.Host);
-                    // Only an IPv4 address is taken from the DNS result; a host with only IPv6
-                    // records gives null.
-                    ip = ips.AddressList.Where(e => !e.IsIPv6LinkLocal && e.AddressFamily == System.Net.Sockets.AddressFamily.InterNetwork).FirstOrDefault();
+                    try
+                    {
+                        var ips = Dns.GetHostEntry(uri.Host);
+                        // Only an IPv4 address is taken from the DNS result; a host with only IPv6
+                        // records, or a name that does not resolve, gives null.
+                        ip = ips.AddressList.Where(e => !e.IsIPv6LinkLocal && e.AddressFamily == System.Net.Sockets.AddressFamily.InterNetwork).FirstOrDefault();
+                    }
+                    catch (System.Net.Sockets.SocketException)
+                    {
+                    }
                 }
 
                 if (ip == null)
@@ -106,7 +112,7 @@ namespace SUNAPIAdapter
 
         /// <summary>
         /// Each call replaces Camera with a new wrapper and driver, so a camera returned earlier
-        /// belongs to the old session.
+        /// belongs to the old session; a call that fails leaves no camera.
         /// </summary>
         public LoginResult Login(string host, string user, string pass, Veldezo.Authentication auth, TimeSpan timeout)
         {
@@ -121,6 +127,7 @@ namespace SUNAPIAdapter
 
             if (ep == null)
             {
+                Camera = null;
                 LastError = "Unable to Parse IP Address";
                 return LoginResult.ServerUnreachable;
             }
@@ -132,6 +139,7 @@ namespace SUNAPIAdapter
                 // The pending login is cancelled so a late callback does not count as this call's
                 // result, though it can still set the event.
                 Camera._camera.CancelLogin();
+                Camera = null;
                 LastError = "Timeout waiting for login response";
                 return LoginResult.ServerUnreachable;
             }
@@ -150,6 +158,7 @@ namespace SUNAPIAdapter
             }
             else
             {
+                Camera = null;
                 return LoginResult.ServerUnreachable;
             }
         }
@@ -193,8 +202,8 @@ namespace SUNAPIAdapter
         public IEnumerable<ICamera> Cameras()
         {
             List<ICamera> cameras = new List<ICamera>();
-            // Returns a one-item list even before login, when the item is null.
-            cameras.Add(Camera);
+            // The list is empty until a login succeeds.
+            if (Camera != null) cameras.Add(Camera);
             return cameras;
         }
 

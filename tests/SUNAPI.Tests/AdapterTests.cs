@@ -47,6 +47,8 @@ namespace SUNAPI.Tests
                 var adapter = LoadPlugIn();
                 Assert.Equal("SUNAPI", adapter.Protocol());
                 Assert.True(adapter.Detect(s.Host, TimeSpan.FromSeconds(10)));
+                Assert.False(adapter.Detect("no-such-host.invalid", TimeSpan.FromSeconds(10)));
+                Assert.Equal(LoginResult.ServerUnreachable, adapter.Login("no-such-host.invalid", s.Camera.User, s.Camera.Password, Authentication.AUTH_BASIC, TimeSpan.FromSeconds(20)));
                 Assert.NotEqual(LoginResult.Success, adapter.Login(s.Host, s.Camera.User, "wrong", Authentication.AUTH_BASIC, TimeSpan.FromSeconds(20)));
                 Assert.Contains("(401) Unauthorized", adapter.GetErrorString());
 
