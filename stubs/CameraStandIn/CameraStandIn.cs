@@ -1,4 +1,4 @@
-// Stand-in for the IP camera that 009_SUNAPIDriver talks to; the real device cannot be had here.
+// Stand-in for the IP camera that SUNAPIDriver talks to; the real device cannot be had here.
 // A plain HTTP server on 127.0.0.1 with Digest (or Basic) authentication that answers the
 // /stw-cgi/ requests the driver makes, in the text and XML formats the driver parses. Device info,
 // profiles and recordings come from a data file (camera.txt); PTZ commands change its zoom, pan
