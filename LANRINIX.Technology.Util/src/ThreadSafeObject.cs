@@ -47,7 +47,7 @@ namespace LANRINIX.Technology.Util
         {
             try
             {
-                // EnterReadLock comes before the try is reached, so if entering throws,
+                // EnterReadLock is inside the try, so if entering throws,
                 // ExitReadLock still runs in finally and throws as well.
                 m_rwLock.EnterReadLock();
                 readFunction.Invoke(m_value);
