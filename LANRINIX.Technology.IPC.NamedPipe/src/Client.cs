@@ -482,8 +482,7 @@ namespace LANRINIX.Technology.IPC.NamedPipe
         {
             lock (s_bufferLock)
             {
-                int messageCount = m_recvBuffer.Count;
-                return messageCount;
+                return m_recvBuffer.Count;
             }
         }
 
@@ -495,8 +494,7 @@ namespace LANRINIX.Technology.IPC.NamedPipe
         {
             lock (s_bufferLock)
             {
-                string msg = m_recvBuffer.Dequeue();
-                return msg;
+                return m_recvBuffer.Dequeue();
             }
         }
 
