@@ -137,7 +137,7 @@ namespace SUNAPIDriver
             var lines = reply.Split(new string[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
             int numClips = int.Parse(lines[0].Substring("TotalCount=".Length));
 
-            List<SUNAPIClip> b = new List<SUNAPIClip>();
+            List<SUNAPIClip> clips = new List<SUNAPIClip>();
             SUNAPIClip preceding = null;
             // Clips seem to come newest first: a clip merges into the previous one when it ends
             // exactly where that one starts and has the same type.
@@ -184,13 +184,13 @@ namespace SUNAPIDriver
                 }
                 if (!bMerged)
                 {
-                    b.Add(cur);
+                    clips.Add(cur);
                     preceding = cur;
                 }
             }
             // Kept oldest first, the order in which the adapter walks them.
-            b.Reverse();
-            _cachedClips[hourID] = b.ToArray();
+            clips.Reverse();
+            _cachedClips[hourID] = clips.ToArray();
         }
 
 
