@@ -547,21 +547,15 @@ namespace SUNAPIDriver
         /// </summary>
         internal string DownloadString(string verb)
         {
-            string res;
-
             WebClient wc = new WebClient();
             wc.Credentials = new NetworkCredential(_user, _pass);
-            res = wc.DownloadString(new Uri("http://" + _ServerIP.ToString() + verb));
-            return res;
+            return wc.DownloadString(new Uri("http://" + _ServerIP.ToString() + verb));
         }
         internal string DownloadURI(Uri uri)
         {
-            string res;
-
             WebClient wc = new WebClient();
             wc.Credentials = new NetworkCredential(_user, _pass);
-            res = wc.DownloadString(uri);
-            return res;
+            return wc.DownloadString(uri);
         }
 
         /// <summary>
