@@ -83,13 +83,13 @@ namespace SUNAPIDriver
 
             // The end time is clamped to the present, in the end's offset, so the camera is never
             // asked for a range that lies in the future.
-            DateTimeOffset norm_now = end;
-            if (norm_now > DateTimeOffset.Now)
+            DateTimeOffset toDate = end;
+            if (toDate > DateTimeOffset.Now)
             {
-                norm_now = DateTimeOffset.Now.ToOffset(end.Offset);
+                toDate = DateTimeOffset.Now.ToOffset(end.Offset);
             }
             arg += "&ToDate=";
-            arg += norm_now.ToString(TimestampPattern);
+            arg += toDate.ToString(TimestampPattern);
 
             return new Uri("http://" + ep.ToString() + "/stw-cgi/recording.cgi?msubmenu=timeline&action=view&Type=All" + arg);
         }
