@@ -392,11 +392,11 @@ namespace SUNAPIAdapter
             // Hours are walked forward from the hour holding ds up to the current UTC hour, so an
             // empty stretch of any length is crossed until now is reached.
             long HourStart = SUNAPIDriver.SUNAPIClip.GetHourID(ds);
-            long NextHour = SUNAPIDriver.SUNAPIClip.GetHourID(DateTimeOffset.UtcNow);
+            long HourNow = SUNAPIDriver.SUNAPIClip.GetHourID(DateTimeOffset.UtcNow);
 
             long h = HourStart;
 
-            while (h <= NextHour)
+            while (h <= HourNow)
             {
                 // An hour without recordings holds one no-video clip, so it is walked as empty.
                 SUNAPIDriver.SUNAPIClip[] clips = _camera.Storage.GetClipsAt(h)?.Where(x => x._hasVideo).ToArray();
