@@ -284,22 +284,22 @@ namespace Veldezo
 			string strResponse = "";
 			try
             {
-				HttpWebRequest request2 = (HttpWebRequest)WebRequest.Create("http://" + server + strObject);
-                request2.Proxy = GlobalProxySetting.m_httpWebRequest.Proxy;
-                request2.Credentials = m_credits;
-				request2.AllowAutoRedirect = true;
-				request2.Timeout = (int)timeout.TotalMilliseconds;
-				request2.Method = "POST";
-				request2.Headers.Add("SOAPAction", "\""+ strService + "/" + command+"\"");
-				request2.ContentType = "text/xml; charset=utf-8"; 
+				HttpWebRequest webRequest = (HttpWebRequest)WebRequest.Create("http://" + server + strObject);
+                webRequest.Proxy = GlobalProxySetting.m_httpWebRequest.Proxy;
+                webRequest.Credentials = m_credits;
+				webRequest.AllowAutoRedirect = true;
+				webRequest.Timeout = (int)timeout.TotalMilliseconds;
+				webRequest.Method = "POST";
+				webRequest.Headers.Add("SOAPAction", "\""+ strService + "/" + command+"\"");
+				webRequest.ContentType = "text/xml; charset=utf-8"; 
 	
 				byte[] data = Encoding.UTF8.GetBytes( request );
-				request2.ContentLength = data.Length;
-				using (Stream reqPostStream = request2.GetRequestStream())
+				webRequest.ContentLength = data.Length;
+				using (Stream reqPostStream = webRequest.GetRequestStream())
 					reqPostStream.Write(data, 0, data.Length);
 
 
-				using (HttpWebResponse response = (HttpWebResponse)request2.GetResponse())
+				using (HttpWebResponse response = (HttpWebResponse)webRequest.GetResponse())
 				using (StreamReader sr = new StreamReader( response.GetResponseStream() ))
 					strResponse = sr.ReadToEnd();
 
@@ -515,13 +515,13 @@ namespace Veldezo
                                                  select mic).ToLookup(m => m.GetID());
             ILookup<string, IAlert> alerts = (from alert in this.m_alerts
                                               select alert).ToLookup(a => a.GetID());
-            foreach (XmlNode node2 in node.SelectNodes("server:DeviceMappingInfo", m_nsManager))
+            foreach (XmlNode mappingNode in node.SelectNodes("server:DeviceMappingInfo", m_nsManager))
             {
                 ICamera camera;
                 // this is inefficient for large deployments
                 // it's n x (number of mapping x the number of cameras x 2)
-                string strDeviceA = XmlUtil.GetStringValue(node2, "server:DeviceA", m_nsManager);
-                string strDeviceB = XmlUtil.GetStringValue(node2, "server:DeviceB", m_nsManager);
+                string strDeviceA = XmlUtil.GetStringValue(mappingNode, "server:DeviceA", m_nsManager);
+                string strDeviceB = XmlUtil.GetStringValue(mappingNode, "server:DeviceB", m_nsManager);
                 if (m_cameras.TryGetValue(strDeviceA, out camera))
                 {
                     if (speakers.Contains(strDeviceB)) ((NetEVSCamera)camera).AddSpeaker(speakers[strDeviceB].First());
