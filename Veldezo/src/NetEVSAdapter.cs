@@ -59,7 +59,7 @@ namespace Veldezo
 		private List<IRelay> m_relays = new List<IRelay>();
 		private bool m_bIsOldVersion;
 		private int m_iErrorCode;
-		private ICredentials m_credits = null;
+		private ICredentials m_credentials = null;
 		private IUserRights m_userRights = null;
 		XmlNamespaceManager m_nsManager = null;
 		
@@ -204,17 +204,17 @@ namespace Veldezo
 			{
 				NetworkCredential netCred = new NetworkCredential(user, pass);
 				crds.Add(new Uri("http://" + host), "Basic", netCred);
-				m_credits = crds;
+				m_credentials = crds;
 			}
 			else if (auth == Authentication.AUTH_NTLM)
 			{
 				NetworkCredential netCred = new NetworkCredential(user, pass);
 				crds.Add(new Uri("http://" + host), "NTLM", netCred);
 				crds.Add(new Uri("http://" + host), "Negotiate", netCred);	//support windows 7/vista
-				m_credits = crds;
+				m_credentials = crds;
 			}
 			else
-				m_credits = CredentialCache.DefaultNetworkCredentials;
+				m_credentials = CredentialCache.DefaultNetworkCredentials;
 		}
 		//////////////////////////////////////////////////////////////////
 		// Method:	NetEVSAdapter.GetNamespaceManager()
@@ -286,7 +286,7 @@ namespace Veldezo
             {
 				HttpWebRequest webRequest = (HttpWebRequest)WebRequest.Create("http://" + server + strObject);
                 webRequest.Proxy = GlobalProxySetting.m_httpWebRequest.Proxy;
-                webRequest.Credentials = m_credits;
+                webRequest.Credentials = m_credentials;
 				webRequest.AllowAutoRedirect = true;
 				webRequest.Timeout = (int)timeout.TotalMilliseconds;
 				webRequest.Method = "POST";
@@ -1223,7 +1223,7 @@ namespace Veldezo
 			strRequest += "</Login>";
 			strRequest += m_soapEnd;
 
-			m_credits = null;
+			m_credentials = null;
             
             DateTime beforeCall = DateTime.UtcNow;
             string strReply = PostServerRequest("Login", strRequest, timeout);

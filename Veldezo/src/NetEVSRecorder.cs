@@ -25,7 +25,7 @@ namespace Veldezo
         List<IRelay> m_relays = new List<IRelay>();
         List<IAlert> m_alerts = new List<IAlert>();
         List<IMicrophone> m_mics = new List<IMicrophone>();
-        List<ISpeaker> m_speakes = new List<ISpeaker>();
+        List<ISpeaker> m_speakers = new List<ISpeaker>();
         public XmlNode m_node;
 
         internal NetEVSAdapter ParentAdapter { get { return m_parentAdapter; } }
@@ -91,7 +91,7 @@ namespace Veldezo
                 NetEVSSpeaker speaker = new NetEVSSpeaker();
                 if (speaker.Parse(this, speakNode, nsMgr))
                 {
-                    m_speakes.Add(speaker);
+                    m_speakers.Add(speaker);
                 }
             }
 
@@ -188,7 +188,7 @@ namespace Veldezo
 
         public List<ISpeaker> Speakers()
         {
-            return m_speakes;
+            return m_speakers;
         }
 
         public List<IAlert> Alerts()
