@@ -256,9 +256,7 @@ namespace Veldezo
 
         public string PostRawSoapRequest(string command, string request, TimeSpan timeout)
         {
-            string strContent = request;
-
-            return PostRequest(m_strMasterServer, m_serverObject, m_videoOS, command, strContent, timeout);
+            return PostRequest(m_strMasterServer, m_serverObject, m_videoOS, command, request, timeout);
         }
 
         internal string PostServerRequest(string command, string request, TimeSpan timeout)

@@ -465,7 +465,6 @@ namespace Veldezo
             {
                 try
                 {
-                    EndpointAddress endpointAddress = new EndpointAddress(m_strAddress + "/recorderstatusservice/recorderstatusservice.asmx");
                     RecorderStatusServiceSoapClient client = new RecorderStatusServiceSoapClient(GetEventBinding(), GetEndpoint());
                     client.Open();
                     
