@@ -178,9 +178,9 @@ namespace CayugaAdapter
             {
                 // The ticks are re-read as UTC whatever Kind utcTime carries, then the separate
                 // millisecond part is added.
-                System.DateTime localDateTime = new DateTime(utcTime.Ticks, DateTimeKind.Utc);
-                localDateTime = localDateTime.AddMilliseconds(utcMilliseconds);
-                long timeAsLong = SeeTec.Base.TimeConversion.DateTimeToLong(localDateTime);
+                System.DateTime utcDateTime = new DateTime(utcTime.Ticks, DateTimeKind.Utc);
+                utcDateTime = utcDateTime.AddMilliseconds(utcMilliseconds);
+                long timeAsLong = SeeTec.Base.TimeConversion.DateTimeToLong(utcDateTime);
                 _camAgent.ReadGroupOfPictures(timeAsLong);
                 _requestInFlight = true;
             }
@@ -198,11 +198,11 @@ namespace CayugaAdapter
 
             if (!_requestInFlight)
             {
-                System.DateTime localDateTime = new DateTime(utcTime.Ticks, DateTimeKind.Utc);
+                System.DateTime utcDateTime = new DateTime(utcTime.Ticks, DateTimeKind.Utc);
                 // One millisecond after the given time so the read lands in the following group
                 // rather than the current one.
-                localDateTime = localDateTime.AddMilliseconds(utcMilliseconds + 1);
-                long timeAsLong = SeeTec.Base.TimeConversion.DateTimeToLong(localDateTime);
+                utcDateTime = utcDateTime.AddMilliseconds(utcMilliseconds + 1);
+                long timeAsLong = SeeTec.Base.TimeConversion.DateTimeToLong(utcDateTime);
                 _camAgent.ReadGroupOfPictures(timeAsLong);
                 _requestInFlight = true;
             }
@@ -220,10 +220,10 @@ namespace CayugaAdapter
 
             if (!_requestInFlight)
             {
-                System.DateTime localDateTime = new DateTime(utcTime.Ticks, DateTimeKind.Utc);
+                System.DateTime utcDateTime = new DateTime(utcTime.Ticks, DateTimeKind.Utc);
                 // One millisecond before the given time so the read lands in the preceding group.
-                localDateTime = localDateTime.AddMilliseconds(utcMilliseconds - 1);
-                long timeAsLong = SeeTec.Base.TimeConversion.DateTimeToLong(localDateTime);
+                utcDateTime = utcDateTime.AddMilliseconds(utcMilliseconds - 1);
+                long timeAsLong = SeeTec.Base.TimeConversion.DateTimeToLong(utcDateTime);
                 _camAgent.ReadGroupOfPictures(timeAsLong);
                 _requestInFlight = true;
             }
@@ -270,10 +270,10 @@ namespace CayugaAdapter
         {
             if (!_requestInFlight)
             {
-                System.DateTime localDateTime = new DateTime(utcTime.Ticks, DateTimeKind.Utc);
-                localDateTime = localDateTime.AddMilliseconds(utcMilliseconds);
-                Trace.WriteLine("Cayuga : Asking to buffer video from " + localDateTime.ToLocalTime().ToLongTimeString() + "." + localDateTime.Millisecond.ToString());
-                long timeAsLong = SeeTec.Base.TimeConversion.DateTimeToLong(localDateTime);
+                System.DateTime utcDateTime = new DateTime(utcTime.Ticks, DateTimeKind.Utc);
+                utcDateTime = utcDateTime.AddMilliseconds(utcMilliseconds);
+                Trace.WriteLine("Cayuga : Asking to buffer video from " + utcDateTime.ToLocalTime().ToLongTimeString() + "." + utcDateTime.Millisecond.ToString());
+                long timeAsLong = SeeTec.Base.TimeConversion.DateTimeToLong(utcDateTime);
                 _camAgent.ReadGroupOfPictures(timeAsLong);
                 _requestInFlight = true;
             }
