@@ -522,9 +522,9 @@ namespace CayugaAdapter
                 if (m.Result == Error.OK)
                 {
 
-                    VideoClassifications msg = m.ReturnValue as VideoClassifications;
+                    VideoClassifications classifications = m.ReturnValue as VideoClassifications;
                     _videoClasses.Clear();
-                    foreach (VideoClassification t in msg.Classifications)
+                    foreach (VideoClassification t in classifications.Classifications)
                     {
                         Trace.WriteLine(t.ToString());
                         _videoClasses.Add(t.ID, t);
@@ -960,9 +960,9 @@ namespace CayugaAdapter
             {
                 m_rootLayout.Save();
             }
-            catch (Exception con)
+            catch (Exception ex)
             {
-                Trace.WriteLine("Exception while adding the layer to the server: " + con.Message);
+                Trace.WriteLine("Exception while adding the layer to the server: " + ex.Message);
             }
         }
         #endregion
