@@ -483,7 +483,7 @@ namespace CayugaAdapter
         public int UserID
         {
             get {
-                return (int)((HeavyweightEntity)_install.CurrentUserProfile).ID;
+                return (int)_install.CurrentUserProfile.ID;
             }
         }
         public bool GetClientLogOffPrivilege(string username, string password, byte type)
