@@ -33,8 +33,7 @@ namespace CayugaAdapter
         public byte[] GetMediaData()
         {
             byte[] frameData = _frame.FrameData as byte[];
-            byte[] data = frameData.Skip(_skip).Take(_size).ToArray();
-            return data;
+            return frameData.Skip(_skip).Take(_size).ToArray();
         }
 
         public Veldezo.MediaCodec MediaCodec
