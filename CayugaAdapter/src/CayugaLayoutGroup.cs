@@ -213,7 +213,7 @@ namespace CayugaAdapter
                 // Delete the layout
                 m_layouts.Remove(strLayoutGuid);
                 // Delete the actual entity itself
-                m_install.EntityAgent.DeleteEntity((long)Convert.ToInt64(llayout.GetID()));
+                m_install.EntityAgent.DeleteEntity(Convert.ToInt64(llayout.GetID()));
             }
             catch (Exception ex)
             {
