@@ -267,7 +267,7 @@ namespace CayugaAdapter
 
                     // The layout ID is reused as the entity ID, so a parsed layout is written back
                     // under its own ID. Convert.ToUInt64 throws on a non-numeric ID.
-                    GridLayerEntity gridLayerEntity = new GridLayerEntity((long)Convert.ToUInt64(value2.GetID()), DisplayName, 10050, gridElement, v2Rows, v2Cols);
+                    GridLayerEntity gridLayerEntity = new GridLayerEntity((long)Convert.ToUInt64(value2.GetID()), DisplayName, (int)EntityType.Grid, gridElement, v2Rows, v2Cols);
                     m_install.EntityAgent.AddEntityWithoutPhysicalParent(gridLayerEntity, 0 , -1);
 
                     // Cleared only after the add call returns.
