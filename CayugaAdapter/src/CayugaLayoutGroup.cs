@@ -239,39 +239,39 @@ namespace CayugaAdapter
         {
             // The same list is cleared at the start of each layout before that layout's cells are
             // collected.
-            List<GridElement> gridElement = new List<GridElement>();
+            List<GridElement> gridElements = new List<GridElement>();
 
             foreach (KeyValuePair<string, Veldezo.ILayoutGroup> pair in m_childGroups)
             {
                 // Only layouts in direct child groups are written; this group's own m_layouts are
                 // not.
-                var value = pair.Value as CayugaLayoutGroup;
-                foreach (KeyValuePair<string, Veldezo.Layout> pair2 in value.m_layouts)
+                var childGroup = pair.Value as CayugaLayoutGroup;
+                foreach (KeyValuePair<string, Veldezo.Layout> pair2 in childGroup.m_layouts)
                 {
-                    var value2 = pair2.Value as CayugaLayout;
-                    gridElement.Clear();
+                    var layout = pair2.Value as CayugaLayout;
+                    gridElements.Clear();
 
-                    foreach (Veldezo.ViewPort vPort in value2.Viewports())
+                    foreach (Veldezo.ViewPort vPort in layout.Viewports())
                     {
                         long id = GetContentTypeID(vPort);
                         // Each cell stores just one number: its first camera's id, or 0 for web or
                         // empty cells.
                         GridElement element = new GridElement(m_install.InstallationID, id, (vPort as CayugaViewPort).m_iColIndex, (vPort as CayugaViewPort).m_iRowIndex);
-                        gridElement.Add(element);
+                        gridElements.Add(element);
 
                     }
 
-                    int v2Cols = value2.m_iCols;
-                    int v2Rows = value2.m_iRows;
-                    string DisplayName = value2.GetDisplayName();
+                    int cols = layout.m_iCols;
+                    int rows = layout.m_iRows;
+                    string displayName = layout.GetDisplayName();
 
                     // The layout ID is reused as the entity ID, so a parsed layout is written back
                     // under its own ID. Convert.ToUInt64 throws on a non-numeric ID.
-                    GridLayerEntity gridLayerEntity = new GridLayerEntity((long)Convert.ToUInt64(value2.GetID()), DisplayName, (int)EntityType.Grid, gridElement, v2Rows, v2Cols);
+                    GridLayerEntity gridLayerEntity = new GridLayerEntity((long)Convert.ToUInt64(layout.GetID()), displayName, (int)EntityType.Grid, gridElements, rows, cols);
                     m_install.EntityAgent.AddEntityWithoutPhysicalParent(gridLayerEntity, 0 , -1);
 
                     // Cleared only after the add call returns.
-                    value2.m_bIsNewLayout = false;
+                    layout.m_bIsNewLayout = false;
                 }
             }
         }
