@@ -729,7 +729,7 @@ namespace CayugaAdapter
                 }
             }
         }
-        CayugaCamera FindCameraByFuckingVideoEntityID(Int64 id)
+        CayugaCamera FindCameraByVideoEntityID(Int64 id)
         {
             foreach (var k in _cameraMap.Values)
             {
@@ -788,7 +788,7 @@ namespace CayugaAdapter
                     {
                         try
                         {
-                            CayugaCamera cc = FindCameraByFuckingVideoEntityID(btn.AssignedCam);
+                            CayugaCamera cc = FindCameraByVideoEntityID(btn.AssignedCam);
                             if (cc != null)
                             {
                                 cc.LoadTrigger(trg);
