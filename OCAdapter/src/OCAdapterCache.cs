@@ -31,7 +31,7 @@ namespace OCAdapter
         {
             // Whatever GetAdapter returns is stored, including null, and later lookups with that
             // key return it without retrying.
-            Veldezo.INVRAdapter adapter = ((Veldezo.IDriverProvider)oc).GetAdapter(credentials._type);
+            Veldezo.INVRAdapter adapter = oc.GetAdapter(credentials._type);
             _adapterMap.Add(credentials.getHash(), adapter);
             return adapter;
         }

@@ -102,7 +102,7 @@ namespace OCAdapter
             {
                 SourceToViewCarouselInfo src = new SourceToViewCarouselInfo();
                 
-                src.SourceToViewCarouselSourceID = (((Veldezo.CameraEntry)c).Camera as OCCamera).GetOCID();
+                src.SourceToViewCarouselSourceID = (c.Camera as OCCamera).GetOCID();
                 src.SourceToViewCarouselDwellTime = (short)c.Dwell.TotalSeconds;
                 src.SourceToViewCarouselSelectionIndex = index++;
                 src.SourceToViewCarouselCarouselID = _carousel.ViewCarouselID;
@@ -326,11 +326,11 @@ namespace OCAdapter
                 {
                     SourceToViewCarouselInfo src = new SourceToViewCarouselInfo();
 
-                    src.SourceToViewCarouselSourceID = (((Veldezo.CameraEntry)c).Camera as OCCamera).GetOCID();
+                    src.SourceToViewCarouselSourceID = (c.Camera as OCCamera).GetOCID();
                     src.SourceToViewCarouselDwellTime = (short)c.Dwell.TotalSeconds;
                     src.SourceToViewCarouselSelectionIndex = (byte)index;
                     src.SourceToViewCarouselCarouselID = _carousel.ViewCarouselID;
-                    src.SourceToViewCarouselID = ((Veldezo.CameraEntry)c).ID;
+                    src.SourceToViewCarouselID = c.ID;
                     OCAdapter._server.UpdateSourceToViewCarousel(src);
                     ++index;
                     _carouselList.Add(c);

@@ -157,7 +157,7 @@ namespace OCAdapter
         {
             if (_drivers.ContainsKey(protocol))
             {
-                return _drivers[protocol].GetInstance() as Veldezo.INVRAdapter;
+                return _drivers[protocol].GetInstance();
             }
             else
                 return null;

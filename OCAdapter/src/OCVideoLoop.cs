@@ -14,8 +14,8 @@ namespace OCAdapter
                 // Only the window edges are stored; changing PrePostRollSeconds afterwards does
                 // not move them until SetTime is assigned again. With a 5 second roll and
                 // 12:00:00, the window is 11:59:55 to 12:00:05.
-                _dtStartTime = value.AddSeconds(-(Int32)_PrePostRollSeconds);
-                _dtEndTime = value.AddSeconds((Int32)_PrePostRollSeconds);
+                _dtStartTime = value.AddSeconds(-_PrePostRollSeconds);
+                _dtEndTime = value.AddSeconds(_PrePostRollSeconds);
             }
         }
         System.DateTime _dtEndTime;
