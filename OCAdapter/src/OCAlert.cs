@@ -124,8 +124,7 @@ namespace OCAdapter
 
         public override string ToString()
         {
-            var ip = GetDisplayName();
-            return ip;
+            return GetDisplayName();
         }
     }
 }
