@@ -32,9 +32,9 @@ namespace OCAdapter
             _bsInfo.ViewBlackScreenAcknowledgementRequired = false;
             _bsInfo.ViewBlackScreenDwellTime = 10; // 10 Second
             _bsInfo.ViewBlackScreenHasAudibleAlert = false;
-            _bsInfo.ViewBlackScreenFrameRateID = 0;
-            _bsInfo.ViewBlackScreenAspectRatioID = 1;
-            _bsInfo.ViewBlackScreenQualityID = 100;
+            _bsInfo.ViewBlackScreenFrameRateID = (int)FrameRates.Native;
+            _bsInfo.ViewBlackScreenAspectRatioID = (int)AspectRatios.FitToWindow;
+            _bsInfo.ViewBlackScreenQualityID = (int)Qualities.High;
             _bsInfo.ViewBlackScreenKeepQuality = false;
             // The pane ID must be set before AddViewBlackScreen so the stored record is linked to
             // its pane.

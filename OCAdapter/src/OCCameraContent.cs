@@ -74,9 +74,9 @@ namespace OCAdapter
             _carousel = new ViewCarouselInfo();
             _carousel.ViewCarouselDwellTime = 10;
             _carousel.SourceToViewCarousels = null;
-            _carousel.ViewCarouselFrameRateID = 0;
-            _carousel.ViewCarouselAspectRatioID = 1;
-            _carousel.ViewCarouselQualityID = 100;
+            _carousel.ViewCarouselFrameRateID = (int)FrameRates.Native;
+            _carousel.ViewCarouselAspectRatioID = (int)AspectRatios.FitToWindow;
+            _carousel.ViewCarouselQualityID = (int)Qualities.High;
             _carousel.ViewCarouselKeepQuality = false;
             _carousel.ViewCarouselViewPaneID = parentPane.ViewPaneID;
 
@@ -89,7 +89,7 @@ namespace OCAdapter
                 return;
             CarouselEntry c = new CarouselEntry();
             
-                c.Create(camera, new TimeSpan(0), 100);
+                c.Create(camera, new TimeSpan(0), (int)Qualities.High);
                 CarouselEntry[] ce = { c };
                 CreateCarouselList(ce);
         }
