@@ -71,10 +71,10 @@ namespace OCAdapter
             // We have to merge the group privilege and the user privileges.
             // Create bool privilege values from the group privilege or the user privileges if they have been set.
 
-            BoolPrivilegeValue measp = null;
-            BoolPrivilegeValue meminimize = null;
-            BoolPrivilegeValue mescharacter = null;
-            BoolPrivilegeValue meabort = null;
+            BoolPrivilegeValue clientsetup = null;
+            BoolPrivilegeValue clientminimize = null;
+            BoolPrivilegeValue clientshutdown = null;
+            BoolPrivilegeValue clienteventfilter = null;
             BoolPrivilegeValue donutchangefeed = null;
             BoolPrivilegeValue donutclear = null;
             BoolPrivilegeValue donutcopy = null;
@@ -88,10 +88,10 @@ namespace OCAdapter
 
             if (null != _userInfo.Privileges)
             {
-                measp = new BoolPrivilegeValue() { Category = "Client", Privilege = "AllowEnterClientSetup", Value = Unmask(_userInfo.Privileges.AllowEnterClientSetup, _userInfo.GroupPrivileges.AllowEnterClientSetup) };
-                meminimize = new BoolPrivilegeValue() { Category = "Client", Privilege = "AllowMinimizeClient", Value = Unmask(_userInfo.Privileges.AllowMinimizeClient, _userInfo.GroupPrivileges.AllowMinimizeClient) };
-                mescharacter = new BoolPrivilegeValue() { Category = "Client", Privilege = "AllowShutDownClient", Value = Unmask(_userInfo.Privileges.AllowShutDownClient, _userInfo.GroupPrivileges.AllowShutDownClient) };
-                meabort = new BoolPrivilegeValue() { Category = "Client", Privilege = "CanEventFilter", Value = Unmask(_userInfo.Privileges.CanEventFilter, _userInfo.GroupPrivileges.CanEventFilter) };
+                clientsetup = new BoolPrivilegeValue() { Category = "Client", Privilege = "AllowEnterClientSetup", Value = Unmask(_userInfo.Privileges.AllowEnterClientSetup, _userInfo.GroupPrivileges.AllowEnterClientSetup) };
+                clientminimize = new BoolPrivilegeValue() { Category = "Client", Privilege = "AllowMinimizeClient", Value = Unmask(_userInfo.Privileges.AllowMinimizeClient, _userInfo.GroupPrivileges.AllowMinimizeClient) };
+                clientshutdown = new BoolPrivilegeValue() { Category = "Client", Privilege = "AllowShutDownClient", Value = Unmask(_userInfo.Privileges.AllowShutDownClient, _userInfo.GroupPrivileges.AllowShutDownClient) };
+                clienteventfilter = new BoolPrivilegeValue() { Category = "Client", Privilege = "CanEventFilter", Value = Unmask(_userInfo.Privileges.CanEventFilter, _userInfo.GroupPrivileges.CanEventFilter) };
                 donutchangefeed = new BoolPrivilegeValue() { Category = "Donut", Privilege = "ChangeFeedInPane", Value = Unmask(_userInfo.Privileges.ChangeFeedInPane, _userInfo.GroupPrivileges.ChangeFeedInPane) };
                 donutclear = new BoolPrivilegeValue() { Category = "Donut", Privilege = "ClearVideoPane", Value = Unmask(_userInfo.Privileges.ClearVideoPane, _userInfo.GroupPrivileges.ClearVideoPane) };
                 donutcopy = new BoolPrivilegeValue() { Category = "Donut", Privilege = "CopyToClipBoard", Value = Unmask(_userInfo.Privileges.CopyToClipBoard, _userInfo.GroupPrivileges.CopyToClipBoard) };
@@ -106,10 +106,10 @@ namespace OCAdapter
             }
             else
             {
-                measp = new BoolPrivilegeValue() { Category = "Client", Privilege = "AllowEnterClientSetup", Value = _userInfo.UserCanUseClientSetup };
-                meminimize = new BoolPrivilegeValue() { Category = "Client", Privilege = "AllowMinimizeClient", Value = _userInfo.UserCanMinimize };
-                mescharacter = new BoolPrivilegeValue() { Category = "Client", Privilege = "AllowShutDownClient", Value = _userInfo.UserCanLogoff };
-                meabort = new BoolPrivilegeValue() { Category = "Client", Privilege = "CanEventFilter", Value = false };
+                clientsetup = new BoolPrivilegeValue() { Category = "Client", Privilege = "AllowEnterClientSetup", Value = _userInfo.UserCanUseClientSetup };
+                clientminimize = new BoolPrivilegeValue() { Category = "Client", Privilege = "AllowMinimizeClient", Value = _userInfo.UserCanMinimize };
+                clientshutdown = new BoolPrivilegeValue() { Category = "Client", Privilege = "AllowShutDownClient", Value = _userInfo.UserCanLogoff };
+                clienteventfilter = new BoolPrivilegeValue() { Category = "Client", Privilege = "CanEventFilter", Value = false };
                 donutchangefeed = new BoolPrivilegeValue() { Category = "Donut", Privilege = "ChangeFeedInPane", Value = true };
                 donutclear = new BoolPrivilegeValue() { Category = "Donut", Privilege = "ClearVideoPane", Value = true };
                 donutcopy = new BoolPrivilegeValue() { Category = "Donut", Privilege = "CopyToClipBoard", Value = true };
@@ -122,10 +122,10 @@ namespace OCAdapter
                 clientstream = new BoolPrivilegeValue() { Category = "Client", Privilege = "CanChangeStream", Value = true };
             }
             List<PrivilegeValue> list = new List<PrivilegeValue>();
-            list.Add(measp);
-            list.Add(meminimize);
-            list.Add(mescharacter);
-            list.Add(meabort);
+            list.Add(clientsetup);
+            list.Add(clientminimize);
+            list.Add(clientshutdown);
+            list.Add(clienteventfilter);
             list.Add(donutchangefeed);
             list.Add(donutclear);
             list.Add(donutcopy);
@@ -157,9 +157,9 @@ namespace OCAdapter
                 if (_userPrivilegeValues.ContainsKey(sPrivilege))
                     lbRetVal = _userPrivilegeValues[sPrivilege];
             }
-            catch (Exception Vdfx)
+            catch (Exception e)
             {
-                Trace.WriteLine("Exception: " + Vdfx.Message);
+                Trace.WriteLine("Exception: " + e.Message);
             }
 
             return lbRetVal;
