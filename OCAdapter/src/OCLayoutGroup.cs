@@ -546,17 +546,17 @@ namespace OCAdapter
         /// </summary>
         public Layout ShareLayout(Layout sharedLayout)
         {
-            OCLayout thisOCLayout = sharedLayout as OCLayout;
+            OCLayout sharedOCLayout = sharedLayout as OCLayout;
 
             ViewInfo viewInfo = new ViewInfo();
             viewInfo.ViewName = sharedLayout.Label;
             viewInfo.ViewViewGroupID = _vgInfo.ID;
             // Throws if sharedLayout is not an OCLayout; unlike AddLayout, this method catches
             // nothing.
-            viewInfo.ViewParentSharedViewID = thisOCLayout.VI.ViewID;
-            viewInfo.ViewTypeID = thisOCLayout.VI.ViewTypeID;
-            viewInfo.ViewPanes = thisOCLayout.VI.ViewPanes;
-            viewInfo.ViewPushVideoGroups = thisOCLayout.VI.ViewPushVideoGroups;
+            viewInfo.ViewParentSharedViewID = sharedOCLayout.VI.ViewID;
+            viewInfo.ViewTypeID = sharedOCLayout.VI.ViewTypeID;
+            viewInfo.ViewPanes = sharedOCLayout.VI.ViewPanes;
+            viewInfo.ViewPushVideoGroups = sharedOCLayout.VI.ViewPushVideoGroups;
             viewInfo.ViewID = OCAdapter._server.AddView(viewInfo);
 
             if (_vgInfo.Views != null)
@@ -654,13 +654,13 @@ namespace OCAdapter
         /// Run after the full tree is loaded: it points each mirror at the real group's child
         /// dictionaries. It does not recurse into mirrors, because they share those dictionaries.
         /// </summary>
-        internal void WireSharedGroups(OCAdapter OCAdapter)
+        internal void WireSharedGroups(OCAdapter adapter)
         {
             foreach (OCLayoutGroup group in _childGroups.Values)
             {
                 if (group.IsSharedMirror())
                 {
-                    OCLayoutGroup realGroup = OCAdapter.GetLayoutGroupFromId(group._vgInfo.ParentSharedViewGroupID.Value);
+                    OCLayoutGroup realGroup = adapter.GetLayoutGroupFromId(group._vgInfo.ParentSharedViewGroupID.Value);
                     if (realGroup != null)
                     {
                         group._childGroups = realGroup._childGroups;
@@ -671,7 +671,7 @@ namespace OCAdapter
                 }
                 else
                 {
-                    group.WireSharedGroups(OCAdapter);
+                    group.WireSharedGroups(adapter);
                 }
             }
 
@@ -680,7 +680,7 @@ namespace OCAdapter
                 if (shared.IsSharedMirror())
                 {
                     OCLayout realLayout =
-                        OCAdapter.GetLayoutFromId(shared.GetMirrorID());
+                        adapter.GetLayoutFromId(shared.GetMirrorID());
                     if (realLayout != null)
                     {
                         shared.CloneShare(realLayout);
@@ -691,16 +691,16 @@ namespace OCAdapter
 
 
 
-        public bool MustRefreshShares(OCLayoutGroup sharedLayout)
+        public bool MustRefreshShares(OCLayoutGroup sharedGroup)
         {
-            if (sharedLayout.ID == this.ID)
+            if (sharedGroup.ID == this.ID)
                 return true;
 
             if (!this.IsSharedMirror())
                 return false;
 
             // Only reached for mirrors, whose parent ID is set when the mirror is created.
-            if (this._vgInfo.ParentSharedViewGroupID.Value == sharedLayout.ID)
+            if (this._vgInfo.ParentSharedViewGroupID.Value == sharedGroup.ID)
                 return true;
 
             return false;
@@ -730,12 +730,12 @@ namespace OCAdapter
         /// Post-order: descendants are listed before their parent, for example a group with child
         /// B, whose own child is C, gives C then B.
         /// </summary>
-        public void GetAllGroups(OCLayoutGroup group, List<OCLayoutGroup> layoutList)
+        public void GetAllGroups(OCLayoutGroup group, List<OCLayoutGroup> groupList)
         {
             foreach (OCLayoutGroup child in group._childGroups.Values)
             {
-                GetAllGroups(child, layoutList);
-                layoutList.Add(child);
+                GetAllGroups(child, groupList);
+                groupList.Add(child);
             }
         }
 
