@@ -82,7 +82,7 @@ namespace OCAdapter
             return pvg;
         }
         private OCService.ViewPushVideoGroupInfo _pvgInfo;
-        internal OCPushContent GetPushContentFromViewportID(OCService.ViewPushVideoInfo vpi)
+        internal OCPushContent GetPushContentFromPushVideoID(OCService.ViewPushVideoInfo vpi)
         {
             foreach (var vp in mViewports.Values)
             {
@@ -113,7 +113,7 @@ namespace OCAdapter
                 {
                     pvi.ViewPushVideoSelectionIndex -= 1;
                     // Keeps the pane's own index in step with the renumbered server record.
-                    OCPushContent ctx = GetPushContentFromViewportID(pvi);
+                    OCPushContent ctx = GetPushContentFromPushVideoID(pvi);
                     if (ctx != null)
                         ctx.SetPushIndex(pvi.ViewPushVideoSelectionIndex);
                 }
