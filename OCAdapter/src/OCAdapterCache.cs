@@ -16,7 +16,7 @@ namespace OCAdapter
             // create and add an adapter, which would make Add throw on the duplicate key.
             lock (_mapLock)
             {
-                string key = credentials.getHash();
+                string key = credentials.GetKey();
                 if (_adapterMap.ContainsKey(key))
                 {
                     return _adapterMap[key];
@@ -32,7 +32,7 @@ namespace OCAdapter
             // Whatever GetAdapter returns is stored, including null, and later lookups with that
             // key return it without retrying.
             Veldezo.INVRAdapter adapter = oc.GetAdapter(credentials._type);
-            _adapterMap.Add(credentials.getHash(), adapter);
+            _adapterMap.Add(credentials.GetKey(), adapter);
             return adapter;
         }
 
@@ -62,7 +62,7 @@ namespace OCAdapter
 
             }
 
-            public string getHash()
+            public string GetKey()
             {
                 // Key joins type, address, user, password and auth mode with "/", so a change in
                 // any of them gets its own adapter.
