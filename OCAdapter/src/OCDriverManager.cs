@@ -153,11 +153,11 @@ namespace OCAdapter
         /// The key is the adapter class name used in _drivers, not ProtocolName. An unknown key
         /// returns null rather than throwing.
         /// </summary>
-        public static Veldezo.INVRAdapter Create(string protocol)
+        public static Veldezo.INVRAdapter Create(string className)
         {
-            if (_drivers.ContainsKey(protocol))
+            if (_drivers.ContainsKey(className))
             {
-                return _drivers[protocol].GetInstance();
+                return _drivers[className].GetInstance();
             }
             else
                 return null;
