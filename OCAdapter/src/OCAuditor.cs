@@ -26,13 +26,13 @@ namespace OCAdapter
                 _outQueue = new MessageQueue();
                 _outQueue.Formatter = new XmlMessageFormatter(new[] { typeof(string) });
 
-                var hostName = Dns.GetHostEntry(adapter.Hostname);
+                var hostEntry = Dns.GetHostEntry(adapter.Hostname);
 
-                if (hostName != null)
+                if (hostEntry != null)
                 {
                     bool bIsLocal = false;
 
-                    foreach (var addr in hostName.AddressList)
+                    foreach (var addr in hostEntry.AddressList)
                     {
                         // A loopback or IPv6 link-local address means the service runs on this
                         // machine, so the local private queue path is used instead of a direct TCP

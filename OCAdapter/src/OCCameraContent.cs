@@ -575,12 +575,12 @@ namespace OCAdapter
                 {
                     try
                     {
-                        string e = Message;
+                        string oldMessage = Message;
                         if (!Carousel[_carouselIndex].IsPrivileged)
                             Message = "Unprivileged Camera";
                         else
                             Message = null;
-                        if (e != Message)
+                        if (oldMessage != Message)
                             OnPropertyChanged("Message");
 
                         _thumbnail = new System.Windows.Media.Imaging.BitmapImage();
