@@ -26,7 +26,7 @@ namespace OCAdapter
 
         internal OCBookmark(OCAdapter adapter,
             BookmarkInfo data, 
-            IEnumerable<BookmarkFileInfo> bookmarkFile,
+            IEnumerable<BookmarkFileInfo> bookmarkFiles,
             CaseInfo caseInfo,
             ClassificationInfo classification, 
             IEnumerable<TagInfo> tags)
@@ -34,7 +34,7 @@ namespace OCAdapter
             _bookmark = data;
             // Each file record becomes a BookmarkFile so Status and ToXML can read its file
             // status.
-            _bookmarkFiles = bookmarkFile.Select(bf => new BookmarkFile(adapter,bf)).Cast<IBookmarkFile>().ToList();
+            _bookmarkFiles = bookmarkFiles.Select(bf => new BookmarkFile(adapter,bf)).Cast<IBookmarkFile>().ToList();
 
             // Only set when given, since the Classification setter looks the name up in the
             // bookmark handler.

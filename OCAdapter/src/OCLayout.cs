@@ -170,9 +170,9 @@ namespace OCAdapter
             }
         }
         #region View Group handling
-        public OCLayout(OCLayout sharedTemplate,OCService.ViewInfo newPlaceholder, OCLayoutGroup parentGroup)
+        public OCLayout(OCLayout sharedTemplate,OCService.ViewInfo viewInfo, OCLayoutGroup parentGroup)
         {
-            _vInfo = newPlaceholder;
+            _vInfo = viewInfo;
             m_strDisplayName = _vInfo.ViewName;
             m_strGuid = _vInfo.ViewID.ToString();
             // Every layout needs a push group, because Delete and RemovePushViewport use _pvgInfo
