@@ -1044,10 +1044,9 @@ namespace Veldezo
 					if (recorder == null || result.Length < 3)
 						continue;
 					string strIP = result[2];
-					string strName = recorder.GetGuid();
 					string strIP2 = recorder.GetAddress();
 
-					if ((strValue == strName) && (strIP != strIP2))
+					if (strIP != strIP2)
 					{
 						recorder.SetFailoverHost(toTrim);
 					}
